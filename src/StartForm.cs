@@ -182,7 +182,7 @@ namespace Caldelio
       SW.WriteLine("Unchecked");
       SW.WriteLine("//Version");
       //************************************
-      Assembly CurrentAssembly = Assembly.Load("RenveRen");
+      Assembly CurrentAssembly = Assembly.Load("Caldelio");
       AssemblyName CurrentAssemblyName = CurrentAssembly.GetName();
       SW.WriteLine(Convert.ToString(CurrentAssemblyName.Version));
       //************************************
@@ -288,12 +288,12 @@ namespace Caldelio
     }
 
     /// <summary>
-    /// The version label comes from the same RenveRen assembly as the version written into the
+    /// The version label comes from the same Caldelio assembly as the version written into the
     /// settings file.
     /// </summary>
     private void StartForm_Load(object sender, System.EventArgs e)
     {
-      Assembly CurrentAssembly = Assembly.Load("RenveRen");
+      Assembly CurrentAssembly = Assembly.Load("Caldelio");
       AssemblyName CurrentAssemblyName = CurrentAssembly.GetName();
       LbVersion.Text = CurrentAssemblyName.Version.ToString();
     }

@@ -1,0 +1,128 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.IO.Ports;
+using System.Windows.Forms;
+using Caldelio;
+
+namespace Galsavel
+{
+    public class FormMain : System.Windows.Forms.Form
+    {
+        // Shared state of the program. SAVEDATA holds settings.txt by line number, in the layout
+        // that StartForm.SaveFirstSetting writes.
+        public static string[] SAVEDATA = new string[100];
+        public static int heslo;
+        public static string[,] COMCHANNEL = new string[10, 2];
+        public static ArrayList[] Blocks = new ArrayList[10];
+        public static string[,] USERBLOCK = new string[101, 12];
+        public static string[,] CONTROLSYSTEM = new string[256, 18];
+        public static ArrayList FormResume = new ArrayList();
+        public static ArrayList ModulDesc = new ArrayList();
+        public static int reading;
+        public static int readdata;
+        public static int openform;
+        public static int controlsystem;
+        public static bool checkfromform;
+        public static SerialPort calibratorport;
+
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem passwordToolStripMenuItem;
+        private System.ComponentModel.IContainer components = null;
+
+        public FormMain()
+        {
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.passwordToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuStrip1.SuspendLayout();
+            this.SuspendLayout();
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.passwordToolStripMenuItem });
+            this.menuStrip1.Name = "menuStrip1";
+            this.passwordToolStripMenuItem.Name = "passwordToolStripMenuItem";
+            this.passwordToolStripMenuItem.Text = "Password";
+            this.passwordToolStripMenuItem.Click += new System.EventHandler(this.passwordToolStripMenuItem_Click);
+            this.ClientSize = new System.Drawing.Size(600, 410);
+            this.Controls.Add(this.menuStrip1);
+            this.MainMenuStrip = this.menuStrip1;
+            this.Name = "FormMain";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            this.Text = "Caldelio";
+            this.Load += new System.EventHandler(this.FormMain_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormMain_FormClosed);
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private static string SettingsPath()
+        {
+            return System.Windows.Forms.Application.StartupPath.ToString() + "\\settings.txt";
+        }
+
+        /// <summary>
+        /// Loads settings.txt into SAVEDATA, sets the access level from the stored password and
+        /// takes the stored position and size.
+        /// </summary>
+        private void FormMain_Load(object sender, EventArgs e)
+        {
+            StreamReader SR = new StreamReader(SettingsPath());
+            for (int i = 0; i < SAVEDATA.Length; i++)
+            {
+                SAVEDATA[i] = SR.ReadLine();
+            }
+            SR.Close();
+
+            if (SAVEDATA[7] == "vecernicek") heslo = 1;
+            else if (SAVEDATA[7] == "rumcajs") heslo = 2;
+            else if (SAVEDATA[7] == "extra") heslo = 3;
+            else heslo = 0;
+
+            this.Location = new Point(Convert.ToInt32(SAVEDATA[9]), Convert.ToInt32(SAVEDATA[11]));
+            this.Size = new Size(Convert.ToInt32(SAVEDATA[13]), Convert.ToInt32(SAVEDATA[15]));
+            calibratorport = new SerialPort(SAVEDATA[35]);
+        }
+
+        /// <summary>
+        /// Writes SAVEDATA back to settings.txt in the same layout, with this window's position and size.
+        /// </summary>
+        private void FormMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            SAVEDATA[9] = this.Location.X.ToString();
+            SAVEDATA[11] = this.Location.Y.ToString();
+            SAVEDATA[13] = this.Size.Width.ToString();
+            SAVEDATA[15] = this.Size.Height.ToString();
+            StreamWriter SW = new StreamWriter(SettingsPath());
+            for (int i = 0; i < SAVEDATA.Length; i++)
+            {
+                SW.WriteLine(SAVEDATA[i]);
+            }
+            SW.Close();
+        }
+
+        private void passwordToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (openform == 0)
+            {
+                openform = 1;
+                FormPassword dlg = new FormPassword();
+                dlg.Show();
+            }
+        }
+    }
+}
