@@ -12,7 +12,7 @@ namespace Galsavel
     {
         // Shared state of the program. SAVEDATA holds settings.txt by line number, in the layout
         // that StartForm.SaveFirstSetting writes.
-        public static string[] SAVEDATA = new string[100];
+        public static string[] SAVEDATA = new string[101];
         public static int heslo;
         public static string[,] COMCHANNEL = new string[10, 2];
         public static ArrayList[] Blocks = new ArrayList[10];
@@ -29,6 +29,13 @@ namespace Galsavel
 
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem passwordToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem channelToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem serialToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tCPToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tCPGateToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem iPScannerToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem checkUpdateToolStripMenuItem;
+        private int channels;
         private System.ComponentModel.IContainer components = null;
 
         public FormMain()
@@ -49,9 +56,21 @@ namespace Galsavel
         {
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.passwordToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.channelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem("Channel");
+            this.serialToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem("Serial");
+            this.tCPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem("TCP");
+            this.tCPGateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem("TCP Gate");
+            this.iPScannerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem("IP scanner");
+            this.checkUpdateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem("Check update");
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
-            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.passwordToolStripMenuItem });
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.channelToolStripMenuItem, this.iPScannerToolStripMenuItem, this.passwordToolStripMenuItem, this.checkUpdateToolStripMenuItem });
+            this.channelToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.serialToolStripMenuItem, this.tCPToolStripMenuItem, this.tCPGateToolStripMenuItem });
+            this.serialToolStripMenuItem.Click += new System.EventHandler(this.channelToolStripMenuItem_Click);
+            this.tCPToolStripMenuItem.Click += new System.EventHandler(this.channelToolStripMenuItem_Click);
+            this.tCPGateToolStripMenuItem.Click += new System.EventHandler(this.channelToolStripMenuItem_Click);
+            this.iPScannerToolStripMenuItem.Click += new System.EventHandler(this.iPScannerToolStripMenuItem_Click);
+            this.checkUpdateToolStripMenuItem.Click += new System.EventHandler(this.checkUpdateToolStripMenuItem_Click);
             this.menuStrip1.Name = "menuStrip1";
             this.passwordToolStripMenuItem.Name = "passwordToolStripMenuItem";
             this.passwordToolStripMenuItem.Text = "Password";
@@ -96,6 +115,13 @@ namespace Galsavel
             this.Location = new Point(Convert.ToInt32(SAVEDATA[9]), Convert.ToInt32(SAVEDATA[11]));
             this.Size = new Size(Convert.ToInt32(SAVEDATA[13]), Convert.ToInt32(SAVEDATA[15]));
             calibratorport = new SerialPort(SAVEDATA[35]);
+
+            if (SAVEDATA[1] == "Checked" || SAVEDATA[3] == "Checked")
+            {
+                checkfromform = false;
+                FormCheckUpdate dlg = new FormCheckUpdate(SAVEDATA[3] == "Checked");
+                dlg.Show();
+            }
         }
 
         /// <summary>
@@ -113,6 +139,34 @@ namespace Galsavel
                 SW.WriteLine(SAVEDATA[i]);
             }
             SW.Close();
+        }
+
+        /// <summary>
+        /// Makes the next channel of the chosen kind, with its address from the settings, and
+        /// opens its window.
+        /// </summary>
+        private void channelToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string kind = ((ToolStripMenuItem)sender).Text;
+            COMCHANNEL[channels, 0] = kind;
+            COMCHANNEL[channels, 1] = kind == "Serial" ? SAVEDATA[17] : kind == "TCP" ? SAVEDATA[33] : SAVEDATA[29];
+            Blocks[channels] = new ArrayList();
+            FormTransferChannel dlg = new FormTransferChannel(channels);
+            channels++;
+            dlg.Show();
+        }
+
+        private void iPScannerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            IPscanner dlg = new IPscanner();
+            dlg.Show();
+        }
+
+        private void checkUpdateToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            checkfromform = true;
+            FormCheckUpdate dlg = new FormCheckUpdate(SAVEDATA[3] == "Checked");
+            dlg.Show();
         }
 
         private void passwordToolStripMenuItem_Click(object sender, EventArgs e)
