@@ -1,0 +1,74 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Galsavel;
+
+namespace Caldelio.Tests
+{
+    /// <summary>
+    /// The simulated module (stubs/modsim.py) on a loopback port, and a channel window connected to
+    /// it as the main window's "Channel / TCP" menu makes one.
+    /// </summary>
+    sealed class Sim : IDisposable
+    {
+        static int nextPort = 15200 + new Random().Next(500);
+        readonly Process process;
+        public readonly int Port;
+
+        public Sim(params string[] stations) : this("127.0.0.1", stations) { }
+
+        public Sim(string host, string[] stations, int port = 0)
+        {
+            Port = port != 0 ? port : Interlocked.Increment(ref nextPort);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "modsim.py"))) dir = Path.GetDirectoryName(dir);
+            string args = Path.Combine(dir, "stubs", "modsim.py") + " --host " + host + " --port " + Port;
+            foreach (string s in stations) args += " --station " + s;
+            process = Process.Start(new ProcessStartInfo("python3", args) { UseShellExecute = false });
+            for (int i = 0; i < 100; i++)
+            {
+                try { new TcpClient(host, Port).Close(); return; }
+                catch (SocketException) { Thread.Sleep(50); }
+            }
+            throw new Exception("modsim did not start");
+        }
+
+        /// <summary>
+        /// Settings as a first start writes them, loaded into FormMain.SAVEDATA.
+        /// </summary>
+        public static void Settings()
+        {
+            string path = Path.Combine(Application.StartupPath, "settings.txt");
+            if (!File.Exists(path)) Application.Run(new StartForm());
+            string[] lines = File.ReadAllLines(path);
+            Array.Copy(lines, FormMain.SAVEDATA, Math.Min(lines.Length, FormMain.SAVEDATA.Length));
+        }
+
+        /// <summary>
+        /// A TCP channel window on this simulated module, connected.
+        /// </summary>
+        public FormTransferChannel Channel(int channel)
+        {
+            Settings();
+            FormMain.SAVEDATA[31] = Port.ToString();
+            FormMain.COMCHANNEL[channel, 0] = "TCP";
+            FormMain.COMCHANNEL[channel, 1] = "127.0.0.1";
+            FormMain.Blocks[channel] = new ArrayList();
+            FormTransferChannel.mTCPChannel[channel] = null;
+            FormTransferChannel window = new FormTransferChannel(channel);
+            window.Show();
+            Ui.Call(window, "BtConnect_Click", window, EventArgs.Empty);
+            return window;
+        }
+
+        public void Dispose()
+        {
+            try { process.Kill(); } catch { }
+            process.WaitForExit(2000);
+        }
+    }
+}
