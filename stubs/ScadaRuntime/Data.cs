@@ -187,6 +187,10 @@ namespace ESG.RcWare.SCADA.Runtime.Shared.Data
 
     public class Int64CommunicationVariable : CommunicationVariable
     {
+        public Int64CommunicationVariable()
+        {
+        }
+
         public Int64CommunicationVariable(string name, string description, ValueAccess access, int index = 0, Guid id = default(Guid))
         {
         }

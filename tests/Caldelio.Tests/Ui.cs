@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -30,6 +32,41 @@ namespace Caldelio.Tests
         {
             Type type = target as Type ?? target.GetType();
             return (T)type.GetField(field, All).GetValue(target is Type ? null : target);
+        }
+
+        /// <summary>
+        /// Runs an action that shows a message box, closes the box, and gives its caption.
+        /// </summary>
+        public static string MessageBoxOf(Action action)
+        {
+            string caption = null;
+            Timer timer = new Timer() { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+                {
+                    if (form.GetType().Name.Contains("MessageBox")) { caption = form.Text; form.Close(); timer.Stop(); }
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return caption;
+        }
+
+        /// <summary>
+        /// Lets the window's message loop run until the condition holds or the seconds pass.
+        /// </summary>
+        public static bool Pump(Func<bool> until, int seconds = 10)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!until() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            return until();
+        }
+
+        static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms) yield return f;
         }
 
         public static void Set(object target, string field, object value)
