@@ -1,0 +1,94 @@
+using System;
+using System.Windows.Forms;
+using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
+using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
+using ESG.RcWare.SCADA.Runtime.Shared.Data;
+using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
+using Grafy;
+using Xunit;
+
+namespace Caldelio.Tests
+{
+    public class FormTimeprogramTests
+    {
+        private static ModbusUpdateDriver Driver(Sim sim)
+        {
+            TcpClientUpdateChannel channel = new TcpClientUpdateChannel();
+            channel.OpenParameters = new TcpClientOpenParameters("127.0.0.1", sim.Port, "127.0.0.1", sim.Port);
+            channel.Open();
+            ModbusUpdateDriver driver = new ModbusUpdateDriver();
+            driver.AssociatedChannel = channel;
+            return driver;
+        }
+
+        private static long Read(ModbusUpdateDriver driver, int station, int register)
+        {
+            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadOnly);
+            ModbusHWAddress a = new ModbusHWAddress();
+            a.StationNumber = (byte)station;
+            a.ReadFunctionCode = FunctionCode.ReadHoldingRegisters;
+            a.ReadStartingAddress = register;
+            a.ReadQuantityInputs = 1;
+            v.CommunicationParameters = a;
+            UpdaterItem item = new UpdaterItem(v);
+            driver.UpdateItem(item);
+            RuntimeValueAttributes attributes;
+            return v.GetInt64(ValueSelection.Current, out attributes);
+        }
+
+        /// <summary>
+        /// Opens the editor as the module windows do, sets one switch point in its grid and
+        /// presses Write.
+        /// </summary>
+        private static FormTimeprogram Edit(ModbusUpdateDriver driver, int station, string module, string programtype,
+            long[] schedule, int day, int point, string time, string value)
+        {
+            FormTimeprogram.adresamodulubuffer = station;
+            FormTimeprogram.mDriverBuffer = driver;
+            FormTimeprogram.SCHEDULEBUFFER = schedule;
+            FormTimeprogram.module = module;
+            FormTimeprogram.programtype = programtype;
+            FormTimeprogram form = new FormTimeprogram();
+            form.Show();
+            DataGridView grid = (DataGridView)form.Controls["dataGridView1"];
+            grid[2 * point, day].Value = time;
+            grid[2 * point + 1, day].Value = value;
+            ((Button)form.Controls["button1"]).PerformClick();
+            return form;
+        }
+
+        [Fact]
+        public void UiSwitchPointGoesToTheRegisterFormUIReadsItFrom()
+        {
+            using (Sim sim = new Sim("5:512"))
+            {
+                ModbusUpdateDriver driver = Driver(sim);
+                long[] schedule = new long[138];
+                schedule[54] = 0x0600; schedule[55] = 1;
+                FormTimeprogram form = Edit(driver, 5, "UI", "Presence", schedule, 1, 2, "07:15", "Present");
+                Assert.Equal("06:00", Convert.ToString(((DataGridView)form.Controls["dataGridView1"])[0, 0].Value));
+                form.Close();
+                // Tuesday, third point: SCHEDULE[70] and [71], which FormUI reads from 116 and 117.
+                Assert.Equal(0x0715, schedule[70]);
+                Assert.Equal(0x0715, Read(driver, 5, 116));
+                Assert.Equal(1, Read(driver, 5, 117));
+                Assert.Equal(0x0600, Read(driver, 5, 100));
+                Assert.Equal(1, Read(driver, 5, 101));
+            }
+        }
+
+        [Fact]
+        public void FcSwitchPointGoesToTheRegisterTheFcWindowsReadItFrom()
+        {
+            using (Sim sim = new Sim("6:848"))
+            {
+                ModbusUpdateDriver driver = Driver(sim);
+                long[] schedule = new long[138];
+                Edit(driver, 6, "FC", "HeatCool", schedule, 6, 5, "22:30", "Economy/Depress").Close();
+                // Sunday, sixth point: SCHEDULE[136] and [137], which the FC windows read from 135 and 136.
+                Assert.Equal(0x2230, Read(driver, 6, 135));
+                Assert.Equal(4, Read(driver, 6, 136));
+            }
+        }
+    }
+}
