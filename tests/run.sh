@@ -8,9 +8,10 @@ out=tests/Caldelio.Tests/bin/Debug/net48
 # The runner runs from the test folder, so Application.StartupPath (where settings.txt lives) is that folder.
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* "$out"/
 set +e
-(cd "$out" && MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe Caldelio.Tests.dll -noshadow) 2>&1 | tee /tmp/caldelio-tests.log
+log=$(mktemp)
+(cd "$out" && MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe Caldelio.Tests.dll -noshadow) 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
-line=$(grep -E "Total: [0-9]+" /tmp/caldelio-tests.log | tail -1)
+line=$(grep -E "Total: [0-9]+" "$log" | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line"); skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
 echo "$((${total:-0} - ${failed:-0} - ${skipped:-0})) passed, ${failed:-0} failed"
 [ -n "$line" ] && [ "$rc" -eq 0 ] && [ "${total:-0}" -gt 0 ]
