@@ -55,6 +55,29 @@ namespace Caldelio.Tests
         }
 
         /// <summary>
+        /// Runs an action that shows a file dialog, and answers the dialog with the path.
+        /// </summary>
+        public static void FileDialogOf(string path, Action action)
+        {
+            Timer timer = new Timer() { Interval = 300 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+                {
+                    if (!form.GetType().FullName.Contains("DialogForm")) continue;
+                    timer.Stop();
+                    foreach (Control c in form.Controls)
+                        if (c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList) c.Text = path;
+                    foreach (Control c in form.Controls)
+                        if (c is Button && (c.Text == "Save" || c.Text == "Open")) ((Button)c).PerformClick();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+        }
+
+        /// <summary>
         /// Lets the window's message loop run until the condition holds or the seconds pass.
         /// </summary>
         public static bool Pump(Func<bool> until, int seconds = 10)
