@@ -191,7 +191,7 @@ namespace Caldelio
             if (result == DialogResult.OK)
             {
                 TbTransferChannelReportFolder.Text = folderBrowserDialog1.SelectedPath.ToString();
-                Galsavel.FormMain.SAVEDATA[75] = folderBrowserDialog1.SelectedPath.ToString();
+                Galsavel.FormMain.SAVEDATA[89] = folderBrowserDialog1.SelectedPath.ToString();
             }
         }
         private void BtSaveSettings_Click(object sender, EventArgs e)
