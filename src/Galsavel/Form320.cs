@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Drivers.Collections;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 
@@ -826,9 +825,9 @@ namespace Galsavel
                     this.Refresh();
 
                     // The .ddf file for the module is named after LbModul.Text and read from the
-                    // folder in FormMain.SAVEDATA[37]. Its first two lines are read and dropped,
+                    // folder in FormMain.SAVEDATA[43]. Its first two lines are read and dropped,
                     // so register i is labelled with line i + 3 of that file.
-                    StreamReader Tag = new StreamReader(FormMain.SAVEDATA[37] + "\\" + LbModul.Text + ".ddf");
+                    StreamReader Tag = new StreamReader(FormMain.SAVEDATA[43] + "\\" + LbModul.Text + ".ddf");
                     string line = Tag.ReadLine();
                     line = Tag.ReadLine();
 
