@@ -4,17 +4,9 @@ using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
-using ESG.Graphs;
-using ESG.Graphs.Util;
-using ESG.WinControls;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Communication.Protocols.Modbus;
-using ESG.RcWare.SCADA.Runtime.Communication.Connections;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.Data.Tags;
-using ESG.RcWare.SCADA.Runtime.Shared.Management;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus.Shared.Data.Tags;
 namespace Caldelio
 {
     public partial class FormUC220 : Form

@@ -179,7 +179,7 @@ namespace Caldelio
                     toolStripStatusLabel1.Text = "Creating set up...";
                     toolStripProgressBar1.Visible = true;
                     this.Refresh();
-                    StreamReader srd = new System.IO.StreamReader(Galsavel.FormMain.SAVEDATA[37] + @"\" + LbModul.Text + ".ddf");
+                    StreamReader srd = new System.IO.StreamReader(Galsavel.FormMain.SAVEDATA[43] + @"\" + LbModul.Text + ".ddf");
                     // The first two lines of the .ddf file come before the register descriptions.
                     // After that, one line is taken per register in order. Once the file runs out,
                     // ReadLine gives null and the comment after "//" is left empty.

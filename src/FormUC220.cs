@@ -1,6 +1,5 @@
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.WinControls.Graphs;
 using System;
 using System.Data;
 using System.Windows.Forms;
