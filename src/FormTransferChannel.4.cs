@@ -180,7 +180,7 @@ namespace Caldelio
 			mDriver.RegisterData(itemslist);
 			mDriver.UpdateItem(mStatusItem);
 			RuntimeValueAttributes attr;
-			long[,] block = new long[3, length + 1];
+			long[,] block = new long[3, Math.Max(length + 1, 3)];
 			block[0, 0] = address;
 			block[0, 1] = start;
 			block[0, 2] = length;
