@@ -1,0 +1,82 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
+using ESG.RcWare.SCADA.Runtime.Shared.Data;
+using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
+using Galsavel;
+using Xunit;
+
+namespace Caldelio.Tests
+{
+    public class FormUI410Tests
+    {
+        // One holding register of station 5 over a fresh driver on the channel's connection.
+        private static long Register(int register, long write = -1)
+        {
+            ModbusUpdateDriver driver = new ModbusUpdateDriver();
+            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
+            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
+            v.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadStartingAddress = register, ReadQuantityInputs = 1, WriteStartingAddress = register };
+            UpdaterItem item = new UpdaterItem(v);
+            RuntimeValueAttributes a;
+            if (write >= 0)
+            {
+                v.SetInt64Value(ValueSelection.Requested, write, RuntimeValueAttributes.AttrDefault);
+                driver.WriteItem(item);
+            }
+            driver.UpdateItem(item);
+            return v.GetInt64(ValueSelection.Raw, out a);
+        }
+
+        [Fact]
+        public void LoadReadsBaudAndOfflineActionsAndAnOfflineLedReachesRegisters4And5()
+        {
+            using (Sim sim = new Sim("5:1040"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                Register(3, 0x0E05);  // 19200 baud, address 5
+                Register(4, 0x0100);  // offline action of the SSR enabled
+                Register(5, 0x3C01);  // offline time 60, SSR on
+                FormTransferChannel.kanal = 1;
+                FormTransferChannel.adress = 5;
+                FormUI410 f = new FormUI410(ch);
+                f.Show();
+                Assert.Equal("UI410 (5)", f.Text);
+                Assert.Equal("Firmware: 110", Ui.Get<Label>(f, "label3").Text);
+                Assert.Equal("19200", Ui.Get<ComboBox>(f, "CbBaudrate").Text);
+                Assert.Equal("SSR On", Ui.Get<ComboBox>(f, "CbOfflineActionSSR").Text);
+                Assert.Equal("None", Ui.Get<ComboBox>(f, "CbOfflineActionLED").Text);
+                Assert.Equal("60", Ui.Get<ComboBox>(f, "CbOfflineActionTime").Text);
+
+                Ui.Get<ComboBox>(f, "CbOfflineActionLED").SelectedIndex = 1;  // "LED On"
+                Assert.Equal(0x0300, Register(4));
+                Assert.Equal(0x3C03, Register(5));
+                f.Close();
+                ch.Close();
+            }
+        }
+
+        [Fact]
+        public void TimerShowsSignedTemperaturesAndTheOutputBits()
+        {
+            FormMain.Blocks[2] = new ArrayList();
+            long[,] block = new long[3, 5];
+            block[0, 0] = 5; block[0, 1] = 10; block[0, 2] = 4;
+            block[1, 0] = 0x01;    // SSR on
+            block[1, 2] = 7500;    // external temperature: hundredths with a 50 °C offset
+            block[1, 3] = 0xFF97;  // actual temperature -105 tenths
+            FormMain.Blocks[2].Add(block);
+            FormTransferChannel.kanal = 2;
+            FormUI410 f = new FormUI410(null);
+            Ui.Set(f, "adresamoduluUI410", 5);
+            Ui.Call(f, "ReadingTimer_Tick", f, EventArgs.Empty);
+            Assert.Equal((25.0).ToString("F2") + "°C", Ui.Get<TextBox>(f, "TbExtTemp").Text);
+            Assert.Equal((-10.5).ToString("F2") + "°C", Ui.Get<TextBox>(f, "TbActualTemp").Text);
+            Assert.Equal(Color.LightGreen, Ui.Get<Button>(f, "BtSSR").BackColor);
+            Assert.NotEqual(Color.LightGreen, Ui.Get<Button>(f, "BtLED").BackColor);
+            f.Dispose();
+        }
+    }
+}
