@@ -2110,7 +2110,7 @@ namespace Caldelio
 					// The first two lines of the description file are skipped, and each later line
 					// is appended as a comment to the matching register. If the file is missing or
 					// the export fails, the second attempt writes the file without descriptions.
-					StreamReader descriptions = new StreamReader(Galsavel.FormMain.SAVEDATA[37] + "\\" + this.LbModul.Text + ".ddf");
+					StreamReader descriptions = new StreamReader(Galsavel.FormMain.SAVEDATA[43] + "\\" + this.LbModul.Text + ".ddf");
 					string line;
 					line = descriptions.ReadLine();
 					line = descriptions.ReadLine();
