@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading;
-using ESG.RcWare.SCADA.Runtime.Shared.Channels;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
@@ -2349,7 +2348,7 @@ namespace Caldelio
                     // The .ddf file named after the module supplies one description per register
                     // after two header lines. If it cannot be read, the catch writes the list
                     // again without descriptions.
-                    StreamReader reader1 = new StreamReader(Galsavel.FormMain.SAVEDATA[37] + "\\" + LbModul.Text + ".ddf");
+                    StreamReader reader1 = new StreamReader(Galsavel.FormMain.SAVEDATA[43] + "\\" + LbModul.Text + ".ddf");
                     string radek;
                     radek = reader1.ReadLine();
                     radek = reader1.ReadLine();
