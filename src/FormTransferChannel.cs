@@ -116,13 +116,13 @@ namespace Caldelio
                         // The station address goes into both the first and the last cell of the
                         // row. Rows are only appended here, never removed, so rows already in
                         // DgFormBlocks from an earlier call stay in front of these.
-                        object[] rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        object[] rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 1, this.adress };
+                        rowValues = new object[] { adress, 10, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 16, 9, this.adress };
+                        rowValues = new object[] { adress, 16, 9, adress };
                         rowsColl.Add(rowValues);
                         // BtConnect_Click is called directly with this method's sender and e,
                         // after all the blocks of this type are in DgFormBlocks. The rows are
@@ -147,13 +147,13 @@ namespace Caldelio
                         #region CHANNEL_1_II
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 3, this.adress };
+                        rowValues = new object[] { adress, 1, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 1, this.adress };
+                        rowValues = new object[] { adress, 10, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 9, this.adress };
+                        rowValues = new object[] { adress, 17, 9, adress };
                         rowsColl.Add(rowValues);
 
                         BtConnect_Click(sender, e);
@@ -170,7 +170,7 @@ namespace Caldelio
                         #region MINI_MULTI
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 16, this.adress };
+                        rowValues = new object[] { adress, 1, 16, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // FormMiniMulti is shown modelessly, and the timer is enabled only after
@@ -186,13 +186,13 @@ namespace Caldelio
                     case 259:
                         #region MAXI_MULTI
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 24, 2, this.adress };
+                        rowValues = new object[] { adress, 24, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 34, 20, this.adress };
+                        rowValues = new object[] { adress, 34, 20, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         FormMaxiMulti formmultimaxi = new FormMaxiMulti(this);
@@ -206,10 +206,10 @@ namespace Caldelio
                     case 112:
                         #region GALSAVEL_70
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 14, this.adress };
+                        rowValues = new object[] { adress, 5, 14, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Galsavel.Form700 form70 = new Galsavel.Form700(this);
@@ -223,10 +223,10 @@ namespace Caldelio
                     case 113:
                         #region GALSAVEL_71
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 18, this.adress };
+                        rowValues = new object[] { adress, 5, 18, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Galsavel.Form710 form710 = new Galsavel.Form710(this);
@@ -240,10 +240,10 @@ namespace Caldelio
                     case 80:
                         #region GALSAVEL_50
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 7, 8, this.adress };
+                        rowValues = new object[] { adress, 7, 8, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Galsavel.Form500 form50 = new Galsavel.Form500(this);
@@ -256,10 +256,10 @@ namespace Caldelio
                     case 81:
                         #region GALSAVEL_51
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 7, 8, this.adress };
+                        rowValues = new object[] { adress, 7, 8, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Galsavel.Form510 form510 = new Galsavel.Form510(this);
@@ -272,10 +272,10 @@ namespace Caldelio
                     case 85:
                         #region GALSAVEL_55
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 7, 8, this.adress };
+                        rowValues = new object[] { adress, 7, 8, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Galsavel.Form550 form550 = new Galsavel.Form550(this);
@@ -293,10 +293,10 @@ namespace Caldelio
 
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 7, 8, this.adress };
+                        rowValues = new object[] { adress, 7, 8, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Form610 form610 = new Form610(this);
@@ -310,10 +310,10 @@ namespace Caldelio
 
                         #region GALSAVEL_62
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 7, 8, this.adress };
+                        rowValues = new object[] { adress, 7, 8, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Form620 form620 = new Form620(this);
@@ -348,10 +348,10 @@ namespace Caldelio
                     case 32:
                         #region GALSAVEL_20
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 1, this.adress };
+                        rowValues = new object[] { adress, 5, 1, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Galsavel.Form200 form200 = new Galsavel.Form200(this);
@@ -364,10 +364,10 @@ namespace Caldelio
                     case 33:
                         #region GALSAVEL_21
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 1, this.adress };
+                        rowValues = new object[] { adress, 5, 1, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // form210 is declared in this case, and case 37 assigns the same variable
@@ -383,13 +383,13 @@ namespace Caldelio
                     case 37:
                         #region GALSAVEL_21N
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 1, this.adress };
+                        rowValues = new object[] { adress, 5, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 9, 1, this.adress };
+                        rowValues = new object[] { adress, 9, 1, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // form210 is assigned here, not declared, because its declaration is in
@@ -404,10 +404,10 @@ namespace Caldelio
                     case 288:
                         #region GALSAVEL_10
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 3, this.adress };
+                        rowValues = new object[] { adress, 5, 3, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Galsavel.FormAlarm010 formAlarm = new Galsavel.FormAlarm010(this);
@@ -420,10 +420,10 @@ namespace Caldelio
                     case 48:
                         #region GALSAVEL_30
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 1, this.adress };
+                        rowValues = new object[] { adress, 5, 1, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Galsavel.Form300 form300 = new Galsavel.Form300(this);
@@ -436,10 +436,10 @@ namespace Caldelio
                     case 50:
                         #region GALSAVEL_32
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 1, this.adress };
+                        rowValues = new object[] { adress, 5, 1, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // form320 is declared in this case and reused by case 53.
@@ -454,13 +454,13 @@ namespace Caldelio
                     case 53:
                         #region GALSAVEL_32N
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 1, this.adress };
+                        rowValues = new object[] { adress, 5, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 11, 2, this.adress };
+                        rowValues = new object[] { adress, 11, 2, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // form320 is assigned here without a declaration, because the declaration
@@ -475,10 +475,10 @@ namespace Caldelio
                     case 64:
                         #region GALSAVEL_40
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 1, this.adress };
+                        rowValues = new object[] { adress, 5, 1, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // form400 is declared in this case and reused by case 65.
@@ -493,10 +493,10 @@ namespace Caldelio
                     case 65:
                         #region GALSAVEL_40N
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 1, this.adress };
+                        rowValues = new object[] { adress, 5, 1, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // form400 is assigned here without a declaration, because the declaration
@@ -512,10 +512,10 @@ namespace Caldelio
                     case 66:
                         #region GALSAVEL_42
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 5, 2, this.adress };
+                        rowValues = new object[] { adress, 5, 2, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Galsavel.Form420 form420 = new Galsavel.Form420(this);
@@ -529,7 +529,7 @@ namespace Caldelio
                         #region RC _UNIT_EVC
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 28, this.adress };
+                        rowValues = new object[] { adress, 1, 28, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         Galsavel.FormUI400 formUI400 = new Galsavel.FormUI400(this);
@@ -543,10 +543,10 @@ namespace Caldelio
                         #region RC _UNIT_ECO
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 4, this.adress };
+                        rowValues = new object[] { adress, 10, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         FormUI410 formUI410 = new FormUI410(this);
@@ -555,22 +555,38 @@ namespace Caldelio
                         #endregion
                         break;
 
+                    // Codes 1536 (MUI450) and 1541 (MUI455) add 1 and 1 and then 11 and 4, and
+                    // open FormUI450.
+                    case 1536:
+                    case 1541:
+                        rowsColl = this.DgFormBlocks.Rows;
+                        rowValues = new object[] { adress, 1, 1, adress };
+                        rowsColl.Add(rowValues);
+                        rowsColl = this.DgFormBlocks.Rows;
+                        rowValues = new object[] { adress, 11, 4, adress };
+                        rowsColl.Add(rowValues);
+                        BtConnect_Click(sender, e);
+                        FormUI450 formUI450 = new FormUI450(this);
+                        formUI450.Show();
+                        ReadingTimer.Enabled = true;
+                        break;
+
                     // Code 512 and the codes after it up to 4677 that open FormUI all add the same
                     // four blocks: 1 and 8, 10 and 2, 17 and 3, and 77 and 4. Each code has its
                     // own case label, so the set of accepted codes is exactly the labels listed
                     // here.
                     case 512:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // formUI is declared only in this case. All the later FormUI cases, from
@@ -583,16 +599,16 @@ namespace Caldelio
 
                     case 513:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // Only the assignment to formUI is repeated here, because its declaration
@@ -604,16 +620,16 @@ namespace Caldelio
 
                     case 514:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -623,16 +639,16 @@ namespace Caldelio
 
                     case 544:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -642,16 +658,16 @@ namespace Caldelio
 
                     case 577:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -661,16 +677,16 @@ namespace Caldelio
 
                     case 578:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -680,16 +696,16 @@ namespace Caldelio
 
                     case 581:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -699,16 +715,16 @@ namespace Caldelio
 
                     case 593:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -718,16 +734,16 @@ namespace Caldelio
 
                     case 594:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -737,16 +753,16 @@ namespace Caldelio
 
                     case 597:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -756,16 +772,16 @@ namespace Caldelio
 
                     case 609:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -775,16 +791,16 @@ namespace Caldelio
 
                     case 610:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -794,16 +810,16 @@ namespace Caldelio
 
                     case 613:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -813,16 +829,16 @@ namespace Caldelio
 
                     case 625:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -832,16 +848,16 @@ namespace Caldelio
 
                     case 626:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -851,16 +867,16 @@ namespace Caldelio
 
                     case 629:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -870,16 +886,16 @@ namespace Caldelio
 
                     case 641:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -889,16 +905,16 @@ namespace Caldelio
 
                     case 642:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -908,16 +924,16 @@ namespace Caldelio
 
                     case 645:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -927,16 +943,16 @@ namespace Caldelio
 
                     case 1537:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -946,16 +962,16 @@ namespace Caldelio
 
                     case 1538:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -965,16 +981,16 @@ namespace Caldelio
 
                     case 1568:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -984,16 +1000,16 @@ namespace Caldelio
 
                     case 1601:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1003,16 +1019,16 @@ namespace Caldelio
 
                     case 1602:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1022,16 +1038,16 @@ namespace Caldelio
 
                     case 1605:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1041,16 +1057,16 @@ namespace Caldelio
 
                     case 1617:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1060,16 +1076,16 @@ namespace Caldelio
 
                     case 1618:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1079,16 +1095,16 @@ namespace Caldelio
 
                     case 1621:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1098,16 +1114,16 @@ namespace Caldelio
 
                     case 1633:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1117,16 +1133,16 @@ namespace Caldelio
 
                     case 1634:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1136,16 +1152,16 @@ namespace Caldelio
 
                     case 1637:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1155,16 +1171,16 @@ namespace Caldelio
 
                     case 1649:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1174,16 +1190,16 @@ namespace Caldelio
 
                     case 1650:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1193,16 +1209,16 @@ namespace Caldelio
 
                     case 1653:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1212,16 +1228,16 @@ namespace Caldelio
 
                     case 1665:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1231,16 +1247,16 @@ namespace Caldelio
 
                     case 1666:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1250,16 +1266,16 @@ namespace Caldelio
 
                     case 1669:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1269,16 +1285,16 @@ namespace Caldelio
 
                     case 1793:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1288,16 +1304,16 @@ namespace Caldelio
 
                     case 1794:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1307,16 +1323,16 @@ namespace Caldelio
 
                     case 1824:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1326,16 +1342,16 @@ namespace Caldelio
 
                     case 1857:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1345,16 +1361,16 @@ namespace Caldelio
 
                     case 1858:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1364,16 +1380,16 @@ namespace Caldelio
 
                     case 1861:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1383,16 +1399,16 @@ namespace Caldelio
 
                     case 1873:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1402,16 +1418,16 @@ namespace Caldelio
 
                     case 1874:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1421,16 +1437,16 @@ namespace Caldelio
 
                     case 1877:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1440,16 +1456,16 @@ namespace Caldelio
 
                     case 1889:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1459,16 +1475,16 @@ namespace Caldelio
 
                     case 1890:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1478,16 +1494,16 @@ namespace Caldelio
 
                     case 1893:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1497,16 +1513,16 @@ namespace Caldelio
 
                     case 1905:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1516,16 +1532,16 @@ namespace Caldelio
 
                     case 1906:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1535,16 +1551,16 @@ namespace Caldelio
 
                     case 1909:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1554,16 +1570,16 @@ namespace Caldelio
 
                     case 1921:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1573,16 +1589,16 @@ namespace Caldelio
 
                     case 1922:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1592,16 +1608,16 @@ namespace Caldelio
 
                     case 1925:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1613,16 +1629,16 @@ namespace Caldelio
                     // open FormUI.
                     case 4609:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1632,16 +1648,16 @@ namespace Caldelio
 
                     case 4640:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1651,16 +1667,16 @@ namespace Caldelio
 
                     case 4673:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1670,16 +1686,16 @@ namespace Caldelio
 
                     case 4677:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8, this.adress };
+                        rowValues = new object[] { adress, 1, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 10, 2, this.adress };
+                        rowValues = new object[] { adress, 10, 2, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 17, 3, this.adress };
+                        rowValues = new object[] { adress, 17, 3, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 77, 4, this.adress };
+                        rowValues = new object[] { adress, 77, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUI = new FormUI(this);
@@ -1693,16 +1709,16 @@ namespace Caldelio
                         #region UCD-010
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 7, 8, this.adress };
+                        rowValues = new object[] { adress, 7, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5, this.adress };
+                        rowValues = new object[] { adress, 21, 5, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4, this.adress };
+                        rowValues = new object[] { adress, 49, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         FormUC010 formUC010 = new FormUC010(this);
@@ -1717,16 +1733,16 @@ namespace Caldelio
                         #region UCD-020
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1, this.adress };
+                        rowValues = new object[] { adress, 1, 1, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 7, 8, this.adress };
+                        rowValues = new object[] { adress, 7, 8, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5, this.adress };
+                        rowValues = new object[] { adress, 21, 5, adress };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4, this.adress };
+                        rowValues = new object[] { adress, 49, 4, adress };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // formUC020 is declared here and then reused by codes 768, 769, 771 and
@@ -1744,16 +1760,16 @@ namespace Caldelio
                     // and 4.
                     case 768:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1 };
+                        rowValues = new object[] { adress, 1, 1 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 3, 12 };
+                        rowValues = new object[] { adress, 3, 12 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5 };
+                        rowValues = new object[] { adress, 21, 5 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4 };
+                        rowValues = new object[] { adress, 49, 4 };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // formUC020 is assigned here without a declaration, because the
@@ -1767,16 +1783,16 @@ namespace Caldelio
                     // FormFC010.
                     case 769:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1 };
+                        rowValues = new object[] { adress, 1, 1 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 3, 12 };
+                        rowValues = new object[] { adress, 3, 12 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5 };
+                        rowValues = new object[] { adress, 21, 5 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4 };
+                        rowValues = new object[] { adress, 49, 4 };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUC020 = new FormFC010(this);
@@ -1788,16 +1804,16 @@ namespace Caldelio
                     // code in this group with its own view.
                     case 770:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1 };
+                        rowValues = new object[] { adress, 1, 1 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 3, 12 };
+                        rowValues = new object[] { adress, 3, 12 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5 };
+                        rowValues = new object[] { adress, 21, 5 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4 };
+                        rowValues = new object[] { adress, 49, 4 };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         FormUC300 formUC300 = new FormUC300(this);
@@ -1809,16 +1825,16 @@ namespace Caldelio
                     // formUC020.
                     case 771:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1 };
+                        rowValues = new object[] { adress, 1, 1 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 3, 12 };
+                        rowValues = new object[] { adress, 3, 12 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5 };
+                        rowValues = new object[] { adress, 21, 5 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4 };
+                        rowValues = new object[] { adress, 49, 4 };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         formUC020 = new FormFC010(this);
@@ -1831,16 +1847,16 @@ namespace Caldelio
                         #region UC_220
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1 };
+                        rowValues = new object[] { adress, 1, 1 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 3, 12 };
+                        rowValues = new object[] { adress, 3, 12 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5 };
+                        rowValues = new object[] { adress, 21, 5 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4 };
+                        rowValues = new object[] { adress, 49, 4 };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         FormUC220 formUC220 = new FormUC220(this);
@@ -1855,19 +1871,19 @@ namespace Caldelio
                         #region US_100
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1 };
+                        rowValues = new object[] { adress, 1, 1 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 3, 1 };
+                        rowValues = new object[] { adress, 3, 1 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 7, 8 };
+                        rowValues = new object[] { adress, 7, 8 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5 };
+                        rowValues = new object[] { adress, 21, 5 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4 };
+                        rowValues = new object[] { adress, 49, 4 };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         FormUS100 formUS100 = new FormUS100(this);
@@ -1882,16 +1898,16 @@ namespace Caldelio
                         #region UC_150
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8 };
+                        rowValues = new object[] { adress, 1, 8 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 12, 3 };
+                        rowValues = new object[] { adress, 12, 3 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5 };
+                        rowValues = new object[] { adress, 21, 5 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4 };
+                        rowValues = new object[] { adress, 49, 4 };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         FormUC150 formUC150 = new FormUC150(this);
@@ -1906,16 +1922,16 @@ namespace Caldelio
                         #region UC_250
 
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 8 };
+                        rowValues = new object[] { adress, 1, 8 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 12, 3 };
+                        rowValues = new object[] { adress, 12, 3 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5 };
+                        rowValues = new object[] { adress, 21, 5 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4 };
+                        rowValues = new object[] { adress, 49, 4 };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         FormUC250 formUC250 = new FormUC250(this);
@@ -1928,16 +1944,16 @@ namespace Caldelio
                     // 769 and 771.
                     case 850:
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 1, 1 };
+                        rowValues = new object[] { adress, 1, 1 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 3, 12 };
+                        rowValues = new object[] { adress, 3, 12 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 21, 5 };
+                        rowValues = new object[] { adress, 21, 5 };
                         rowsColl.Add(rowValues);
                         rowsColl = this.DgFormBlocks.Rows;
-                        rowValues = new object[] { this.adress, 49, 4 };
+                        rowValues = new object[] { adress, 49, 4 };
                         rowsColl.Add(rowValues);
                         BtConnect_Click(sender, e);
                         // formUC020 is assigned here without a declaration, because the
