@@ -26,6 +26,7 @@ namespace Galsavel
         public static int controlsystem;
         public static bool checkfromform;
         public static SerialPort calibratorport;
+        public static int calibratornumber;
 
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem passwordToolStripMenuItem;

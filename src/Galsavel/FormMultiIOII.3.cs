@@ -762,7 +762,7 @@ namespace Galsavel
                     toolStripProgressBar1.Visible = true;
                     this.Refresh();
 
-                    StreamReader sr = new StreamReader(FormMain.SAVEDATA[37] + @"\" + LbModul.Text + ".ddf");
+                    StreamReader sr = new StreamReader(FormMain.SAVEDATA[43] + @"\" + LbModul.Text + ".ddf");
                     // The first two lines of the .ddf file are headers. After them, each line
                     // describes one register in order, starting from register 0.
                     String docasne = sr.ReadLine();

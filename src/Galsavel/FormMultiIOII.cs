@@ -10,8 +10,6 @@ using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
-using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels.Configuration;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus.Configuration;
 namespace Galsavel
 {
     public partial class FormMultiIOII : Form
