@@ -32,7 +32,7 @@ namespace Galsavel
 			this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
 			this.toolStripProgressBar1 = new System.Windows.Forms.ToolStripProgressBar() { Maximum = 23, Visible = false };
 			this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripStatusLabel1, this.toolStripProgressBar1 });
-			this.panelModule = new System.Windows.Forms.FlowLayoutPanel() { Location = new System.Drawing.Point(4, 28), Size = new System.Drawing.Size(460, 30) };
+			this.panelModule = new System.Windows.Forms.FlowLayoutPanel() { Location = new System.Drawing.Point(4, 28), Size = new System.Drawing.Size(335, 30) };
 			this.LbModul = new System.Windows.Forms.Label() { AutoSize = true };
 			this.panelModule.Controls.Add(this.LbModul);
 			this.ModulID = new System.Windows.Forms.Label() { AutoSize = true };
@@ -44,10 +44,6 @@ namespace Galsavel
 			this.panelModule.Controls.Add(new System.Windows.Forms.Label() { Text = "Address:", AutoSize = true });
 			this.Adress = new System.Windows.Forms.Label() { AutoSize = true };
 			this.panelModule.Controls.Add(this.Adress);
-			this.BtMaxSize = new System.Windows.Forms.Button() { Text = ">>", Width = 35, Visible = false };
-			this.BtMaxSize.Click += new System.EventHandler(this.button1_Click); this.panelModule.Controls.Add(this.BtMaxSize);
-			this.BtMinSize = new System.Windows.Forms.Button() { Text = "<<", Width = 35, Visible = false };
-			this.BtMinSize.Click += new System.EventHandler(this.button7_Click); this.panelModule.Controls.Add(this.BtMinSize);
 			this.tableModule = new System.Windows.Forms.TableLayoutPanel() { Location = new System.Drawing.Point(4, 60), AutoSize = true, ColumnCount = 6 };
 			object[] ranges = new object[] { "Pt1000", "0-10V", "0-1600Ohm", "0-20mA", "0-5000Ohm", "Ni1000/5000", "Ni1000/6180", "Pt1000/3850" };
 			object[] ranges58 = new object[] { "Pt1000", "0-10V", "0-1600Ohm", "0-5000Ohm", "Ni1000/5000", "Ni1000/6180", "Pt1000/3850" };
@@ -126,7 +122,11 @@ namespace Galsavel
 			this.CbRozsah8.Items.AddRange(ranges58); this.CbRozsah8.SelectedIndexChanged += new System.EventHandler(this.comboBox8_SelectedIndexChanged); this.tableModule.Controls.Add(this.CbRozsah8, 2, 7);
 			this.AI8Jednotka = new System.Windows.Forms.Label() { AutoSize = true };
 			this.tableModule.Controls.Add(this.AI8Jednotka, 3, 7);
-			this.groupBox12 = new System.Windows.Forms.GroupBox() { Text = "Settings", Location = new System.Drawing.Point(470, 28), Size = new System.Drawing.Size(312, 430), Visible = false };
+			this.BtMaxSize = new System.Windows.Forms.Button() { Text = ">>", Width = 35, Visible = false };
+			this.BtMaxSize.Click += new System.EventHandler(this.button1_Click); this.tableModule.Controls.Add(this.BtMaxSize, 4, 7);
+			this.BtMinSize = new System.Windows.Forms.Button() { Text = "<<", Width = 35, Visible = false };
+			this.BtMinSize.Click += new System.EventHandler(this.button7_Click); this.tableModule.Controls.Add(this.BtMinSize, 5, 7);
+			this.groupBox12 = new System.Windows.Forms.GroupBox() { Text = "Settings", Location = new System.Drawing.Point(372, 28), Size = new System.Drawing.Size(410, 430), Visible = false };
 			this.tableSettings = new System.Windows.Forms.TableLayoutPanel() { Dock = System.Windows.Forms.DockStyle.Fill, ColumnCount = 5 };
 			this.groupBox12.Controls.Add(this.tableSettings);
 			this.tableSettings.Controls.Add(new System.Windows.Forms.Label() { Text = "New address", AutoSize = true }, 0, 0);
@@ -276,8 +276,6 @@ namespace Galsavel
 		private System.Windows.Forms.Label LbFirmware;
 		private System.Windows.Forms.Label Firmware;
 		private System.Windows.Forms.Label Adress;
-		private System.Windows.Forms.Button BtMaxSize;
-		private System.Windows.Forms.Button BtMinSize;
 		private System.Windows.Forms.TableLayoutPanel tableModule;
 		private System.Windows.Forms.Button button9;
 		private System.Windows.Forms.ComboBox CbRozsah1;
@@ -309,6 +307,8 @@ namespace Galsavel
 		private System.Windows.Forms.Button button16;
 		private System.Windows.Forms.ComboBox CbRozsah8;
 		private System.Windows.Forms.Label AI8Jednotka;
+		private System.Windows.Forms.Button BtMaxSize;
+		private System.Windows.Forms.Button BtMinSize;
 		private System.Windows.Forms.GroupBox groupBox12;
 		private System.Windows.Forms.TableLayoutPanel tableSettings;
 		private System.Windows.Forms.ComboBox CbNewAdress;
