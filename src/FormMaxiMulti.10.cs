@@ -347,7 +347,7 @@ namespace Caldelio
                     // The description file is named after the module. Its first two lines are
                     // skipped, and each later line describes one of the registers written below,
                     // in order.
-                    mStreamreader = new System.IO.StreamReader(Galsavel.FormMain.SAVEDATA[37] + "\\" + LbModul.Text + ".ddf");
+                    mStreamreader = new System.IO.StreamReader(Galsavel.FormMain.SAVEDATA[43] + "\\" + LbModul.Text + ".ddf");
                     mLine = mStreamreader.ReadLine();
                     mLine = mStreamreader.ReadLine();
 

@@ -7,14 +7,9 @@ using System.Threading;
 using System.Windows.Forms;
 
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
-using ESG.RcWare.SCADA.Runtime.Drivers.ClientUpdateDrivers;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus.Channels;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus.Devices;
 using ESG.RcWare.SCADA.Runtime.Shared;
-using ESG.RcWare.SCADA.Runtime.Shared.Channels;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.Drivers.CommunicationSnapshots;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 
 namespace Caldelio

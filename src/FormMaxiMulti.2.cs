@@ -11,12 +11,8 @@ using System.IO.Ports;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 
 using ESG.RcWare.SCADA.Runtime.Shared;
-using ESG.RcWare.SCADA.Runtime.Shared.Channels;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Channels.SerialPortDriver;
-using ESG.RcWare.SCADA.Runtime.Channels.ClientNetwork;
-using ESG.WinControls.Graphs;
 
 using Galsavel;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.Graphs.Implementation;
 
 using System.IO.Ports;
 

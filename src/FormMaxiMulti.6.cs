@@ -8,16 +8,7 @@ using System.Resources;
 using System.Data;
 using ESG.RcWare.SCADA.Runtime.Shared;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Channels.TCPClient;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.WinControls.Graphs.TrendGraph;
-using ESG.Graphs.Implementation.Trends.PortObserver;
-using ESG.Graphs.Implementation;
-using ESG.Graphs.Design.Configuration;
-using ESG.Graphs.Design;
-using ESG.Graphs.Design.Data;
-using ESG.WinControls.Graphs;
-using ESG.WinControls.Graphs.ClientInterfaces;
 #endregion
 
 namespace Caldelio

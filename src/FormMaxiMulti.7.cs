@@ -1,19 +1,10 @@
 using System;
 using System.Windows.Forms;
-using ESG.Graphs.Implementation;
-using ESG.Graphs.Implementation.Base;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation.SetGet;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Chunks;
 using ESG.RcWare.SCADA.Runtime.Channels;
-using ESG.RcWare.SCADA.Runtime.Shared.Adapters;
 using ESG.RcWare.SCADA.Runtime.Shared;
-using ESG.RcWare.SCADA.Runtime.Shared.Devices;
 
 
-using ESG.RcWare.SCADA.Runtime.Shared.Aids;
-using WinFormsMultiDoc.Dialogs.InputDialog;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 
 

@@ -1,12 +1,8 @@
 using System;
 using System.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.ValueConversion;
-using ESG.RcWare.SCADA.Runtime.Shared.Application.Forms;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.Configuration;
 using System.Drawing;
 using System.Windows.Forms;
-using ESG.Controls;
 
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ESG.WinControls.Graphs;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 
 

@@ -1,17 +1,10 @@
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.DataAccessibility;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
-using ESG.RcWare.SCADA.Runtime.Shared.Logging;
-using ESG.RcWare.SCADA.Runtime.Shared.Driver;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Tracing;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Shared;
 
 using System.Windows.Forms;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation.Base;
-using ESG.Graphs.Implementation;
 using System.IO.Ports;
 
 

@@ -1,0 +1,114 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
+using ESG.RcWare.SCADA.Runtime.Shared.Data;
+using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
+using Xunit;
+
+namespace Caldelio.Tests
+{
+    public class FormMaxiMultiTests
+    {
+        /// <summary>
+        /// Register of station 5 over a fresh driver on channel 1: written first when value is given, then read.
+        /// </summary>
+        static long Register(int register, long value = -1)
+        {
+            ModbusUpdateDriver driver = new ModbusUpdateDriver();
+            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
+            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
+            v.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadStartingAddress = register, ReadQuantityInputs = 1, WriteStartingAddress = register };
+            UpdaterItem item = new UpdaterItem(v);
+            RuntimeValueAttributes attributes = new RuntimeValueAttributes();
+            if (value >= 0)
+            {
+                v.SetInt64Value(ValueSelection.New, value, attributes);
+                driver.WriteItem(item);
+            }
+            driver.UpdateItem(item);
+            return v.GetInt64(ValueSelection.Old, out attributes);
+        }
+
+        /// <summary>
+        /// Opens the window as showform does for type 259: its three blocks on the channel, then the window.
+        /// </summary>
+        static FormMaxiMulti Open(FormTransferChannel channel)
+        {
+            DataGridView blocks = Ui.Get<DataGridView>(channel, "DgFormBlocks");
+            blocks.Rows.Add(5, 1, 1, 5);
+            blocks.Rows.Add(5, 24, 2, 5);
+            blocks.Rows.Add(5, 34, 20, 5);
+            FormTransferChannel.kanal = 1;
+            FormTransferChannel.adress = 5;
+            FormMaxiMulti f = new FormMaxiMulti(channel);
+            f.Show();
+            return f;
+        }
+
+        [Fact]
+        public void LoadReadsTheModuleAndALatchLevelReachesRegister10()
+        {
+            using (Sim sim = new Sim("5:259"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Register(1, 0x0102);
+                Register(3, 0x0E05);
+                Register(6, 0x0053);
+                Register(10, 0x0001);
+                Register(25, 2047);
+                Register(36, 0x0005);
+                FormMaxiMulti f = Open(channel);
+                Assert.Equal("MXIO(5)", f.Text);
+                Assert.Equal("Firmware: 258", Ui.Get<Label>(f, "LbFirmware").Text);
+                Assert.Equal("(102)", Ui.Get<Label>(f, "LbFirmwareHexa").Text);
+                Assert.Equal("19200", Ui.Get<ComboBox>(f, "CbBaudrate").Text);
+                Assert.Equal("0-1600Ohm", Ui.Get<ComboBox>(f, "CbAIRange1").Text);
+                Assert.Equal("0-5000Ohm", Ui.Get<ComboBox>(f, "CbAIRange2").Text);
+                Assert.Equal(String.Format("{0:F2}", 5.0), Ui.Get<ComboBox>(f, "CbAO1").Text);
+                Assert.Equal("Log(1)", Ui.Get<ComboBox>(f, "CbLatchDI1").Text);
+                Assert.Equal("Log(0)", Ui.Get<ComboBox>(f, "CbLatchDI2").Text);
+
+                Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
+                Ui.Call(f, "ReadingTimer_Tick", f, EventArgs.Empty);
+                Assert.True(Ui.Get<CheckBox>(f, "CbDI1").Checked);
+                Assert.False(Ui.Get<CheckBox>(f, "CbDI2").Checked);
+                Assert.Equal(Color.LightGreen, Ui.Get<Button>(f, "BtDI3").BackColor);
+
+                Ui.Get<ComboBox>(f, "CbLatchDI2").SelectedItem = "Log(1)";
+                Assert.Equal(0x0003, Register(10));
+                Assert.Equal(0x0002, Register(21));
+                f.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void ARelayButtonTogglesOnlyItsBitAndVoltsBecomeCountsUpTo10()
+        {
+            using (Sim sim = new Sim("5:259"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Register(24, 0x8000);
+                FormMaxiMulti f = Open(channel);
+                Ui.Call(f, "BtDO18_Click", f, EventArgs.Empty);
+                Assert.Equal(0x8002, Register(24));
+                Ui.Call(f, "BtDO18_Click", f, EventArgs.Empty);
+                Assert.Equal(0x8000, Register(24));
+
+                ComboBox ao = Ui.Get<ComboBox>(f, "CbAO3");
+                ao.Text = "2.5";
+                Ui.Call(f, "CbAO3_KeyDown", ao, new KeyEventArgs(Keys.Return));
+                Assert.Equal(1023, Register(27));
+                ComboBox ao4 = Ui.Get<ComboBox>(f, "CbAO4");
+                Ui.Call(f, "CbAO4_Enter", ao4, EventArgs.Empty);
+                ao4.Text = "12";
+                Assert.Equal("Only number (0-10)", Ui.MessageBoxOf(() => Ui.Call(f, "CbAO4_KeyDown", ao4, new KeyEventArgs(Keys.Return))));
+                Assert.Equal(String.Format("{0:F2}", 0.0), ao4.Text);
+                Assert.Equal(0, Register(28));
+                f.Close();
+                channel.Close();
+            }
+        }
+    }
+}
