@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime;
 using ESG.RcWare.SCADA.Runtime.Channels;
-using ESG.RcWare.SCADA.Runtime.Channels.Standalone;
 using ESG.RcWare.SCADA.Runtime.Drivers;
 using System.Threading;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Threading;
-using ESG.RcWare.SCADA.Client.Display;
-using ESG.RcWare.SCADA.Client.Tags;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 using System.Windows.Forms;
@@ -597,7 +595,7 @@ namespace Caldelio
                     Monitor.Enter(this);
 
                     // The value is moved into the high byte, so 100 becomes 25600 (100 × 256).
-                    System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64((System.Convert.ToDouble(TbManualovercool.Text)) << 8));
+                    System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbManualovercool.Text)) << 8);
 
                     // Mask 65280 (0xFF00) changes only the high byte and leaves the heating value
                     // in the low byte untouched.
@@ -763,7 +761,7 @@ namespace Caldelio
                         Monitor.Enter(this);
 
                         // The percentage is moved into the high byte, so 50 becomes 12800.
-                        System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64((System.Convert.ToDouble(TbManualovercool.Text)) << 8));
+                        System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbManualovercool.Text)) << 8);
 
                         // Mask 0xFF00 leaves the heating value in the low byte untouched.
                         SetMaskValue(65280, pwM, 10);
@@ -809,7 +807,7 @@ namespace Caldelio
                 {
                     Monitor.Enter(this);
 
-                    System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64((System.Convert.ToDouble(TbManualovercool.Text)) << 8));
+                    System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbManualovercool.Text)) << 8);
 
                     SetMaskValue(65280, pwM, 10);
 

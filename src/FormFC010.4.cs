@@ -6,7 +6,6 @@ using System.Data;
 using System.IO;
 
 //My libs
-using ESG.RcWare.SCADA.Runtime.Channels.Bases;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
@@ -43,7 +42,7 @@ namespace Caldelio
 					// The description file is looked up by the module label; the first two lines
 					// are skipped so that each following line lines up with register 0, 1, 2 and
 					// so on.
-					StreamReader sr = new StreamReader(FormMain.SAVEDATA[37]+"\\"+LbModul.Text+".ddf");
+					StreamReader sr = new StreamReader(FormMain.SAVEDATA[43]+"\\"+LbModul.Text+".ddf");
 					string str = sr.ReadLine();
 					str = sr.ReadLine();
 					Stream myStream = saveFileDialog1.OpenFile();
