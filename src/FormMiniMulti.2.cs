@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.Timers;
 
 using ESG.RcWare.SCADA.Runtime.Shared;
-using ESG.WinControls.Graphs;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
-using ESG.RcWare.SCADA.Runtime.Shared.Channels;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 
@@ -64,7 +62,7 @@ namespace Caldelio
             RuntimeValueAttributes reset_flags;
 
             // The low 16 bits hold four 4-bit range codes, one nibble per analog input: AI1 is in
-            // bits 0-3 and AI4 is in bits 12-15. For example, 0x3521 gives AI1 0-10V, AI2
+            // bits 0-3 and AI4 is in bits 12-15. For example, 0x3512 gives AI1 0-10V, AI2
             // Pt1000/3850, AI3 0-5000Ohm and AI4 0-1600Ohm.
             long state = mStatus.GetInt64(ValueSelection.ModuleItself, out reset_flags, ValueTransformation.None);
             // An unknown code, including 0, changes nothing, so the combo keeps whatever text it

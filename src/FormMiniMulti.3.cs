@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using Caldelio.Modbus;
-using ESG.RcWare.SCADA.Runtime.Core;
-using ESG.RcWare.SCADA.Runtime.Entities.Transfer;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation.Base.Numbers;
 
 namespace Caldelio
 {

@@ -3,7 +3,6 @@ namespace Caldelio
     using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
     using ESG.RcWare.SCADA.Runtime.Shared.Data;
     using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
-    using ESG.RcWare.SCADA.Runtime.Shared.DriverConfiguration;
     using System;
     using System.Drawing;
     using System.IO;
@@ -115,7 +114,7 @@ namespace Caldelio
                     // The .ddf file is named after the module label. Its first two lines are
                     // skipped, and each following line becomes the comment of one register, in
                     // order.
-                    StreamReader reader = new StreamReader(Galsavel.FormMain.SAVEDATA[0x25] + @"\" + this.LbModul.Text + ".ddf");
+                    StreamReader reader = new StreamReader(Galsavel.FormMain.SAVEDATA[43] + @"\" + this.LbModul.Text + ".ddf");
                     string cesta = reader.ReadLine();
                     cesta = reader.ReadLine();
                     Stream stream = this.saveFileDialog1.OpenFile();

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ESG.RcWare.SCADA.Runtime.Shared;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation;
 
 namespace Caldelio
 {

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.DataAccess;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
-using ESG.RcWare.SCADA.Runtime.Shared.Runtime;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 using System.IO.Ports;
 
