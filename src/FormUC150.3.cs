@@ -3,10 +3,6 @@ using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.Alarming;
-using ESG.RcWare.SCADA.Runtime.Shared.Diagnostication;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation.Base;
 
 namespace Caldelio
 {

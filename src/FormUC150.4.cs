@@ -8,8 +8,6 @@ using System.Timers;
 
 //UC150
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
-using ESG.RcWare.SCADA.Runtime.Shared.DynamicValue;
-using ESG.RcWare.SCADA.Runtime.DynamicValue;
 
 namespace Caldelio
 {

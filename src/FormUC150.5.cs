@@ -2,16 +2,10 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using ESG.RcWare.SCADA.Runtime.Runtime;
-using ESG.RcWare.SCADA.Runtime.Configuration;
 using ESG.RcWare.SCADA.Runtime.Shared;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.Diagnostics;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Utilities.Common;
 
-using ESG.WinControls.Graphs;
-using ESG.WinControls.Graphs.Eso;
 using System.Threading;
 
 namespace Caldelio

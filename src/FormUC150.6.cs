@@ -8,9 +8,7 @@ using System.Net.Sockets;
 using System.Threading;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
-using ESG.RcWare.SCADA.Runtime.Originators;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.ValueResolving;
 using ESG.RcWare.SCADA.Runtime;
 using Galsavel;
 

@@ -10,11 +10,8 @@ namespace Caldelio
 	using ESG.RcWare.SCADA.Runtime.Shared;
 	using ESG.RcWare.SCADA.Runtime.Shared.Data;
 	using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
-	using ESG.RcWare.SCADA.Runtime.Shared.DynamicConstruction;
 	using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 	using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-	using ESG.Utilities;
-	using ESG.WinControls.Graphs;
 
 	#endregion
 
@@ -262,7 +259,7 @@ namespace Caldelio
 					toolStripProgressBar1.Visible = true;
 					this.Refresh();
 
-					StreamReader sr = new System.IO.StreamReader(Galsavel.FormMain.SAVEDATA[37] + "\\" + LbModul.Text + ".ddf");
+					StreamReader sr = new System.IO.StreamReader(Galsavel.FormMain.SAVEDATA[43] + "\\" + LbModul.Text + ".ddf");
 					string ddfLine = sr.ReadLine();
 					// The first two lines of the description file are skipped. Each later line
 					// describes register 0, 1 and so on.

@@ -1,7 +1,5 @@
 using System.IO.Ports;
 using System.Windows.Forms;
-using ESG.Graphs.Implementation;
-using ESG.WinControls.Graphs;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
