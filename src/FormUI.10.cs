@@ -1,6 +1,3 @@
-using ESG.RcWare.SCADA.Runtime.Shared.DriverPluginSupport;
-using ESG.Runtime.DriverPluginInterface;
-using ESG.WinControls.Graphs;
 using System;
 using System.Threading;
 using System.Windows.Forms;

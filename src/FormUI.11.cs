@@ -2,10 +2,8 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime.Shared;
-using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels.Controls;
 using System.ComponentModel.Design.Serialization;
 using Display_V2;
-using ESG.WinControls.Graphs;
 
 namespace Caldelio
 {

@@ -2,12 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Configuration;
-using ESG.RcWare.SCADA.Runtime.Shared.Configuration.DataUpdating;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation.Base;
 using System.Data;
 
     namespace Caldelio

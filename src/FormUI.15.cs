@@ -2,49 +2,9 @@ namespace Caldelio
 {
 	using System;
 	using System.Windows.Forms;
-	using ESG.GraphObjects;
-	using ESG.Graphs.Implementation;
-	using ESG.Graphs.Implementation.Base;
-	using ESG.Graphs.Implementation.Series;
-	using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels.Remoting;
 	using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 	using ESG.RcWare.SCADA.Runtime.Shared;
-	using ESG.RcWare.SCADA.Runtime.Shared.ADRClient;
-	using ESG.RcWare.SCADA.Runtime.Shared.ADRExplorer;
-	using ESG.RcWare.SCADA.Runtime.Shared.ADRGeneral;
-	using ESG.RcWare.SCADA.Runtime.Shared.AddInSupport;
-	using ESG.RcWare.SCADA.Runtime.Shared.Alarming;
-	using ESG.RcWare.SCADA.Runtime.Shared.ClientUpdateServerSupport;
-	using ESG.RcWare.SCADA.Runtime.Shared.Components;
-	using ESG.RcWare.SCADA.Runtime.Shared.Components.ADRClient;
-	using ESG.RcWare.SCADA.Runtime.Shared.CrossReferencing.Client;
 	using ESG.RcWare.SCADA.Runtime.Shared.Data;
-	using ESG.RcWare.SCADA.Runtime.Shared.Data.ADR;
-	using ESG.RcWare.SCADA.Runtime.Shared.Data.RuntimeADR;
-	using ESG.RcWare.SCADA.Runtime.Shared.Datapoint;
-	using ESG.RcWare.SCADA.Runtime.Shared.DescriptorFramework;
-	using ESG.RcWare.SCADA.Runtime.Shared.DescriptorFramework.Components.TreeView;
-	using ESG.RcWare.SCADA.Runtime.Shared.DescriptorFramework.FolderHandler;
-	using ESG.RcWare.SCADA.Runtime.Shared.DescriptorFramework.ObjectHandler;
-	using ESG.RcWare.SCADA.Runtime.Shared.Forms;
-	using ESG.RcWare.SCADA.Runtime.Shared.Historian;
-	using ESG.RcWare.SCADA.Runtime.Shared.Historian.Client;
-	using ESG.RcWare.SCADA.Runtime.Shared.image;
-	using ESG.RcWare.SCADA.Runtime.Shared.Images;
-	using ESG.RcWare.SCADA.Runtime.Shared.ImportExport;
-	using ESG.RcWare.SCADA.Runtime.Shared.ReportingRuntime.DataPointService;
-	using ESG.RcWare.SCADA.Runtime.Shared.ReportingRuntime.DSQ;
-	using ESG.RcWare.SCADA.Runtime.Shared.Security;
-	using ESG.RcWare.SCADA.Runtime.Shared.Security.Data;
-	using ESG.RcWare.SCADA.Runtime.Shared.Services;
-	using ESG.RcWare.SCADA.Runtime.Shared.ServicesFramework;
-	using ESG.RcWare.SCADA.Runtime.Shared.Trend.Runtime;
-	using ESG.RcWare.SCADA.Runtime.Shared.Trending;
-	using ESG.RcWare.SCADA.Runtime.Shared.Utility;
-	using ESG.RcWare.SCADA.Runtime.Shared.WF;
-	using ESG.WinControls.Graphs;
-	using ESG.WinControls.Graphs.DynamicObjects;
-	using ESG.WinControls.Graphs.StripCharts;
 
 public partial class FormUI : Form
 {

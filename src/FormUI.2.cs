@@ -1,5 +1,4 @@
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.Data.Validation;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
@@ -9,7 +8,6 @@ using System.Data;
 using System.Windows.Forms;
 using Galsavel;
 using System.Threading;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus.Configuration;
 
 namespace Caldelio
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime.Shared;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.WinControls.Graphs;
 using System.Threading;
 
 namespace Caldelio

@@ -1,28 +1,11 @@
 using System.Data;
 using System.Windows.Forms;
-using ESG.Languages;
-using ESG.RcWare.SCADA.Client.Graphics;
-using ESG.RcWare.SCADA.Client.Graphics.UI;
-using ESG.RcWare.SCADA.Client.Graphics.UI.Execution;
-using ESG.RcWare.SCADA.Client.Graphics.UI.Execution.ClientControls;
-using ESG.RcWare.SCADA.Client.Graphics.UI.Execution.Commands;
-using ESG.RcWare.SCADA.Client.Graphics.UI.Execution.Picks;
-using ESG.RcWare.SCADA.Client.Graphics.UI.Execution.Runtime;
-using ESG.RcWare.SCADA.Client.Graphics.UI.ToolKit;
-using ESG.RcWare.SCADA.Client.Graphics.UI.WPF;
-using ESG.RcWare.SCADA.Client.Graphics.UI.WPF.Application;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.Driver;
-using ESG.WinControls.Form;
 using System.Drawing.Drawing2D;
 using ESG.RcWare.SCADA.Runtime.Channels;
-using ESG.RcWare.SCADA.Client.Graphics.UI.Execution.ServerControls;
-using ESG.Win32.Interfaces;
-using ESG.Graphs.Implementation;
 using System.Data.Common;
 using System;
 using System.Threading;
-using ESG.RcWare.SCADA.Runtime.Connections;
 using ESG.RcWare.SCADA.Runtime.Shared;
 namespace Caldelio
 {
@@ -797,7 +780,7 @@ namespace Caldelio
                 }
                 if ((alfa & 0x400) > 0)
                 {
-                    this.CbModesHeatcoolmode.Text = "Enabled";
+                    this.CbModesHeatCool.Text = "Enabled";
                 }
                 if ((alfa & 0x800) > 0)
                 {

@@ -7,7 +7,6 @@ namespace Caldelio
 
 	using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 	using ESG.RcWare.SCADA.Runtime.Shared.Data;
-	using ESG.RcWare.SCADA.Runtime.Shared.Interfaces;
 
 	public partial class FormUI : Form
 	{

@@ -1,4 +1,3 @@
-using ESG.RcWare.SCADA.Runtime.Shared.TagBrowsing;
 using System;
 using System.Threading;
 using System.Windows.Forms;

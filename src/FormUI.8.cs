@@ -2,16 +2,7 @@ using System;
 using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime.Shared;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
-using ESG.RcWare.SCADA.Runtime.Display.SharedControls;
-using ESG.RcWare.SCADA.Runtime.Display.Exec.SharedControls;
-using ESG.RcWare.SCADA.Runtime.Display.ExecUI;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation.Utilities;
-using ESG.Graphs.Implementation.Base;
-using ESG.RcWare.SCADA.Runtime.Distribution;
-using ESG.RcWare.SCADA.Runtime.Helpers.Extensions;
-using ESG.WinControls.Graphs.Implementation.Drawables;
 using System.Threading;
 
 namespace Caldelio

@@ -1,13 +1,8 @@
 namespace Caldelio
 {
-    using ESG.Graphs.Implementation;
-    using ESG.Graphs.Implementation.Base;
     using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
     using ESG.RcWare.SCADA.Runtime.Shared.Data;
-    using ESG.RcWare.SCADA.Runtime.Shared.DataAccessService;
     using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
-    using ESG.RcWare.SCADA.Runtime.Shared.Events;
-    using ESG.WinControls.Graphs;
     using System;
     using System.Data;
     using System.Threading;

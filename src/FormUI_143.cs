@@ -6,11 +6,8 @@ using System.Threading;
 using System.Data.OleDb;
 using System.Data;
 using System.IO;
-using ESG.RcWare.SCADA.Runtime.Shared.Management;
 using ESG.RcWare.SCADA.Runtime.Shared;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.Alerting;
-using ESG.RcWare.SCADA.Runtime.Shared.Reporting.Flexible;
 using Display_V2;
 
 namespace Caldelio
@@ -288,7 +285,7 @@ namespace Caldelio
 
                     // Comments come from the module's .ddf file, named after LabelModul. If it
                     // cannot be opened, the catch writes the same list without comments.
-                    StreamReader reader = new StreamReader(Galsavel.FormMain.SAVEDATA[37] + "\\" + LabelModul.Text + ".ddf");
+                    StreamReader reader = new StreamReader(Galsavel.FormMain.SAVEDATA[43] + "\\" + LabelModul.Text + ".ddf");
                     // The first two lines of the .ddf are skipped. Line 3 onward pairs with
                     // register 0 onward.
                     string w = reader.ReadLine();
