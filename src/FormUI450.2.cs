@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;   // Variables
-using ESG.RcWare.SCADA.Runtime.Shared.Item;   // Items
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;  // ClientUpdateChannel
 using System.Threading;
 

@@ -329,7 +329,7 @@ namespace Caldelio
 
                     // The .ddf description file for this module supplies one label per register.
                     // Its first two lines are skipped so that the next line matches register 0.
-                    StreamReader mark = new StreamReader(Galsavel.FormMain.SAVEDATA[37] +"\\" + LbModul.Text + ".ddf");
+                    StreamReader mark = new StreamReader(Galsavel.FormMain.SAVEDATA[43] +"\\" + LbModul.Text + ".ddf");
                     string tmparray = mark.ReadLine();
                     tmparray = mark.ReadLine();
 

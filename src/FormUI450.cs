@@ -9,11 +9,8 @@ using System.Threading;
 // SCADA driver includes
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Channels;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
-using ESG.Graphs;
-using ESG.WinControls.Graphs;
 
 namespace Caldelio
 {

@@ -1,0 +1,107 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
+using ESG.RcWare.SCADA.Runtime.Shared.Data;
+using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
+using Galsavel;
+using Xunit;
+
+namespace Caldelio.Tests
+{
+    public class FormUI450Tests
+    {
+        // One holding register of station 5 over a fresh driver on the channel's connection.
+        private static long Register(int register, long write = -1)
+        {
+            ModbusUpdateDriver driver = new ModbusUpdateDriver();
+            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
+            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
+            v.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadStartingAddress = register, ReadQuantityInputs = 1, WriteStartingAddress = register };
+            UpdaterItem item = new UpdaterItem(v);
+            RuntimeValueAttributes a;
+            if (write >= 0)
+            {
+                v.SetInt64Value(ValueSelection.Requested, write, RuntimeValueAttributes.AttrDefault);
+                driver.WriteItem(item);
+            }
+            driver.UpdateItem(item);
+            return v.GetInt64(ValueSelection.Raw, out a) & 0xFFFF;
+        }
+
+        [Fact]
+        public void LoadReadsTheModuleAndSettingsAndChangedSettingsReachTheirRegisters()
+        {
+            using (Sim sim = new Sim("5:1536"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                Register(25, 0x7B03);  // show time 12.3 s, temperature and humidity shown
+                Register(24, 0x0102);  // decimals: humidity 1, temperature 2
+                Register(20, 0xFF9C);  // temperature correction -1.00
+                Register(17, 0x0101);  // offline action: relay 1 on, relay 2 none
+                Register(13, 2150);    // 21.50 °C
+                FormTransferChannel.kanal = 1;
+                FormTransferChannel.adress = 5;
+                // as showform opens it for type 1536
+                Ui.Get<DataGridView>(ch, "DgFormBlocks").Rows.Add(5, 1, 1, 5);
+                Ui.Get<DataGridView>(ch, "DgFormBlocks").Rows.Add(5, 11, 4, 5);
+                Ui.Call(ch, "BtConnect_Click", ch, EventArgs.Empty);
+                FormUI450 f = new FormUI450(ch);
+                f.Show();
+                Assert.Equal("MUI450", f.Text);
+                Assert.Equal("(600)", Ui.Get<Label>(f, "LbModulHexa").Text);
+                Assert.Equal("Firmware: 110", Ui.Get<Label>(f, "LbFirwareDeci").Text);
+                Assert.True(Ui.Get<CheckBox>(f, "ChbHumidity").Checked);
+                Assert.Equal((12.3).ToString("F2"), Ui.Get<TextBox>(f, "TbShowTime").Text);
+                Assert.Equal("2", Ui.Get<ComboBox>(f, "CbDecShowPlacesTemp").Text);
+                Assert.Equal("1", Ui.Get<ComboBox>(f, "CbDecShowPlacesHumidity").Text);
+                Assert.Equal((-1.0).ToString("F2"), Ui.Get<TextBox>(f, "TbCorrTemp").Text);
+                Assert.Equal("Relay On", Ui.Get<ComboBox>(f, "CbOfflineAction1").Text);
+                Assert.Equal("None", Ui.Get<ComboBox>(f, "CbOfflineAction2").Text);
+                Assert.True(Ui.Pump(() => Ui.Get<TextBox>(f, "TbTemp").Text == (21.5).ToString("F2") + "°C"));
+                Assert.Equal("Connected...", Ui.Get<Label>(f, "LbConnection").Text);
+
+                Ui.Get<ComboBox>(f, "CbOfflineAction2").SelectedIndex = 1;  // "Relay On"
+                Assert.Equal(0x0303, Register(17));
+
+                TextBox show = Ui.Get<TextBox>(f, "TbShowTime");
+                show.Text = (2.5).ToString();
+                Ui.Call(f, "TbShowTime_KeyDown", show, new KeyEventArgs(Keys.Return));
+                Assert.Equal(0x1903, Register(25));
+                show.Text = "30";  // above 25 s
+                Assert.Equal("Only number (0 -> 25)", Ui.MessageBoxOf(() => Ui.Call(f, "TbShowTime_KeyDown", show, new KeyEventArgs(Keys.Return))));
+                Assert.Equal(0x1903, Register(25));
+
+                TextBox corr = Ui.Get<TextBox>(f, "TbCorrTemp");
+                corr.Text = (-1.5).ToString();
+                Ui.Call(f, "TbCorrTemp_KeyDown", corr, new KeyEventArgs(Keys.Return));
+                Assert.Equal(0xFF6A, Register(20));  // -150 hundredths
+                f.Close();
+                ch.Close();
+            }
+        }
+
+        [Fact]
+        public void TimerShowsSignedTemperatureUnsignedHumidityAndTheRelayBits()
+        {
+            FormMain.Blocks[2] = new ArrayList();
+            long[,] block = new long[3, 5];
+            block[0, 0] = 5; block[0, 1] = 11; block[0, 2] = 4;
+            block[1, 0] = 0x02;    // relay 2 on
+            block[1, 2] = 0xFFF6;  // temperature -10 hundredths
+            block[1, 3] = 0xB26C;  // humidity 45676 hundredths, above the signed range
+            FormMain.Blocks[2].Add(block);
+            FormTransferChannel.kanal = 2;
+            FormUI450 f = new FormUI450(null);
+            Ui.Set(f, "adresamoduluUI450", 5);
+            Ui.Call(f, "timer1_Tick", f, EventArgs.Empty);
+            Assert.Equal((-0.1).ToString("F2") + "°C", Ui.Get<TextBox>(f, "TbTemp").Text);
+            Assert.Equal((456.76).ToString("F2") + "%", Ui.Get<TextBox>(f, "TbRH").Text);
+            Assert.Equal("Disconnected!!!", Ui.Get<Label>(f, "LbConnection").Text);
+            Assert.Equal(Color.LightGreen, Ui.Get<Button>(f, "BtRelay2").BackColor);
+            Assert.NotEqual(Color.LightGreen, Ui.Get<Button>(f, "BtRelay1").BackColor);
+            f.Dispose();
+        }
+    }
+}
