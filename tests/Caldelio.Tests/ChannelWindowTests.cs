@@ -79,5 +79,30 @@ namespace Caldelio.Tests
                 window.Close();
             }
         }
+    
+        [Fact]
+        public void SearchListsTheSimulatedStationsAndOpensTheWindowOfEach()
+        {
+            using (Sim sim = new Sim("5:1040", "6:97"))
+            {
+                FormTransferChannel window = sim.Channel(1);
+                Ui.Get<TextBox>(window, "TbStartAddress").Text = "4";
+                Ui.Get<TextBox>(window, "TbEndAddress").Text = "7";
+                Ui.Call(window, "button1_Click", window, EventArgs.Empty);
+                ListView list = Ui.Get<ListView>(window, "LvModulControl");
+                Assert.Equal(new[] { "4: no answer", "5: 1040", "6: 97", "7: no answer" }, new[] { list.Items[0].Text, list.Items[1].Text, list.Items[2].Text, list.Items[3].Text });
+                Form ui410 = null, f610 = null;
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is FormUI410) ui410 = f;
+                    if (f is Form610) f610 = f;
+                }
+                Assert.NotNull(ui410);
+                Assert.NotNull(f610);
+                ui410.Close();
+                f610.Close();
+                window.Close();
+            }
+        }
     }
 }
