@@ -7,11 +7,6 @@ using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Communication;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation;
-using ESG.Graphs.Implementation.Items.Base;
-using ESG.Graphs.Implementation.Items;
 
 
 

@@ -7,10 +7,7 @@ using ESG.RcWare.SCADA.Runtime;
 using ESG.RcWare.SCADA.Runtime.Channels;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 
-using ESG.WinControls.Graphs;
 
-using ESG.Graphs.Implementation.Base;
-using ESG.Graphs.Implementation;
 
 
 namespace Caldelio	     

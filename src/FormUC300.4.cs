@@ -1,14 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using ESG.RcWare.SCADA.Runtime.DomainObjects;
-using ESG.RcWare.SCADA.Runtime.ChannelInterface;
-using ESG.RcWare.SCADA.Runtime.ChannelProperties;
 using ESG.RcWare.SCADA.Runtime.Channels;
-using ESG.RcWare.SCADA.Runtime.Configuration;
-using ESG.RcWare.SCADA.Runtime.Runscripts;
-using ESG.RcWare.SCADA.Runtime.Shared.Drivers;
-using ESG.RcWare.SCADA.Runtime.Shared.Common;
 
 namespace Caldelio
 {

@@ -2,21 +2,11 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
-using ESG.RcWare.SCADA.Runtime.DataCommunication;
-using ESG.RcWare.SCADA.Runtime.DataCommunication.Specification;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.DataCommunication.Specification.ModbusSpecific;
-using ESG.RcWare.SCADA.Runtime.Shared.DataCommunicationSpecification;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.ClientUpdateChannels;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus.UpdateDriver;
-using ESG.RcWare.SCADA.Runtime.Shared.ModbusSpecific;
-using ESG.RcWare.SCADA.Runtime.Shared.MemoryDevices;
-using ESG.RcWare.SCADA.Runtime.Shared.DataCommunication.Variables;
 using ESG.RcWare.SCADA.Runtime.Shared;
 using System.Threading;
-using ESG.RcWare.SCADA.Runtime.DataManagement;
 
 namespace Caldelio
 {

@@ -3,10 +3,8 @@ using System.Data;
 using System.Windows.Forms;
 using System.Threading;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.Communication;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.Graphs.Implementation;
 using System.IO;
 
 namespace Caldelio
@@ -30,10 +28,10 @@ namespace Caldelio
                     toolStripStatusLabel1.Text = "Creating set up...";
                     toolStripProgressBar1.Visible = true;
                     Refresh();
-                    // The description file must sit in the folder held in SAVEDATA[37] and be
+                    // The description file must sit in the folder held in SAVEDATA[43] and be
                     // named after LbModul.Text with ".ddf". If it cannot be opened, the catch
                     // below writes the list without descriptions.
-                    StreamReader RegisterFile = new StreamReader(Galsavel.FormMain.SAVEDATA[37] + @"\" + LbModul.Text + ".ddf");
+                    StreamReader RegisterFile = new StreamReader(Galsavel.FormMain.SAVEDATA[43] + @"\" + LbModul.Text + ".ddf");
                     // The first two lines of the description file are skipped. Each following line
                     // is taken as the description of register i, in order.
                     string temp = RegisterFile.ReadLine();

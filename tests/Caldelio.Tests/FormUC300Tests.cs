@@ -1,0 +1,100 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
+using ESG.RcWare.SCADA.Runtime.Shared.Data;
+using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
+using Galsavel;
+using Xunit;
+
+namespace Caldelio.Tests
+{
+    public class FormUC300Tests
+    {
+        /// <summary>
+        /// Register of station 5 over a fresh driver on channel 1: written first when value is given, then read.
+        /// </summary>
+        static long Register(int register, long value = -1)
+        {
+            ModbusUpdateDriver driver = new ModbusUpdateDriver();
+            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
+            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
+            v.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadStartingAddress = register, ReadQuantityInputs = 1, WriteStartingAddress = register };
+            UpdaterItem item = new UpdaterItem(v);
+            RuntimeValueAttributes attributes = new RuntimeValueAttributes();
+            if (value >= 0)
+            {
+                v.SetInt64Value(ValueSelection.New, value, attributes);
+                driver.WriteItem(item);
+            }
+            driver.UpdateItem(item);
+            return v.GetInt64(ValueSelection.Old, out attributes);
+        }
+
+        [Fact]
+        public void LoadReadsTheModuleAndSettingsReachTheirRegisters()
+        {
+            using (Sim sim = new Sim("5:770"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Register(3, 0x0D05);  // 9600 baud, address 5
+                Register(25, 1);      // residential
+                Register(45, 1 | 4);
+                // The blocks showform adds for type 770, and the channel's polling on.
+                DataGridView blocks = Ui.Get<DataGridView>(channel, "DgFormBlocks");
+                blocks.Rows.Add(5, 1, 1);
+                blocks.Rows.Add(5, 3, 12);
+                blocks.Rows.Add(5, 21, 5);
+                blocks.Rows.Add(5, 49, 4);
+                FormTransferChannel.kanal = 1;
+                FormTransferChannel.adress = 5;
+                FormUC300 f = new FormUC300(channel);
+                f.Show();
+                Ui.Get<Timer>(channel, "ReadingTimer").Enabled = true;
+                Assert.Equal("MBR300 (5)", f.Text);
+                Assert.Equal("Firmware: 110", Ui.Get<Label>(f, "LbFirmrware").Text);
+                Assert.Equal("9600", Ui.Get<ComboBox>(f, "CbNewBaudrate").Text);
+                Assert.True(Ui.Get<GroupBox>(f, "groupBox10").Enabled);
+                Assert.False(Ui.Get<GroupBox>(f, "groupBox9").Enabled);
+                Assert.True(Ui.Get<CheckBox>(f, "checkBox3").Checked);
+                Assert.False(Ui.Get<CheckBox>(f, "checkBox22").Checked);
+                Assert.True(Ui.Pump(() => Ui.Get<ToolStripStatusLabel>(f, "toolStripStatusLabel1").Text == "Connected..."));
+
+                Ui.Get<CheckBox>(f, "checkBox22").Checked = true;
+                Assert.Equal(1 | 2 | 4, Register(45));
+                Ui.Get<TextBox>(f, "TbSetDayHeatingTemp").Text = "21.5";
+                Ui.Call(f, "textBox25_KeyDown", f, new KeyEventArgs(Keys.Return));
+                Assert.Equal(2150, Register(14));
+                f.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void TimerDecodesTheBcdClockAndTheSignedTemperature()
+        {
+            FormMain.Blocks[2] = new ArrayList();
+            long[,] block = new long[3, 53];
+            block[0, 0] = 5; block[0, 1] = 0; block[0, 2] = 52;
+            block[1, 1] = 110;
+            block[1, 10] = 0x0002;  // heating output on
+            block[1, 21] = 0xF830;  // -20.00 °C
+            block[1, 49] = 0x0537;  // minutes 05, seconds 37
+            block[1, 50] = 0x0307;  // Wednesday, hour 7
+            block[1, 51] = 0x1224;  // month 12, day 24
+            block[1, 52] = 0x0025;  // year 2025
+            FormMain.Blocks[2].Add(block);
+            FormTransferChannel.kanal = 2;
+            FormUC300 f = new FormUC300(null);
+            Ui.Set(f, "adresamoduluUC300", 5);
+            Ui.Call(f, "timer1_Tick", f, EventArgs.Empty);
+            Assert.Equal("7:05:37", Ui.Get<TextBox>(f, "TbTime").Text);
+            Assert.Equal("Wednesday", Ui.Get<TextBox>(f, "TbDay").Text);
+            Assert.Equal("24.12.2025", Ui.Get<TextBox>(f, "TbDate").Text);
+            Assert.Equal((-20.0).ToString("F2") + "°C", Ui.Get<TextBox>(f, "textBox23").Text);
+            Assert.Equal(Color.LightGreen, Ui.Get<Button>(f, "btoutheat").BackColor);
+            f.Dispose();
+        }
+    }
+}
