@@ -7,12 +7,9 @@ namespace Caldelio
 
 		using ESG.RcWare.SCADA.Runtime.Shared;
 		using ESG.RcWare.SCADA.Runtime.Shared.Data;
-		using ESG.RcWare.SCADA.Runtime.Shared.MonitoringData;
-		using ESG.RcWare.SCADA.Runtime.Shared.WindowsUI;
 
 		using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 		using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-		using ESG.RcWare.SCADA.Runtime.Drivers.Modbus.Design;
 		#endregion
 
 		public partial class FormUC250 : Form

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using ESG.WinControls.Graphs;
 using ESG.RcWare.SCADA.Runtime.Shared;
 using ESG.RcWare.SCADA.Runtime.Channels;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;

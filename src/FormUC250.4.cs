@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime.Shared;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation.Base;
-using ESG.Graphs.Implementation;
-using Caldelio_Display.Frames;
 
 namespace Caldelio
 {

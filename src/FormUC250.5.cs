@@ -4,9 +4,6 @@ using System.Windows.Forms;
 
 using ESG.RcWare.SCADA.Runtime.Shared;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.Drawing;
-using ESG.RcWare.SCADA.Runtime.Shared.Identifiers;
-using ESG.RcWare.SCADA.Runtime.Shared.Surveillance;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 
 namespace Caldelio

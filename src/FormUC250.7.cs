@@ -2,11 +2,8 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Ksi.UC250V2;
-using Galsavel.Printing;
 using ESG.RcWare.SCADA.Runtime.Drivers;
 using ESG.RcWare.SCADA.Runtime.Channels;
-using Galsavel.ESG.WinControls.GraphxAddons;
 using ESG.RcWare.SCADA.Runtime.Shared;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
@@ -133,7 +130,7 @@ namespace Caldelio
                     toolStripStatusLabel1.Text = "Creating set up...";
                     toolStripProgressBar1.Visible = true;
                     this.Refresh();
-                    StreamReader sr = new StreamReader(Galsavel.FormMain.SAVEDATA[37] + "\\" + LbModul.Text + ".ddf");
+                    StreamReader sr = new StreamReader(Galsavel.FormMain.SAVEDATA[43] + "\\" + LbModul.Text + ".ddf");
                     string line = sr.ReadLine();
                     line = sr.ReadLine();
 

@@ -6,17 +6,10 @@ using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 
-using ESG.RcWare.SCADA.Runtime.Shared.Channels;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Shared.Data;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation.Base;
-using DispCtlV2;
-using DispDataProvider;
-using DispDataProviderV2;
-using SSLibrary;
 using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Xml.Serialization;
@@ -27,7 +20,6 @@ namespace Caldelio
     public partial class FormUC250 : Form
     {
 
-        System.ComponentModel.IContainer components = null;
 
         public FormUC250(FormTransferChannel frmTransfer)
         {
