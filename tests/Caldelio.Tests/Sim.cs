@@ -65,8 +65,12 @@ namespace Caldelio.Tests
             return window;
         }
 
+        /// <summary>
+        /// Closes every window the test left open, so that no timer of it polls on, then stops the module.
+        /// </summary>
         public void Dispose()
         {
+            foreach (Form form in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms))) form.Close();
             try { process.Kill(); } catch { }
             process.WaitForExit(2000);
         }
