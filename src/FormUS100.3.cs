@@ -3,11 +3,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Resources;
-using Display_V2;
 using ESG.RcWare.SCADA.Runtime.Shared;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Implementation.Base;
-using ESG.Graphs.Implementation;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 
 namespace Caldelio {

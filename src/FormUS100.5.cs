@@ -5,8 +5,6 @@ namespace Caldelio
     using ESG.RcWare.SCADA.Runtime.Shared;
     using ESG.RcWare.SCADA.Runtime.Shared.Data;
     using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
-    using ESG.Graphs.Implementation;
-    using ESG.WinControls.Graphs;
     using System;
     using System.Data;
     using System.Drawing;
@@ -718,7 +716,7 @@ public partial class FormUS100 : Form
 						Monitor.Enter(this);
 						// Fractional input is rounded before the shift.
 						ushort num = (ushort) (Convert.ToInt64(Convert.ToDouble(this.TbChangeOverPeriod.Text)) << 8);
-						this.SetMaskValue(0xff00L, (long) num, 42);
+						this.SetMaskValue(0xff00L, num, 42);
 						this.valuestepminutes= this.TbChangeOverPeriod.Text;
 						 Monitor.Exit(this);
 					}
@@ -750,7 +748,7 @@ public partial class FormUS100 : Form
 					{
 						Monitor.Enter(this);
 					ushort num = (ushort) (Convert.ToInt64(Convert.ToDouble(this.TbChangeOverPeriod.Text)) << 8);
-					this.SetMaskValue(0xff00L, (long) num, 42);
+					this.SetMaskValue(0xff00L, num, 42);
 						this.valuestepminutes= this.TbChangeOverPeriod.Text;
 						 Monitor.Exit(this);
 					}

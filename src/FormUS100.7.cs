@@ -34,9 +34,9 @@ namespace Caldelio
 					toolStripStatusLabel1.Text = "Creating set up...";
 					toolStripProgressBar1.Visible = true;
 					this.Refresh();
-					// The description file sits in the folder held in SAVEDATA[37] and is named
+					// The description file sits in the folder held in SAVEDATA[43] and is named
 					// after the module shown in LbModul, with a .ddf extension.
-					description = new StreamReader(Galsavel.FormMain.SAVEDATA[37] + "\\" + LbModul.Text + ".ddf");
+					description = new StreamReader(Galsavel.FormMain.SAVEDATA[43] + "\\" + LbModul.Text + ".ddf");
 					// The first two lines of the description file are skipped, so the line read
 					// inside the loop for register n is line n + 3.
 					row = description.ReadLine();

@@ -3,14 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.WinControls.Graphs;
-using ESG.Graphs.Base.Figures;
-using ESG.Drawing.Graphs;
-using ESG.Graphs.Base;
-using ESG.Graphs.Implementation.Base;
-using ESG.WinForms.Controls;
-using ESG.WinControls;
-using ESG.Drawing;
 
 namespace Caldelio
 {
