@@ -15,13 +15,16 @@ namespace Caldelio.Tests
     /// </summary>
     public class UpdateCheckTests
     {
-        static string Check(bool fromMenu, params string[] files)
+        /// <summary>
+        /// Runs the check against a server holding the files; with a path, "Yes" saves the offer there.
+        /// </summary>
+        static string Check(bool fromMenu, string saveTo, params string[] files)
         {
             string root = Path.Combine(Path.GetTempPath(), "caldelio-ftp-" + Guid.NewGuid().ToString("N"));
             string folder = Path.Combine(root, "Software", "Caldelio");
             Directory.CreateDirectory(folder);
             foreach (string f in files) File.WriteAllText(Path.Combine(folder, f), f);
-            Process ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p 21 -d " + root) { UseShellExecute = false, RedirectStandardError = true });
+            Process ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p 21 -d " + root) { UseShellExecute = false });
             try
             {
                 for (int i = 0; i < 100; i++)
@@ -33,6 +36,7 @@ namespace Caldelio.Tests
                 FormCheckUpdate dlg = new FormCheckUpdate(false);
                 dlg.Show();
                 string text = Ui.Get<Label>(dlg, "LbInfo").Text;
+                if (saveTo != null) Ui.FileDialogOf(saveTo, () => Ui.Call(dlg, "BtYES_Click", dlg, EventArgs.Empty));
                 dlg.Close();
                 return text;
             }
@@ -44,15 +48,17 @@ namespace Caldelio.Tests
         }
 
         [Fact]
-        public void NewerVersionOnTheServerIsOffered()
+        public void NewerVersionOnTheServerIsOfferedAndYesDownloadsIt()
         {
-            Assert.Equal("Download new version: Caldelio_1.0.1.zip ?", Check(false, "Caldelio_0.9.9.zip", "Caldelio_1.0.1.zip"));
+            string saveTo = Path.Combine(Path.GetTempPath(), "update-" + Guid.NewGuid().ToString("N") + ".zip");
+            Assert.Equal("Download new version: Caldelio_1.0.1.zip ?", Check(false, saveTo, "Caldelio_0.9.9.zip", "Caldelio_1.0.1.zip"));
+            Assert.Equal("Caldelio_1.0.1.zip", File.ReadAllText(saveTo));
         }
 
         [Fact]
         public void WithNothingNewerTheMenuCheckSaysSo()
         {
-            Assert.Equal("No new version!", Check(true, "Caldelio_0.9.9.zip"));
+            Assert.Equal("No new version!", Check(true, null, "Caldelio_0.9.9.zip"));
         }
     }
 }
