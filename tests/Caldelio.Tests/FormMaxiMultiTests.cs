@@ -1,35 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using Xunit;
 
 namespace Caldelio.Tests
 {
     public class FormMaxiMultiTests
     {
-        /// <summary>
-        /// Register of station 5 over a fresh driver on channel 1: written first when value is given, then read.
-        /// </summary>
-        static long Register(int register, long value = -1)
-        {
-            ModbusUpdateDriver driver = new ModbusUpdateDriver();
-            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
-            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
-            v.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadStartingAddress = register, ReadQuantityInputs = 1, WriteStartingAddress = register };
-            UpdaterItem item = new UpdaterItem(v);
-            RuntimeValueAttributes attributes = new RuntimeValueAttributes();
-            if (value >= 0)
-            {
-                v.SetInt64Value(ValueSelection.New, value, attributes);
-                driver.WriteItem(item);
-            }
-            driver.UpdateItem(item);
-            return v.GetInt64(ValueSelection.Old, out attributes);
-        }
-
         /// <summary>
         /// Opens the window as showform does for type 259: its three blocks on the channel, then the window.
         /// </summary>
@@ -39,11 +16,7 @@ namespace Caldelio.Tests
             blocks.Rows.Add(5, 1, 1, 5);
             blocks.Rows.Add(5, 24, 2, 5);
             blocks.Rows.Add(5, 34, 20, 5);
-            FormTransferChannel.kanal = 1;
-            FormTransferChannel.adress = 5;
-            FormMaxiMulti f = new FormMaxiMulti(channel);
-            f.Show();
-            return f;
+            return Sim.Open(() => new FormMaxiMulti(channel));
         }
 
         [Fact]
@@ -52,12 +25,12 @@ namespace Caldelio.Tests
             using (Sim sim = new Sim("5:259"))
             {
                 FormTransferChannel channel = sim.Channel(1);
-                Register(1, 0x0102);
-                Register(3, 0x0E05);
-                Register(6, 0x0053);
-                Register(10, 0x0001);
-                Register(25, 2047);
-                Register(36, 0x0005);
+                Sim.Register(1, 0x0102);
+                Sim.Register(3, 0x0E05);
+                Sim.Register(6, 0x0053);
+                Sim.Register(10, 0x0001);
+                Sim.Register(25, 2047);
+                Sim.Register(36, 0x0005);
                 FormMaxiMulti f = Open(channel);
                 Assert.Equal("MXIO(5)", f.Text);
                 Assert.Equal("Firmware: 258", Ui.Get<Label>(f, "LbFirmware").Text);
@@ -76,8 +49,8 @@ namespace Caldelio.Tests
                 Assert.Equal(Color.LightGreen, Ui.Get<Button>(f, "BtDI3").BackColor);
 
                 Ui.Get<ComboBox>(f, "CbLatchDI2").SelectedItem = "Log(1)";
-                Assert.Equal(0x0003, Register(10));
-                Assert.Equal(0x0002, Register(21));
+                Assert.Equal(0x0003, Sim.Register(10));
+                Assert.Equal(0x0002, Sim.Register(21));
                 f.Close();
                 channel.Close();
             }
@@ -89,23 +62,23 @@ namespace Caldelio.Tests
             using (Sim sim = new Sim("5:259"))
             {
                 FormTransferChannel channel = sim.Channel(1);
-                Register(24, 0x8000);
+                Sim.Register(24, 0x8000);
                 FormMaxiMulti f = Open(channel);
                 Ui.Call(f, "BtDO18_Click", f, EventArgs.Empty);
-                Assert.Equal(0x8002, Register(24));
+                Assert.Equal(0x8002, Sim.Register(24));
                 Ui.Call(f, "BtDO18_Click", f, EventArgs.Empty);
-                Assert.Equal(0x8000, Register(24));
+                Assert.Equal(0x8000, Sim.Register(24));
 
                 ComboBox ao = Ui.Get<ComboBox>(f, "CbAO3");
                 ao.Text = "2.5";
                 Ui.Call(f, "CbAO3_KeyDown", ao, new KeyEventArgs(Keys.Return));
-                Assert.Equal(1023, Register(27));
+                Assert.Equal(1023, Sim.Register(27));
                 ComboBox ao4 = Ui.Get<ComboBox>(f, "CbAO4");
                 Ui.Call(f, "CbAO4_Enter", ao4, EventArgs.Empty);
                 ao4.Text = "12";
                 Assert.Equal("Only number (0-10)", Ui.MessageBoxOf(() => Ui.Call(f, "CbAO4_KeyDown", ao4, new KeyEventArgs(Keys.Return))));
                 Assert.Equal(String.Format("{0:F2}", 0.0), ao4.Text);
-                Assert.Equal(0, Register(28));
+                Assert.Equal(0, Sim.Register(28));
                 f.Close();
                 channel.Close();
             }

@@ -1,9 +1,6 @@
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using Galsavel;
 using Xunit;
 
@@ -12,38 +9,13 @@ namespace Caldelio.Tests
     public class FormMiniMultiTests
     {
         /// <summary>
-        /// Reads (or with a value, writes) one register of station 5 over a driver of its own.
-        /// </summary>
-        static long Register(int register, long write = -1)
-        {
-            ModbusUpdateDriver driver = new ModbusUpdateDriver();
-            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
-            Int64CommunicationVariable variable = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
-            variable.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadFunctionCode = FunctionCode.ReadHoldingRegisters, ReadStartingAddress = register,
-                ReadQuantityInputs = 1, WriteFunctionCode = FunctionCode.PresetMultipleRegisters, WriteStartingAddress = register };
-            UpdaterItem item = new UpdaterItem(variable);
-            if (write >= 0)
-            {
-                variable.SetInt64Value(ValueSelection.Value, write, RuntimeValueAttributes.AttrDefault);
-                driver.WriteItem(item);
-            }
-            driver.UpdateItem(item);
-            RuntimeValueAttributes attributes;
-            return variable.GetInt64(ValueSelection.Value, out attributes);
-        }
-
-        /// <summary>
         /// Opens the window as showform does for type 258 on a connected channel.
         /// </summary>
         static FormMiniMulti Open(FormTransferChannel channel)
         {
             Ui.Get<DataGridView>(channel, "DgFormBlocks").Rows.Add(5, 1, 16, 5);
-            FormTransferChannel.kanal = 1;
-            FormTransferChannel.adress = 5;
             FormMain.calibratorport = new SerialPort("calibrator");
-            FormMiniMulti window = new FormMiniMulti(channel);
-            window.Show();
-            return window;
+            return Sim.Open(() => new FormMiniMulti(channel));
         }
 
         /// <summary>
@@ -72,11 +44,11 @@ namespace Caldelio.Tests
             using (Sim sim = new Sim("5:258"))
             {
                 FormTransferChannel channel = sim.Channel(1);
-                Register(3, 0x0E05);
-                Register(4, 0x3512);
-                Register(5, 0x0100);
-                Register(6, 0x0A01);
-                Register(9, 4095);
+                Sim.Register(3, 0x0E05);
+                Sim.Register(4, 0x3512);
+                Sim.Register(5, 0x0100);
+                Sim.Register(6, 0x0A01);
+                Sim.Register(9, 4095);
                 FormMiniMulti window = Open(channel);
                 Assert.Equal("MMIO(5)", window.Text);
                 Assert.Equal("Firmware: 110", Ui.Get<Label>(window, "LbFirmware").Text);
@@ -91,10 +63,10 @@ namespace Caldelio.Tests
                 Assert.Equal(String.Format("{0:F2}", 10.0), Ui.Get<ComboBox>(window, "CbAO1").Text);
 
                 Assert.Equal("Set voltage range", DialogOf(() => Ui.Get<ComboBox>(window, "CbAOChangeRange1").SelectedItem = "0-20mA"));
-                Assert.Equal(0x3514, Register(4));
+                Assert.Equal(0x3514, Sim.Register(4));
                 Assert.Equal("mA", Ui.Get<Label>(window, "LbAIRange1").Text);
                 Ui.Get<ComboBox>(window, "comboxstart2").SelectedItem = "Relay On";
-                Assert.Equal(0x0202, Register(7));
+                Assert.Equal(0x0202, Sim.Register(7));
                 window.Close();
                 channel.Close();
             }
@@ -106,21 +78,21 @@ namespace Caldelio.Tests
             using (Sim sim = new Sim("5:258"))
             {
                 FormTransferChannel channel = sim.Channel(1);
-                Register(8, 0x0011);
+                Sim.Register(8, 0x0011);
                 FormMiniMulti window = Open(channel);
                 ComboBox ao = Ui.Get<ComboBox>(window, "CbAO2");
                 ao.Text = "5";
                 Ui.Call(window, "CbAO2_KeyDown", ao, new KeyEventArgs(Keys.Return));
-                Assert.Equal(2047, Register(10));
+                Assert.Equal(2047, Sim.Register(10));
                 ao.Text = "12";
                 Assert.Equal("Only number (0-10)", Ui.MessageBoxOf(() => Ui.Call(window, "CbAO2_KeyDown", ao, new KeyEventArgs(Keys.Return))));
                 Assert.Equal("5", ao.Text);
-                Assert.Equal(2047, Register(10));
+                Assert.Equal(2047, Sim.Register(10));
 
                 Ui.Call(window, "BtRelay3_Click", window, EventArgs.Empty);
-                Assert.Equal(0x0015, Register(8));
+                Assert.Equal(0x0015, Sim.Register(8));
                 Ui.Call(window, "BtRelay1_Click", window, EventArgs.Empty);
-                Assert.Equal(0x0014, Register(8));
+                Assert.Equal(0x0014, Sim.Register(8));
                 window.Close();
                 channel.Close();
             }

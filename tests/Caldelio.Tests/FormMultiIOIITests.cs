@@ -1,9 +1,6 @@
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using Galsavel;
 using Xunit;
 
@@ -11,27 +8,6 @@ namespace Caldelio.Tests
 {
     public class FormMultiIOIITests
     {
-        /// <summary>
-        /// Reads (or with a value, writes) one register of station 5 over a driver of its own.
-        /// </summary>
-        static long Register(int register, long write = -1)
-        {
-            ModbusUpdateDriver driver = new ModbusUpdateDriver();
-            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
-            Int64CommunicationVariable variable = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
-            variable.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadFunctionCode = FunctionCode.ReadHoldingRegisters, ReadStartingAddress = register,
-                ReadQuantityInputs = 1, WriteFunctionCode = FunctionCode.PresetMultipleRegisters, WriteStartingAddress = register };
-            UpdaterItem item = new UpdaterItem(variable);
-            if (write >= 0)
-            {
-                variable.SetInt64Value(ValueSelection.Value, write, RuntimeValueAttributes.AttrDefault);
-                driver.WriteItem(item);
-            }
-            driver.UpdateItem(item);
-            RuntimeValueAttributes attributes;
-            return variable.GetInt64(ValueSelection.Value, out attributes);
-        }
-
         /// <summary>
         /// Opens the window as showform does for type 257 on a connected channel.
         /// </summary>
@@ -41,12 +17,8 @@ namespace Caldelio.Tests
             blocks.Rows.Add(5, 1, 3, 5);
             blocks.Rows.Add(5, 10, 1, 5);
             blocks.Rows.Add(5, 17, 9, 5);
-            FormTransferChannel.kanal = 1;
-            FormTransferChannel.adress = 5;
             FormMain.calibratorport = new SerialPort("calibrator");
-            FormMultiIOII window = new FormMultiIOII(channel);
-            window.Show();
-            return window;
+            return Sim.Open(() => new FormMultiIOII(channel));
         }
 
         [Fact]
@@ -55,9 +27,9 @@ namespace Caldelio.Tests
             using (Sim sim = new Sim("5:257"))
             {
                 FormTransferChannel channel = sim.Channel(1);
-                Register(4, 0x0052);
-                Register(10, 4095);
-                Register(8, 0x0002);
+                Sim.Register(4, 0x0052);
+                Sim.Register(10, 4095);
+                Sim.Register(8, 0x0002);
                 FormMultiIOII window = Open(channel);
                 Assert.Equal("MCIO 2(5)", window.Text);
                 Assert.Equal("Firmware: 110", Ui.Get<Label>(window, "LbFirmware").Text);
@@ -67,7 +39,7 @@ namespace Caldelio.Tests
                 Assert.Equal("Relay Off", Ui.Get<ComboBox>(window, "comboxstart2").Text);
 
                 Ui.Get<ComboBox>(window, "comboxstart1").SelectedItem = "Relay On";
-                Assert.Equal(0x0103, Register(8));
+                Assert.Equal(0x0103, Sim.Register(8));
                 window.Close();
                 channel.Close();
             }
@@ -79,19 +51,19 @@ namespace Caldelio.Tests
             using (Sim sim = new Sim("5:257"))
             {
                 FormTransferChannel channel = sim.Channel(1);
-                Register(4, 0x0002);
+                Sim.Register(4, 0x0002);
                 FormMultiIOII window = Open(channel);
                 ComboBox ao = Ui.Get<ComboBox>(window, "CbAO2");
                 ao.Text = "5";
                 Ui.Call(window, "comboBox10_KeyDown", ao, new KeyEventArgs(Keys.Return));
-                Assert.Equal(2047, Register(11));
+                Assert.Equal(2047, Sim.Register(11));
                 ao.Text = "12";
                 Assert.Equal("Only number (0-10)", Ui.MessageBoxOf(() => Ui.Call(window, "comboBox10_KeyDown", ao, new KeyEventArgs(Keys.Return))));
                 Assert.Equal("5", ao.Text);
-                Assert.Equal(2047, Register(11));
+                Assert.Equal(2047, Sim.Register(11));
 
                 Ui.MessageBoxOf(() => Ui.Get<ComboBox>(window, "CbRozsah2").SelectedItem = "0-5000Ohm");
-                Assert.Equal(0x0052, Register(4));
+                Assert.Equal(0x0052, Sim.Register(4));
                 window.Close();
                 channel.Close();
             }

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using Grafy;
 using Xunit;
 
@@ -16,24 +14,10 @@ namespace Caldelio.Tests
             TcpClientUpdateChannel channel = new TcpClientUpdateChannel();
             channel.OpenParameters = new TcpClientOpenParameters("127.0.0.1", sim.Port, "127.0.0.1", sim.Port);
             channel.Open();
+            FormTransferChannel.mTCPChannel[1] = channel;
             ModbusUpdateDriver driver = new ModbusUpdateDriver();
             driver.AssociatedChannel = channel;
             return driver;
-        }
-
-        private static long Read(ModbusUpdateDriver driver, int station, int register)
-        {
-            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadOnly);
-            ModbusHWAddress a = new ModbusHWAddress();
-            a.StationNumber = (byte)station;
-            a.ReadFunctionCode = FunctionCode.ReadHoldingRegisters;
-            a.ReadStartingAddress = register;
-            a.ReadQuantityInputs = 1;
-            v.CommunicationParameters = a;
-            UpdaterItem item = new UpdaterItem(v);
-            driver.UpdateItem(item);
-            RuntimeValueAttributes attributes;
-            return v.GetInt64(ValueSelection.Current, out attributes);
         }
 
         /// <summary>
@@ -70,10 +54,10 @@ namespace Caldelio.Tests
                 form.Close();
                 // Tuesday, third point: SCHEDULE[70] and [71], which FormUI reads from 116 and 117.
                 Assert.Equal(0x0715, schedule[70]);
-                Assert.Equal(0x0715, Read(driver, 5, 116));
-                Assert.Equal(1, Read(driver, 5, 117));
-                Assert.Equal(0x0600, Read(driver, 5, 100));
-                Assert.Equal(1, Read(driver, 5, 101));
+                Assert.Equal(0x0715, Sim.Register(116));
+                Assert.Equal(1, Sim.Register(117));
+                Assert.Equal(0x0600, Sim.Register(100));
+                Assert.Equal(1, Sim.Register(101));
             }
         }
 
@@ -86,8 +70,8 @@ namespace Caldelio.Tests
                 long[] schedule = new long[138];
                 Edit(driver, 6, "FC", "HeatCool", schedule, 6, 5, "22:30", "Economy/Depress").Close();
                 // Sunday, sixth point: SCHEDULE[136] and [137], which the FC windows read from 135 and 136.
-                Assert.Equal(0x2230, Read(driver, 6, 135));
-                Assert.Equal(4, Read(driver, 6, 136));
+                Assert.Equal(0x2230, Sim.Register(135, station: 6));
+                Assert.Equal(4, Sim.Register(136, station: 6));
             }
         }
     }

@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using Galsavel;
 using Xunit;
 
@@ -12,45 +9,22 @@ namespace Caldelio.Tests
 {
     public class FormUC300Tests
     {
-        /// <summary>
-        /// Register of station 5 over a fresh driver on channel 1: written first when value is given, then read.
-        /// </summary>
-        static long Register(int register, long value = -1)
-        {
-            ModbusUpdateDriver driver = new ModbusUpdateDriver();
-            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
-            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
-            v.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadStartingAddress = register, ReadQuantityInputs = 1, WriteStartingAddress = register };
-            UpdaterItem item = new UpdaterItem(v);
-            RuntimeValueAttributes attributes = new RuntimeValueAttributes();
-            if (value >= 0)
-            {
-                v.SetInt64Value(ValueSelection.New, value, attributes);
-                driver.WriteItem(item);
-            }
-            driver.UpdateItem(item);
-            return v.GetInt64(ValueSelection.Old, out attributes);
-        }
-
         [Fact]
         public void LoadReadsTheModuleAndSettingsReachTheirRegisters()
         {
             using (Sim sim = new Sim("5:770"))
             {
                 FormTransferChannel channel = sim.Channel(1);
-                Register(3, 0x0D05);  // 9600 baud, address 5
-                Register(25, 1);      // residential
-                Register(45, 1 | 4);
+                Sim.Register(3, 0x0D05);  // 9600 baud, address 5
+                Sim.Register(25, 1);      // residential
+                Sim.Register(45, 1 | 4);
                 // The blocks showform adds for type 770, and the channel's polling on.
                 DataGridView blocks = Ui.Get<DataGridView>(channel, "DgFormBlocks");
                 blocks.Rows.Add(5, 1, 1);
                 blocks.Rows.Add(5, 3, 12);
                 blocks.Rows.Add(5, 21, 5);
                 blocks.Rows.Add(5, 49, 4);
-                FormTransferChannel.kanal = 1;
-                FormTransferChannel.adress = 5;
-                FormUC300 f = new FormUC300(channel);
-                f.Show();
+                FormUC300 f = Sim.Open(() => new FormUC300(channel));
                 Ui.Get<Timer>(channel, "ReadingTimer").Enabled = true;
                 Assert.Equal("MBR300 (5)", f.Text);
                 Assert.Equal("Firmware: 110", Ui.Get<Label>(f, "LbFirmrware").Text);
@@ -62,10 +36,10 @@ namespace Caldelio.Tests
                 Assert.True(Ui.Pump(() => Ui.Get<ToolStripStatusLabel>(f, "toolStripStatusLabel1").Text == "Connected..."));
 
                 Ui.Get<CheckBox>(f, "checkBox22").Checked = true;
-                Assert.Equal(1 | 2 | 4, Register(45));
+                Assert.Equal(1 | 2 | 4, Sim.Register(45));
                 Ui.Get<TextBox>(f, "TbSetDayHeatingTemp").Text = "21.5";
                 Ui.Call(f, "textBox25_KeyDown", f, new KeyEventArgs(Keys.Return));
-                Assert.Equal(2150, Register(14));
+                Assert.Equal(2150, Sim.Register(14));
                 f.Close();
                 channel.Close();
             }

@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using Galsavel;
 using Xunit;
 
@@ -12,37 +9,16 @@ namespace Caldelio.Tests
 {
     public class FormUI410Tests
     {
-        // One holding register of station 5 over a fresh driver on the channel's connection.
-        private static long Register(int register, long write = -1)
-        {
-            ModbusUpdateDriver driver = new ModbusUpdateDriver();
-            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
-            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
-            v.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadStartingAddress = register, ReadQuantityInputs = 1, WriteStartingAddress = register };
-            UpdaterItem item = new UpdaterItem(v);
-            RuntimeValueAttributes a;
-            if (write >= 0)
-            {
-                v.SetInt64Value(ValueSelection.Requested, write, RuntimeValueAttributes.AttrDefault);
-                driver.WriteItem(item);
-            }
-            driver.UpdateItem(item);
-            return v.GetInt64(ValueSelection.Raw, out a);
-        }
-
         [Fact]
         public void LoadReadsBaudAndOfflineActionsAndAnOfflineLedReachesRegisters4And5()
         {
             using (Sim sim = new Sim("5:1040"))
             {
                 FormTransferChannel ch = sim.Channel(1);
-                Register(3, 0x0E05);  // 19200 baud, address 5
-                Register(4, 0x0100);  // offline action of the SSR enabled
-                Register(5, 0x3C01);  // offline time 60, SSR on
-                FormTransferChannel.kanal = 1;
-                FormTransferChannel.adress = 5;
-                FormUI410 f = new FormUI410(ch);
-                f.Show();
+                Sim.Register(3, 0x0E05);  // 19200 baud, address 5
+                Sim.Register(4, 0x0100);  // offline action of the SSR enabled
+                Sim.Register(5, 0x3C01);  // offline time 60, SSR on
+                FormUI410 f = Sim.Open(() => new FormUI410(ch));
                 Assert.Equal("UI410 (5)", f.Text);
                 Assert.Equal("Firmware: 110", Ui.Get<Label>(f, "label3").Text);
                 Assert.Equal("19200", Ui.Get<ComboBox>(f, "CbBaudrate").Text);
@@ -51,8 +27,8 @@ namespace Caldelio.Tests
                 Assert.Equal("60", Ui.Get<ComboBox>(f, "CbOfflineActionTime").Text);
 
                 Ui.Get<ComboBox>(f, "CbOfflineActionLED").SelectedIndex = 1;  // "LED On"
-                Assert.Equal(0x0300, Register(4));
-                Assert.Equal(0x3C03, Register(5));
+                Assert.Equal(0x0300, Sim.Register(4));
+                Assert.Equal(0x3C03, Sim.Register(5));
                 f.Close();
                 ch.Close();
             }

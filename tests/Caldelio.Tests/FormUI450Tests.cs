@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using Galsavel;
 using Xunit;
 
@@ -12,35 +9,17 @@ namespace Caldelio.Tests
 {
     public class FormUI450Tests
     {
-        // One holding register of station 5 over a fresh driver on the channel's connection.
-        private static long Register(int register, long write = -1)
-        {
-            ModbusUpdateDriver driver = new ModbusUpdateDriver();
-            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
-            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
-            v.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadStartingAddress = register, ReadQuantityInputs = 1, WriteStartingAddress = register };
-            UpdaterItem item = new UpdaterItem(v);
-            RuntimeValueAttributes a;
-            if (write >= 0)
-            {
-                v.SetInt64Value(ValueSelection.Requested, write, RuntimeValueAttributes.AttrDefault);
-                driver.WriteItem(item);
-            }
-            driver.UpdateItem(item);
-            return v.GetInt64(ValueSelection.Raw, out a) & 0xFFFF;
-        }
-
         [Fact]
         public void LoadReadsTheModuleAndSettingsAndChangedSettingsReachTheirRegisters()
         {
             using (Sim sim = new Sim("5:1536"))
             {
                 FormTransferChannel ch = sim.Channel(1);
-                Register(25, 0x7B03);  // show time 12.3 s, temperature and humidity shown
-                Register(24, 0x0102);  // decimals: humidity 1, temperature 2
-                Register(20, 0xFF9C);  // temperature correction -1.00
-                Register(17, 0x0101);  // offline action: relay 1 on, relay 2 none
-                Register(13, 2150);    // 21.50 °C
+                Sim.Register(25, 0x7B03);  // show time 12.3 s, temperature and humidity shown
+                Sim.Register(24, 0x0102);  // decimals: humidity 1, temperature 2
+                Sim.Register(20, 0xFF9C);  // temperature correction -1.00
+                Sim.Register(17, 0x0101);  // offline action: relay 1 on, relay 2 none
+                Sim.Register(13, 2150);    // 21.50 °C
                 FormTransferChannel.kanal = 1;
                 FormTransferChannel.adress = 5;
                 // as showform opens it for type 1536
@@ -63,20 +42,20 @@ namespace Caldelio.Tests
                 Assert.Equal("Connected...", Ui.Get<Label>(f, "LbConnection").Text);
 
                 Ui.Get<ComboBox>(f, "CbOfflineAction2").SelectedIndex = 1;  // "Relay On"
-                Assert.Equal(0x0303, Register(17));
+                Assert.Equal(0x0303, Sim.Register(17));
 
                 TextBox show = Ui.Get<TextBox>(f, "TbShowTime");
                 show.Text = (2.5).ToString();
                 Ui.Call(f, "TbShowTime_KeyDown", show, new KeyEventArgs(Keys.Return));
-                Assert.Equal(0x1903, Register(25));
+                Assert.Equal(0x1903, Sim.Register(25));
                 show.Text = "30";  // above 25 s
                 Assert.Equal("Only number (0 -> 25)", Ui.MessageBoxOf(() => Ui.Call(f, "TbShowTime_KeyDown", show, new KeyEventArgs(Keys.Return))));
-                Assert.Equal(0x1903, Register(25));
+                Assert.Equal(0x1903, Sim.Register(25));
 
                 TextBox corr = Ui.Get<TextBox>(f, "TbCorrTemp");
                 corr.Text = (-1.5).ToString();
                 Ui.Call(f, "TbCorrTemp_KeyDown", corr, new KeyEventArgs(Keys.Return));
-                Assert.Equal(0xFF6A, Register(20));  // -150 hundredths
+                Assert.Equal(0xFF6A, Sim.Register(20));  // -150 hundredths
                 f.Close();
                 ch.Close();
             }

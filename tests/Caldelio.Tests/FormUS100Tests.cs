@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
-using ESG.RcWare.SCADA.Runtime.Shared.Data;
-using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using Galsavel;
 using Xunit;
 
@@ -11,36 +8,15 @@ namespace Caldelio.Tests
 {
     public class FormUS100Tests
     {
-        // One holding register of station 5 over a fresh driver on the channel's connection.
-        private static long Register(int register, long write = -1)
-        {
-            ModbusUpdateDriver driver = new ModbusUpdateDriver();
-            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
-            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
-            v.CommunicationParameters = new ModbusHWAddress { StationNumber = 5, ReadStartingAddress = register, ReadQuantityInputs = 1, WriteStartingAddress = register };
-            UpdaterItem item = new UpdaterItem(v);
-            RuntimeValueAttributes a;
-            if (write >= 0)
-            {
-                v.SetInt64Value(ValueSelection.Requested, write, RuntimeValueAttributes.AttrDefault);
-                driver.WriteItem(item);
-            }
-            driver.UpdateItem(item);
-            return v.GetInt64(ValueSelection.Raw, out a);
-        }
-
         [Fact]
         public void LoadReadsTheModesAndADaySetpointReachesRegister14()
         {
             using (Sim sim = new Sim("5:773"))
             {
                 FormTransferChannel ch = sim.Channel(1);
-                Register(25, 1);     // residential presence mode
-                Register(45, 0x05);  // day and depress allowed
-                FormTransferChannel.kanal = 1;
-                FormTransferChannel.adress = 5;
-                FormUS100 f = new FormUS100(ch);
-                f.Show();
+                Sim.Register(25, 1);     // residential presence mode
+                Sim.Register(45, 0x05);  // day and depress allowed
+                FormUS100 f = Sim.Open(() => new FormUS100(ch));
                 Assert.Equal("US100 (5)", f.Text);
                 Assert.True(Ui.Get<GroupBox>(f, "groupBox10").Enabled);
                 Assert.False(Ui.Get<GroupBox>(f, "groupBox9").Enabled);
@@ -50,7 +26,7 @@ namespace Caldelio.Tests
 
                 Ui.Get<TextBox>(f, "TbSetDayHeatingTemp").Text = (21.5).ToString();
                 Ui.Call(f, "textBox25_KeyDown", f, new KeyEventArgs(Keys.Return));
-                Assert.Equal(2150, Register(14));
+                Assert.Equal(2150, Sim.Register(14));
                 f.Close();
                 ch.Close();
             }

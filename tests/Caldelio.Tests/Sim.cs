@@ -5,6 +5,9 @@ using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
+using ESG.RcWare.SCADA.Runtime.Shared.Data;
+using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using Galsavel;
 
 namespace Caldelio.Tests
@@ -63,6 +66,38 @@ namespace Caldelio.Tests
             window.Show();
             Ui.Call(window, "BtConnect_Click", window, EventArgs.Empty);
             return window;
+        }
+
+        /// <summary>
+        /// One holding register of a station over a fresh driver on channel 1's connection: written first when write is given, then read.
+        /// </summary>
+        public static long Register(int register, long write = -1, int station = 5)
+        {
+            ModbusUpdateDriver driver = new ModbusUpdateDriver();
+            driver.AssociatedChannel = FormTransferChannel.mTCPChannel[1];
+            Int64CommunicationVariable v = new Int64CommunicationVariable("", "", ValueAccess.ReadWrite);
+            v.CommunicationParameters = new ModbusHWAddress { StationNumber = (byte)station, ReadStartingAddress = register, ReadQuantityInputs = 1, WriteStartingAddress = register };
+            UpdaterItem item = new UpdaterItem(v);
+            RuntimeValueAttributes a;
+            if (write >= 0)
+            {
+                v.SetInt64Value(ValueSelection.Value, write, RuntimeValueAttributes.AttrDefault);
+                driver.WriteItem(item);
+            }
+            driver.UpdateItem(item);
+            return v.GetInt64(ValueSelection.Value, out a) & 0xFFFF;
+        }
+
+        /// <summary>
+        /// A module window on station 5 of channel 1, opened as showform opens it once its blocks are in the channel's grid.
+        /// </summary>
+        public static T Open<T>(Func<T> create) where T : Form
+        {
+            FormTransferChannel.kanal = 1;
+            FormTransferChannel.adress = 5;
+            T f = create();
+            f.Show();
+            return f;
         }
 
         /// <summary>
