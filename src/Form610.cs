@@ -2005,8 +2005,7 @@ namespace Caldelio
 				{
 					if (item[0, 0] == Convert.ToInt64(adress))
 					{
-						// The bound check uses <=, so a register equal to start + count is still
-						// accepted even though it lies one past the last index.
+						// The bound check uses <=: start + last offset is the block's last register.
 						if (item[0, 1] <= register && register <= ((item[0, 2]) + (item[0, 1])))
 						{
 							longvalue = item[1, register - item[0, 1]];

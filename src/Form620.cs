@@ -2547,8 +2547,8 @@ namespace Caldelio
                 {
                     if (pole[0, 0] == System.Convert.ToInt64(adress))
                     {
-                        // The upper bound is first + length, inclusive. For example, a block
-                        // starting at 7 with length 8 matches registers 7 to 15.
+                        // The upper bound is first + last offset, inclusive. For example, a block
+                        // starting at 7 with last offset 8 matches registers 7 to 15.
                         if (pole[0, 1] <= register & register <= pole[0, 2] + pole[0, 1])
                         {
                             longvalue = pole[1, register - pole[0, 1]];

@@ -584,7 +584,7 @@ namespace Caldelio
                    this.adress = adress;
                    this.register = register;
                    channel = kanal;
-                   // Row 0 of each block holds the address, the start register and a length. A
+                   // Row 0 of each block holds the address, the start register and the last offset. A
                    // register maps to its offset from the start: start 100 and register 105 read
                    // column 5. Without a match, longvalue stays 0 and stringvalue stays null.
                    foreach (long[,] o in Galsavel.FormMain.Blocks[channel])

@@ -23,7 +23,7 @@ namespace Caldelio
 				this.channel = kanal;
 				
 					// Each block is laid out as row 0 header: [0,0] device address, [0,1] first
-					// register, [0,2] register count. Row 1 holds the numeric values and row 2 the
+					// register, [0,2] last offset. Row 1 holds the numeric values and row 2 the
 					// text values.
 					foreach (long[,] EgyBlokk in Galsavel.FormMain.Blocks[channel])
 					{

@@ -49,7 +49,8 @@ namespace Caldelio
 		}
 
 		/// <summary>
-		/// Writes the value to the register through the open channel of the address view.
+		/// Writes the value to the register through the open channel of the address view; Register N
+		/// is at Modbus address N-1.
 		/// </summary>
 		private void BtSet_Click(object sender, EventArgs e)
 		{
@@ -67,10 +68,10 @@ namespace Caldelio
 				hw.StationNumber = Convert.ToByte(FormTransferChannel.celladdress);
 				hw.AnalogType = AnalogType.HoldingRegister;
 				hw.ReadFunctionCode = FunctionCode.ReadHoldingRegistersCode;
-				hw.ReadStartingAddress = Convert.ToInt32(FormTransferChannel.cellregister);
+				hw.ReadStartingAddress = Convert.ToInt32(FormTransferChannel.cellregister) - 1;
 				hw.ReadQuantityInputs = 1;
 				hw.WriteFunctionCode = FunctionCode.WriteMultipleRegistersCode;
-				hw.WriteStartingAddress = Convert.ToInt32(FormTransferChannel.cellregister);
+				hw.WriteStartingAddress = Convert.ToInt32(FormTransferChannel.cellregister) - 1;
 				mStatus.CommunicationParameters = hw;
 				UpdaterItem mStatusItem = new UpdaterItem(mStatus);
 				UpdaterItemsList list = new UpdaterItemsList();

@@ -22,7 +22,7 @@ namespace Caldelio {
 				// StringValue stays null.
 				foreach (long [,] line in FormMain.Blocks[channel]) {
 					if (line[0,0] == Convert.ToInt64(adress)){
-						// Row 0 of a block holds the address, the first register and a span. Rows
+						// Row 0 of a block holds the address, the first register and the last offset. Rows
 						// 1 and 2 hold the values, indexed by offset from the first register.
 						if (line[0,1] <= register & register <= line[0,2] + line[0,1] ){
 							longvalue = line[1, register - line[0,1]];

@@ -155,8 +155,9 @@ namespace Caldelio
 		}
 
 		/// <summary>
-		/// Reads one block: row 0 holds the address, the first register and the length, rows 1 and
-		/// 2 the values by offset from the first register. Null when the station does not answer.
+		/// Reads one block: row 0 holds the address, the first register and the last offset, rows 1
+		/// and 2 the values by offset from the first register. Register N is at Modbus address N-1.
+		/// Null when the station does not answer.
 		/// </summary>
 		private long[,] ReadBlock(int address, int start, int length)
 		{
@@ -169,7 +170,7 @@ namespace Caldelio
 				hw.StationNumber = Convert.ToByte(address);
 				hw.AnalogType = AnalogType.HoldingRegister;
 				hw.ReadFunctionCode = FunctionCode.ReadHoldingRegistersCode;
-				hw.ReadStartingAddress = start + i;
+				hw.ReadStartingAddress = start - 1 + i;
 				hw.ReadQuantityInputs = length - i;
 				values[i] = i == 0 ? mStatus : new Int64CommunicationVariable(Convert.ToString(i), "", ValueAccess.ReadOnly, 0, Guid.Empty);
 				values[i].CommunicationParameters = hw;
@@ -183,7 +184,7 @@ namespace Caldelio
 			long[,] block = new long[3, Math.Max(length + 1, 3)];
 			block[0, 0] = address;
 			block[0, 1] = start;
-			block[0, 2] = length;
+			block[0, 2] = length - 1;
 			for (int i = 0; i < length; i++)
 			{
 				block[1, i] = values[i].GetInt64(ValueSelection.OriginalValue, out attr, ValueTransformation.FromIntegerScaling);
@@ -200,7 +201,7 @@ namespace Caldelio
 			string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 			foreach (long[,] block in blocks)
 			{
-				for (int r = 0; r < block[0, 2]; r++)
+				for (int r = 0; r <= block[0, 2]; r++)
 				{
 					int address = (int)block[0, 0];
 					int register = (int)(block[0, 1] + r);
@@ -253,7 +254,7 @@ namespace Caldelio
 
 		/// <summary>
 		/// Takes the search range from the window, connects, and lists each address of the range
-		/// with the type code it answers in holding register 0.
+		/// with the type code it answers in holding register 0 (Register 1).
 		/// </summary>
 		private void scan()
 		{
@@ -262,7 +263,7 @@ namespace Caldelio
 			BtConnect_Click(this, EventArgs.Empty);
 			for (int a = startaddress; a <= endaddress; a++)
 			{
-				long[,] block = ReadBlock(a, 0, 1);
+				long[,] block = ReadBlock(a, 1, 1);
 				LvModulControl.Items.Add(a + ": " + (block == null ? "no answer" : block[1, 0].ToString()));
 			}
 		}

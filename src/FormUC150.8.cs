@@ -42,7 +42,7 @@ namespace Caldelio
 
 
 				// Each block table has a header row: [0,0] is the device address, [0,1] the first
-				// register, [0,2] the count. Row 1 holds numeric values and row 2 text values,
+				// register, [0,2] the last offset. Row 1 holds numeric values and row 2 text values,
 				// both indexed from the first register. For example, first register 10 and
 				// register 13 read column 3.
 				foreach (long[,] PoleTable in Galsavel.FormMain.Blocks[channel])

@@ -38,10 +38,10 @@ namespace Caldelio
                 {
                     if (bl[0, 0] == System.Convert.ToInt64(adress))
                     {
-                        // Row 0 of a block holds the address, start register and count, so the
+                        // Row 0 of a block holds the address, start register and last offset, so the
                         // index into rows 1 and 2 is register minus start. For example, start 100
                         // and register 105 give column 5. The upper bound includes start plus
-                        // count.
+                        // last offset.
                         if (bl[0, 1] <= register & register <= bl[0, 2] + bl[0, 1])
                         {
                             // If no block matches, the fields keep their previous values (zero

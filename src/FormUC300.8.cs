@@ -36,7 +36,7 @@ namespace Caldelio
                         if ((array[0,1] <= register) & (register <= array[0,2] + array[0,1])) 
                         {
                             // Row 0 is the block header: [0,0] is the device address, [0,1] the
-                            // first register and [0,2] the register count. Values sit in row 1 and
+                            // first register and [0,2] the last offset. Values sit in row 1 and
                             // their text in row 2, indexed by offset from the first register, e.g.
                             // first 100, asked 103 gives column 3.
                             longvalue = array[1,register - array[0,1]];	

@@ -15,7 +15,7 @@ public partial class FormUI : Form
 
 		/// <summary>
 		/// Looks up one register's value in the polled blocks. Each block keeps its header in row
-		/// 0: column 0 is the device address, column 1 the first register, column 2 the span. Row 1
+		/// 0: column 0 is the device address, column 1 the first register, column 2 the last offset. Row 1
 		/// holds numeric values and row 2 text values, both indexed by register minus the first
 		/// register.
 		/// </summary>
@@ -32,7 +32,7 @@ public partial class FormUI : Form
 				{
 					if (block[0, 0] == Convert.ToInt64(adress))
 					{
-						// Both ends are inclusive, so a block starting at 100 with span 10 accepts
+						// Both ends are inclusive, so a block starting at 100 with last offset 10 accepts
 						// 100 to 110, and register 105 reads column 5. If no block matches, the
 						// old values stay as they were.
 						if (block[0, 1] <= register & register <= (block[0, 2] + block[0, 1]) )

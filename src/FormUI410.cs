@@ -1314,7 +1314,7 @@ namespace Caldelio
 		/// <summary>
 		/// Read-only view of one register taken from the shared poll blocks of a channel. Each
 		/// block is a long[3, n] table. Row 0 holds the station address in [0,0], the first
-		/// register in [0,1] and the register count in [0,2]. Row 1 holds the raw values and row 2
+		/// register in [0,1] and the last offset in [0,2]. Row 1 holds the raw values and row 2
 		/// the values written as text.
 		/// </summary>
 		private class Register

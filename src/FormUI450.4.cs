@@ -73,7 +73,7 @@ namespace Caldelio
 
         /// <summary>
         /// Reads one register from FormMain.Blocks[channel]. Each block holds the address in [0,0],
-        /// the first register in [0,1] and the span in [0,2]; values are in row 1. The channel must
+        /// the first register in [0,1] and the last offset in [0,2]; values are in row 1. The channel must
         /// be a valid index into Blocks.
         /// </summary>
         private class Register

@@ -28,7 +28,7 @@ namespace Caldelio
                 this.register = register;
                 channel = kanal;
                 // Each block has a header row: [0,0] device address, [0,1] first register, [0,2]
-                // count. The first block whose address and range match is used. If none matches,
+                // last offset. The first block whose address and range match is used. If none matches,
                 // the value stays 0 and the text stays null.
                 foreach (long[,] lab in Galsavel.FormMain.Blocks[channel])
                     if (lab[0, 0] == System.Convert.ToInt64(adress))

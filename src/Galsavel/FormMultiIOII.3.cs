@@ -30,15 +30,14 @@ namespace Galsavel
                 channel = kanal;
 
                 // Each block is an Int64[,] array. Row 0 holds the slave address in [0,0], the
-                // first register in [0,1] and the count in [0,2]. Row 1 holds the values and row 2
+                // first register in [0,1] and the last offset in [0,2]. Row 1 holds the values and row 2
                 // their text, both indexed by the offset from [0,1]. If no block matches,
                 // longvalue stays 0 and stringvalue stays null.
                 foreach (Int64[,] a in FormMain.Blocks[channel])
                 {
                     if (a[0, 0] == Convert.ToInt64(adress))
                     {
-                        // The upper bound is inclusive, so register == first + count is still
-                        // accepted and read at offset count.
+                        // The upper bound is inclusive: first + last offset is the block's last register.
                         if (a[0, 1] <= register && register <= a[0, 2] + a[0, 1])
                         {
                             // The offset is relative to the block start. For example, with a block
