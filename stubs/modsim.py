@@ -2,8 +2,9 @@
 """Stand-in for the device: a simulated module (or several) for Caldelio.
 
 A Modbus TCP slave on loopback addresses. Each station given on the command line holds
-a 65536-register holding image with its module type code in register 0 and a firmware
-number in register 1. It answers function 3 and 4 (both from the holding image), 6 and
+a 65536-register holding image with its module type code at address 0 and a firmware
+number at address 1 (the windows count polled registers from one: they show address 0 as
+register 1). It answers function 3 and 4 (both from the holding image), 6 and
 16, and keeps what is written, so later reads return it. A request for a unit id
 (station) it does not hold gets no reply at all (the connection stays open), so a
 search finds only its stations. One thread per connection; quits cleanly on SIGTERM
@@ -22,7 +23,7 @@ import struct
 import sys
 import threading
 
-FIRMWARE = 110                    # register 1: nonzero, so windows show "Connected"
+FIRMWARE = 110                    # address 1: the firmware number the windows read
 
 images = {}                       # station -> list of 65536 register values
 lock = threading.Lock()

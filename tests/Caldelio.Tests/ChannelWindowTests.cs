@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Galsavel;
 using Xunit;
@@ -9,17 +10,26 @@ namespace Caldelio.Tests
     public class ChannelWindowTests
     {
         [Fact]
-        public void PollingABlockFillsBlocksAndRaisesTheOkCount()
+        public void PollingBlocksFillsBlocksTheAddressViewAndTheOkCount()
         {
             using (Sim sim = new Sim("5:773"))
             {
                 FormTransferChannel window = sim.Channel(1);
+                Sim.Register(2, 9203);
                 DataGridView grid = Ui.Get<DataGridView>(window, "DgFormBlocks");
-                grid.Rows.Add(5, 0, 2, 0, 0);
+                grid.Rows.Add(5, 1, 2, 0, 0);
+                grid.Rows.Add(5, 3, 2, 0, 0);
                 Ui.Call(window, "ReadingTimer_Tick", window, EventArgs.Empty);
+                // Register N is Modbus address N-1: Register 1 holds the type code.
                 long[,] block = (long[,])FormMain.Blocks[1][0];
                 Assert.Equal(773, block[1, 0]);
+                Assert.Equal(1L, block[0, 2]);
                 Assert.Equal(1L, Convert.ToInt64(grid.Rows[0].Cells[3].Value));
+                // Each register once, Register 3 from the block that holds it, not 0 from its neighbour.
+                DataGridView view = Ui.Get<DataGridView>(window, "dataGridView4");
+                Assert.Equal(4, view.Rows.Count);
+                Assert.Equal(new long[] { 1, 2, 3, 4 }, new[] { view.Rows[0], view.Rows[1], view.Rows[2], view.Rows[3] }.Select(r => Convert.ToInt64(r.Cells[1].Value)).ToArray());
+                Assert.Equal(9203L, Convert.ToInt64(view.Rows[2].Cells[3].Value));
                 window.Close();
             }
         }
@@ -76,6 +86,7 @@ namespace Caldelio.Tests
                 Ui.Call(window, "ReadingTimer_Tick", window, EventArgs.Empty);
                 Assert.Equal(21, Convert.ToInt32(view.Rows[1].Cells[1].Value));
                 Assert.Equal(321L, Convert.ToInt64(view.Rows[1].Cells[3].Value));
+                Assert.Equal(321, Sim.Register(20));
                 window.Close();
             }
         }

@@ -30,7 +30,8 @@ namespace Caldelio.Tests
                 Sim.Register(6, 0x0053);
                 Sim.Register(10, 0x0001);
                 Sim.Register(25, 2047);
-                Sim.Register(36, 0x0005);
+                Sim.Register(35, 0x0005);  // DI1 and DI3 in Register 36
+                Sim.Register(37, 123);     // AI1 in Register 38
                 FormMaxiMulti f = Open(channel);
                 Assert.Equal("MXIO(5)", f.Text);
                 Assert.Equal("Firmware: 258", Ui.Get<Label>(f, "LbFirmware").Text);
@@ -47,6 +48,7 @@ namespace Caldelio.Tests
                 Assert.True(Ui.Get<CheckBox>(f, "CbDI1").Checked);
                 Assert.False(Ui.Get<CheckBox>(f, "CbDI2").Checked);
                 Assert.Equal(Color.LightGreen, Ui.Get<Button>(f, "BtDI3").BackColor);
+                Assert.Equal(String.Format("{0:F2}", 12.3), Ui.Get<Label>(f, "LbAI1").Text);
 
                 Ui.Get<ComboBox>(f, "CbLatchDI2").SelectedItem = "Log(1)";
                 Assert.Equal(0x0003, Sim.Register(10));
@@ -57,15 +59,22 @@ namespace Caldelio.Tests
         }
 
         [Fact]
-        public void ARelayButtonTogglesOnlyItsBitAndVoltsBecomeCountsUpTo10()
+        public void ARelayButtonTogglesOnlyItsBitAndLightsItsOwnRelayAndVoltsBecomeCountsUpTo10()
         {
             using (Sim sim = new Sim("5:259"))
             {
                 FormTransferChannel channel = sim.Channel(1);
                 Sim.Register(24, 0x8000);
                 FormMaxiMulti f = Open(channel);
+                Ui.Call(f, "BtDO1_Click", f, EventArgs.Empty);
                 Ui.Call(f, "BtDO18_Click", f, EventArgs.Empty);
                 Assert.Equal(0x8002, Sim.Register(24));
+                Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
+                Ui.Call(f, "ReadingTimer_Tick", f, EventArgs.Empty);
+                Assert.Equal(Color.LightGreen, Ui.Get<Button>(f, "BtDO1").BackColor);
+                Assert.Equal(Color.LightGreen, Ui.Get<Button>(f, "BtDO18").BackColor);
+                Assert.NotEqual(Color.LightGreen, Ui.Get<Button>(f, "BtDO2").BackColor);
+                Ui.Call(f, "BtDO1_Click", f, EventArgs.Empty);
                 Ui.Call(f, "BtDO18_Click", f, EventArgs.Empty);
                 Assert.Equal(0x8000, Sim.Register(24));
 

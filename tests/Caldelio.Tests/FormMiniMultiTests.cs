@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
 using Galsavel;
@@ -73,7 +74,7 @@ namespace Caldelio.Tests
         }
 
         [Fact]
-        public void VoltsBecomeCountsUpTo10AndARelayTogglesOnlyItsBit()
+        public void VoltsBecomeCountsUpTo10AndARelayTogglesOnlyItsBitAndShowsIt()
         {
             using (Sim sim = new Sim("5:258"))
             {
@@ -93,6 +94,10 @@ namespace Caldelio.Tests
                 Assert.Equal(0x0015, Sim.Register(8));
                 Ui.Call(window, "BtRelay1_Click", window, EventArgs.Empty);
                 Assert.Equal(0x0014, Sim.Register(8));
+                Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
+                Ui.Call(window, "timer1_Tick", window, EventArgs.Empty);
+                Assert.Equal(Color.LightGreen, Ui.Get<Button>(window, "BtRelay3").BackColor);
+                Assert.NotEqual(Color.LightGreen, Ui.Get<Button>(window, "BtRelay1").BackColor);
                 window.Close();
                 channel.Close();
             }

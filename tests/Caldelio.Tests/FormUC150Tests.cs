@@ -50,10 +50,11 @@ namespace Caldelio.Tests
             using (Sim sim = new Sim("5:848"))
             {
                 FormTransferChannel channel = sim.Channel(1);
-                Sim.Register(8, 0x9CF6);
-                Sim.Register(21, 0xFF38);
-                Sim.Register(49, 0x3527);
-                Sim.Register(50, 0x0314);
+                // Register N of the window is Modbus address N-1: PID 8, temperature 21, clock 49-50.
+                Sim.Register(7, 0x9CF6);
+                Sim.Register(20, 0xFF38);
+                Sim.Register(48, 0x3527);
+                Sim.Register(49, 0x0314);
                 FormUC150 form = Open(channel);
                 Ui.Call(form, "timer1_Tick", form, EventArgs.Empty);
                 Assert.Equal("-10%", Ui.Get<TextBox>(form, "textBox4").Text);

@@ -49,21 +49,27 @@ namespace Caldelio.Tests
         }
 
         [Fact]
-        public void TimerShowsSignedValuesUptimeAndTheBcdClock()
+        public void TimerShowsSignedValuesUptimeAndTheTimeSetInTheBcdClock()
         {
             using (Sim sim = new Sim("5:849"))
             {
                 FormTransferChannel channel = sim.Channel(1);
-                Sim.Register(4, 0x0010);
-                Sim.Register(5, 0x0002);
-                Sim.Register(7, 0x0401);
-                Sim.Register(8, 0xFF32);
-                Sim.Register(21, 0xF830);
-                Sim.Register(49, 0x5930);
-                Sim.Register(50, 0x0312);
-                Sim.Register(51, 0x1224);
-                Sim.Register(52, 0x25);
+                // Register N of the window is Modbus address N-1: uptime 4-5, outputs 7, PID 8, temperature 21.
+                Sim.Register(3, 0x0010);
+                Sim.Register(4, 0x0002);
+                Sim.Register(6, 0x0401);
+                Sim.Register(7, 0xFF32);
+                Sim.Register(20, 0xF830);
                 FormUC250 f = Open(channel);
+                Ui.Get<TextBox>(f, "textBox48").Text = "59";
+                Ui.Get<TextBox>(f, "textBox47").Text = "29";
+                Ui.Get<ComboBox>(f, "comboBox14").Text = "Wednesday";
+                Ui.Get<TextBox>(f, "textBox49").Text = "12";
+                Ui.Get<TextBox>(f, "textBox45").Text = "12";
+                Ui.Get<TextBox>(f, "textBox46").Text = "24";
+                Ui.Get<TextBox>(f, "textBox44").Text = "5";
+                Ui.Call(f, "button13_Click", f, EventArgs.Empty);
+                Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
                 Ui.Call(f, "timer1_Tick", f, EventArgs.Empty);
                 Assert.Equal("131088", Ui.Get<Label>(f, "LbUptime").Text);
                 Assert.Equal(Color.LightGreen, Ui.Get<Button>(f, "btoutheat").BackColor);
@@ -74,7 +80,7 @@ namespace Caldelio.Tests
                 Assert.Equal("-20.00°C", Ui.Get<TextBox>(f, "TbActualTemp").Text);
                 Assert.Equal("12:59:30", Ui.Get<TextBox>(f, "textBox52").Text);
                 Assert.Equal("Wednesday", Ui.Get<TextBox>(f, "textBox51").Text);
-                Assert.Equal("24.12.2025", Ui.Get<TextBox>(f, "textBox50").Text);
+                Assert.Equal("24.12.2005", Ui.Get<TextBox>(f, "textBox50").Text);
                 f.Close();
                 channel.Close();
             }

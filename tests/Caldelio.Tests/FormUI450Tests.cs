@@ -19,7 +19,7 @@ namespace Caldelio.Tests
                 Sim.Register(24, 0x0102);  // decimals: humidity 1, temperature 2
                 Sim.Register(20, 0xFF9C);  // temperature correction -1.00
                 Sim.Register(17, 0x0101);  // offline action: relay 1 on, relay 2 none
-                Sim.Register(13, 2150);    // 21.50 °C
+                Sim.Register(12, 2150);    // 21.50 °C in Register 13 of the polled block
                 FormTransferChannel.kanal = 1;
                 FormTransferChannel.adress = 5;
                 // as showform opens it for type 1536
@@ -66,7 +66,7 @@ namespace Caldelio.Tests
         {
             FormMain.Blocks[2] = new ArrayList();
             long[,] block = new long[3, 5];
-            block[0, 0] = 5; block[0, 1] = 11; block[0, 2] = 4;
+            block[0, 0] = 5; block[0, 1] = 11; block[0, 2] = 3;
             block[1, 0] = 0x02;    // relay 2 on
             block[1, 2] = 0xFFF6;  // temperature -10 hundredths
             block[1, 3] = 0xB26C;  // humidity 45676 hundredths, above the signed range
