@@ -77,6 +77,12 @@ namespace Caldelio
         private void FormFC010_Load(object sender, EventArgs e)
         {
             adresamoduluUC220 = FormTransferChannel.adress;
+            comboBox1.Text = Convert.ToString(adresamoduluUC220);
+            // The baud code is the high byte of register 3: codes 10 to 17 are the rates of comboBox2.
+            CreateAndRegisterVariables100(3, 1);
+            mDriver.UpdateItem(mStatusItem);
+            br = Convert.ToInt16((m100Variables[0].GetInt64(ValueSelection.Actual, out _) & 0xFF00) >> 8);
+            if (br >= 10 && br <= 17) comboBox2.SelectedIndex = br - 10;
 
             // The first tab is filled with playpresencemode at 0, so its check boxes write nothing.
             playpresencemode = 0;

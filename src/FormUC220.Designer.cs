@@ -245,6 +245,7 @@ namespace Caldelio
 			this.comboBox14.Items.AddRange(new object[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" });
 			this.button13 = new System.Windows.Forms.Button() { Name = "button13", Text = "Set time", AutoSize = true };
 			this.comboBox1 = new System.Windows.Forms.ComboBox() { Name = "comboBox1", Width = 50 };
+			for (int i = 1; i < 256; i++) this.comboBox1.Items.Add(i.ToString());
 			this.comboBox2 = new System.Windows.Forms.ComboBox() { Name = "comboBox2", Width = 70 };
 			this.comboBox2.Items.AddRange(new object[] { "1200", "2400", "4800", "9600", "19200", "38400", "57600", "115200" });
 			this.button14 = new System.Windows.Forms.Button() { Name = "button14", Text = "Write address and baud rate", AutoSize = true };

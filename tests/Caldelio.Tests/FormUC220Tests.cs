@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Xunit;
 
@@ -59,6 +60,26 @@ namespace Caldelio.Tests
                 Assert.Equal("15", Ui.Get<TextBox>(f, "TbTimeSchedStep").Text);
                 Enter(f, "TbTimeSchedStep", "20", "textBox34_KeyDown");
                 Assert.Equal(0x1432, Sim.Register(38));
+                f.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void WritesKeepTheModuleAddressAndBaudRateUnlessTheUserPicksOthers()
+        {
+            using (Sim sim = new Sim("5:772"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Sim.Register(3, 0x0D05);
+                FormUC220 f = Sim.Open(() => new FormUC220(channel));
+                Ui.MessageBoxOf(() => Ui.Call(f, "writeAllToEepromToolStripMenuItem_Click", f, EventArgs.Empty));
+                Assert.Equal(0x0D05, Sim.Register(3));
+
+                Ui.Get<ComboBox>(f, "comboBox1").SelectedItem = "9";
+                Ui.Get<ComboBox>(f, "comboBox2").SelectedItem = "38400";
+                Ui.MessageBoxOf(() => Ui.Call(f, "button14_Click", f, EventArgs.Empty));
+                Assert.Equal(0x0F09, Sim.Register(3));
                 f.Close();
                 channel.Close();
             }
