@@ -29,6 +29,8 @@ namespace Grafy
         private UpdaterItem mStatusItem;
         // Value names by code. A code without a name is shown and typed as a number.
         private string[] valuenames;
+        // SCHEDULE[i] goes to register i + offset, taken from module at Load.
+        private int offset;
 
         public FormTimeprogram()
         {
@@ -50,6 +52,10 @@ namespace Grafy
             }
             else valuenames = new string[0];
             Text = "Time program " + module + " (" + Convert.ToString(adresamodulubuffer) + ")";
+            offset = (module == "UI") ? 46 : -1;
+            // Cleared once taken, so a caller that sets neither does not get the last caller's.
+            module = null;
+            programtype = null;
 
             string[] days = { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" };
             dataGridView1.ColumnCount = 12;
@@ -93,7 +99,6 @@ namespace Grafy
                     SCHEDULEBUFFER[55 + 12 * d + 2 * k] = code >= 0 ? code : Convert.ToInt64(text);
                 }
             }
-            int offset = (module == "UI") ? 46 : -1;
             for (int i = 54; i < 138; i++) SetValue(SCHEDULEBUFFER[i], i + offset);
         }
 

@@ -32,7 +32,11 @@ namespace Caldelio.Tests
             FormTimeprogram.SCHEDULEBUFFER = schedule;
             FormTimeprogram.module = module;
             FormTimeprogram.programtype = programtype;
-            FormTimeprogram form = new FormTimeprogram();
+            return Edit(new FormTimeprogram(), day, point, time, value);
+        }
+
+        private static FormTimeprogram Edit(FormTimeprogram form, int day, int point, string time, string value)
+        {
             form.Show();
             DataGridView grid = (DataGridView)form.Controls["dataGridView1"];
             grid[2 * point, day].Value = time;
@@ -42,7 +46,7 @@ namespace Caldelio.Tests
         }
 
         [Fact]
-        public void UiSwitchPointGoesToTheRegisterFormUIReadsItFrom()
+        public void UiSwitchPointGoesToTheRegisterFormUIReadsItFromAndAnUs100WeekAfterItToItsOwn()
         {
             using (Sim sim = new Sim("5:512"))
             {
@@ -58,6 +62,17 @@ namespace Caldelio.Tests
                 Assert.Equal(1, Sim.Register(117));
                 Assert.Equal(0x0600, Sim.Register(100));
                 Assert.Equal(1, Sim.Register(101));
+
+                // FormUS100 sets neither module nor programtype: its week goes to 53 to 136.
+                FormTransferChannel channel = sim.Channel(1);
+                FormUS100 us = Sim.Open(() => new FormUS100(channel));
+                Ui.Call(us, "timeScheduleToolStripMenuItem_Click", us, EventArgs.Empty);
+                foreach (Form open in Application.OpenForms) if (open is FormTimeprogram) form = (FormTimeprogram)open;
+                Edit(form, 0, 0, "05:30", "3").Close();
+                Assert.Equal(0x0530, Sim.Register(53));
+                Assert.Equal(3, Sim.Register(54));
+                us.Close();
+                channel.Close();
             }
         }
 
