@@ -163,11 +163,11 @@ namespace Caldelio
             {
                 if (RbValvePolNOproFC.Checked == true)
                 {
-                    // Register 25 with mask 128: the checked state sends 128, the unchecked state
+                    // Register 25 with mask 32: the checked state sends 32, the unchecked state
                     // sends 0.
-                    SetMaskValue(128, 128, 25);
+                    SetMaskValue(32, 32, 25);
                 }
-                else { SetMaskValue(128, 0, 25); }
+                else { SetMaskValue(32, 0, 25); }
             }
         }
         private void ChBDO2_CheckedChanged(object sender, EventArgs e)

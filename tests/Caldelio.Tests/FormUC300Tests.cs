@@ -70,5 +70,32 @@ namespace Caldelio.Tests
             Assert.Equal(Color.LightGreen, Ui.Get<Button>(f, "btoutheat").BackColor);
             f.Dispose();
         }
+
+        [Fact]
+        public void ValvePolarityNcClearsBit5AndStaysNcAfterTheNextRead()
+        {
+            using (Sim sim = new Sim("5:770"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Sim.Register(25, 0x0020);  // valve NO
+                DataGridView blocks = Ui.Get<DataGridView>(channel, "DgFormBlocks");
+                blocks.Rows.Add(5, 1, 1);
+                blocks.Rows.Add(5, 3, 12);
+                blocks.Rows.Add(5, 21, 5);
+                blocks.Rows.Add(5, 49, 4);
+                FormUC300 f = Sim.Open(() => new FormUC300(channel));
+                TabControl tabs = Ui.Get<TabControl>(f, "tabControl1");
+                tabs.SelectedIndex = 2;
+                Assert.True(Ui.Get<RadioButton>(f, "RbValvePolNOproFC").Checked);
+
+                Ui.Get<RadioButton>(f, "RbValvePolNCproFC").Checked = true;
+                Assert.Equal(0, Sim.Register(25) & 0x0020);
+                tabs.SelectedIndex = 0;
+                tabs.SelectedIndex = 2;
+                Assert.True(Ui.Get<RadioButton>(f, "RbValvePolNCproFC").Checked);
+                f.Close();
+                channel.Close();
+            }
+        }
     }
 }
