@@ -394,6 +394,7 @@ namespace Caldelio
                 catch
                 { }
             }
+            ReadingTimer.Enabled = true;
         }
         #endregion
         #region AOApllyToAll_SelectedIndexChanged

@@ -83,5 +83,49 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        /// <summary>
+        /// Runs an action that shows a file dialog, and cancels the dialog.
+        /// </summary>
+        static void CancelledFileDialogOf(Action action)
+        {
+            Timer timer = new Timer() { Interval = 300 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in System.Linq.Enumerable.ToList(System.Linq.Enumerable.OfType<Form>(Application.OpenForms)))
+                {
+                    if (!form.GetType().FullName.Contains("DialogForm")) continue;
+                    timer.Stop();
+                    foreach (Control c in form.Controls)
+                        if (c is Button && c.Text == "Cancel") ((Button)c).PerformClick();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+        }
+
+        [Fact]
+        public void RelaysKeepFollowingTheModuleAfterACancelledRegisterFileAndAfterSaveAs()
+        {
+            using (Sim sim = new Sim("5:259"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                FormMaxiMulti f = Open(channel);
+                CancelledFileDialogOf(() => Ui.Call(f, "createRegisterFileToolStripMenuItem_Click", f, EventArgs.Empty));
+                Sim.Register(23, 0x0001);  // DO1 on
+                Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
+                Assert.True(Ui.Pump(() => Ui.Get<CheckBox>(f, "CbDO1").Checked, 3));
+
+                string log = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "init-" + Guid.NewGuid().ToString("N") + ".csv");
+                Ui.FileDialogOf(log, () => Ui.Call(f, "saveAsToolStripMenuItem_Click", f, EventArgs.Empty));
+                Assert.True(System.IO.File.Exists(log));
+                Sim.Register(23, 0x0002);  // DO2 on, DO1 off
+                Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
+                Assert.True(Ui.Pump(() => Ui.Get<CheckBox>(f, "CbDO2").Checked && !Ui.Get<CheckBox>(f, "CbDO1").Checked, 3));
+                f.Close();
+                channel.Close();
+            }
+        }
     }
 }
