@@ -240,6 +240,8 @@ namespace Caldelio
                 // with start 100 and length 3, the items read 100 with quantity 3, 101 with
                 // quantity 2 and 102 with quantity 1.
                 HWAddressModubus.ReadQuantityInputs = length - i;
+                HWAddressModubus.WriteStartingAddress = startadress;
+                HWAddressModubus.WriteFunctionCode = FunctionCode.PresetMultipleRegs;
 
                 if (i == 0)
                 {

@@ -97,5 +97,23 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        [Fact]
+        public void OpenSettingFileWritesEachValueToItsOwnRegister()
+        {
+            using (Sim sim = new Sim("5:258"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                FormMiniMulti window = Open(channel);
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mmio-" + Guid.NewGuid().ToString("N") + ".drl");
+                System.IO.File.WriteAllText(file, "7;\t1234;\t//\n8;\t2345;\t//\n");
+                Assert.Equal("Writing finished", Ui.MessageBoxOf(() => Ui.FileDialogOf(file, () => Ui.Call(window, "openSettingFileToolStripMenuItem_Click", window, EventArgs.Empty))));
+                Assert.Equal(1234, Sim.Register(7));
+                Assert.Equal(2345, Sim.Register(8));
+                Assert.Equal(258, Sim.Register(0));
+                window.Close();
+                channel.Close();
+            }
+        }
     }
 }
