@@ -452,7 +452,7 @@ namespace Caldelio
 					this.Refresh();
 					// The module description file is read in step with the registers. Two header
 					// lines are skipped, then one line per register becomes the trailing comment.
-					StreamReader srd = new StreamReader(Galsavel.FormMain.SAVEDATA[43] + "\\" + LbModul.Text + ".ddf");
+					StreamReader srd = new StreamReader(Galsavel.FormMain.SAVEDATA[43] + "\\" + label48.Text + ".ddf");
 					string registrer = srd.ReadLine();
 					registrer = srd.ReadLine();
 					System.IO.Stream fileStream = saveFileDialog1.OpenFile();

@@ -54,5 +54,26 @@ namespace Caldelio.Tests
             Assert.NotEqual(Color.LightGreen, Ui.Get<Button>(f, "BtLED").BackColor);
             f.Dispose();
         }
+
+        [Fact]
+        public void RegisterListCarriesTheDescriptionsOfUI410Ddf()
+        {
+            using (Sim sim = new Sim("5:1040"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                FormUI410 f = Sim.Open(() => new FormUI410(ch));
+                string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ddf-" + Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(dir);
+                System.IO.File.WriteAllLines(System.IO.Path.Combine(dir, "UI410.ddf"), new[] { "UI410", "", "Type code", "Register 1", "Register 2", "Register 3" });
+                FormMain.SAVEDATA[43] = dir;
+                string list = System.IO.Path.Combine(dir, "list.drl");
+                Ui.MessageBoxOf(() => Ui.FileDialogOf(list, () => Ui.Call(f, "createRegisterFileToolStripMenuItem_Click", f, EventArgs.Empty)));
+                string[] lines = System.IO.File.ReadAllLines(list);
+                Assert.Equal("0;\t1040;\t//Type code", lines[0]);
+                Assert.EndsWith(";\t//Register 3", lines[3]);
+                f.Close();
+                ch.Close();
+            }
+        }
     }
 }
