@@ -722,7 +722,7 @@ namespace Caldelio
                 // 
                 // toolStripProgressBar1
                 // 
-                this.toolStripProgressBar1.Maximum = 15;
+                this.toolStripProgressBar1.Maximum = 20;
                 this.toolStripProgressBar1.Name = "toolStripProgressBar1";
                 this.toolStripProgressBar1.Size = new System.Drawing.Size(100, 16);
                 this.toolStripProgressBar1.Visible = false;

@@ -34,5 +34,48 @@ namespace Caldelio.Tests
                 ch.Close();
             }
         }
+
+        /// <summary>
+        /// Runs an action, closes each message box it shows, and gives their captions joined by '|'.
+        /// </summary>
+        static string MessageBoxesOf(Action action)
+        {
+            System.Collections.Generic.List<Form> boxes = new System.Collections.Generic.List<Form>();
+            Timer timer = new Timer() { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in System.Linq.Enumerable.ToList(System.Linq.Enumerable.OfType<Form>(Application.OpenForms)))
+                    if (form.GetType().Name.Contains("MessageBox") && !boxes.Contains(form)) { boxes.Add(form); form.Close(); }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return String.Join("|", boxes.ConvertAll(b => b.Text));
+        }
+
+        [Fact]
+        public void RegisterListSaves21RegistersAndOpensThemAllBack()
+        {
+            using (Sim sim = new Sim("5:98"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                Sim.Register(17, 1700);
+                Sim.Register(20, 2000);
+                Form620 f = Sim.Open(() => new Form620(ch));
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "m620-" + Guid.NewGuid().ToString("N") + ".drl");
+                Assert.Equal("Ctreating finished", MessageBoxesOf(() => Ui.FileDialogOf(file, () => Ui.Call(f, "createRegisterFileToolStripMenuItem_Click", f, EventArgs.Empty))));
+                string[] lines = System.IO.File.ReadAllLines(file);
+                Assert.Equal(21, lines.Length);
+                Assert.StartsWith("20;\t2000;", lines[20]);
+
+                Sim.Register(17, 0);
+                Sim.Register(20, 0);
+                Assert.Equal("Writing finished", MessageBoxesOf(() => Ui.FileDialogOf(file, () => Ui.Call(f, "openSettingFileToolStripMenuItem_Click", f, EventArgs.Empty))));
+                Assert.Equal(1700, Sim.Register(17));
+                Assert.Equal(2000, Sim.Register(20));
+                f.Close();
+                ch.Close();
+            }
+        }
     }
 }
