@@ -15,6 +15,10 @@ namespace Caldelio
 		private System.Windows.Forms.Label LbRegister;
 		private System.Windows.Forms.TextBox TbValue;
 		private System.Windows.Forms.Button BtSet;
+		// The channel and cell of the window that opened this one, kept while other channel windows
+		// poll or open their own.
+		private int channel = FormTransferChannel.channel;
+		private string address = FormTransferChannel.celladdress, register = FormTransferChannel.cellregister;
 
 		public FormSetRegisterdec()
 		{
@@ -56,7 +60,6 @@ namespace Caldelio
 		{
 			try
 			{
-				int channel = FormTransferChannel.channel;
 				ModbusUpdateDriver mDriver = new ModbusUpdateDriver();
 				if (Galsavel.FormMain.COMCHANNEL[channel, 0] == "Serial")
 					mDriver.AssociatedChannel = FormTransferChannel.mSerialChannel[channel];
@@ -65,13 +68,13 @@ namespace Caldelio
 				mDriver.InitDriver(null);
 				Int64CommunicationVariable mStatus = new Int64CommunicationVariable(FormTransferChannel.cellname, "", ValueAccess.ReadWrite, 0, Guid.Empty);
 				ModbusHWAddress hw = new ModbusHWAddress();
-				hw.StationNumber = Convert.ToByte(FormTransferChannel.celladdress);
+				hw.StationNumber = Convert.ToByte(address);
 				hw.AnalogType = AnalogType.HoldingRegister;
 				hw.ReadFunctionCode = FunctionCode.ReadHoldingRegistersCode;
-				hw.ReadStartingAddress = Convert.ToInt32(FormTransferChannel.cellregister) - 1;
+				hw.ReadStartingAddress = Convert.ToInt32(register) - 1;
 				hw.ReadQuantityInputs = 1;
 				hw.WriteFunctionCode = FunctionCode.WriteMultipleRegistersCode;
-				hw.WriteStartingAddress = Convert.ToInt32(FormTransferChannel.cellregister) - 1;
+				hw.WriteStartingAddress = Convert.ToInt32(register) - 1;
 				mStatus.CommunicationParameters = hw;
 				UpdaterItem mStatusItem = new UpdaterItem(mStatus);
 				UpdaterItemsList list = new UpdaterItemsList();

@@ -100,6 +100,7 @@ namespace Caldelio
             cellregister = dataGridView4.Rows[celly].Cells[1].Value.ToString();
             celldeci = dataGridView4.Rows[celly].Cells[3].Value.ToString();
             cellname = dataGridView4.Rows[celly].Cells[2].Value.ToString();
+            channel = channel1;
             FormSetRegisterdec dlg = new FormSetRegisterdec();
             dlg.Show();
         }
@@ -394,11 +395,11 @@ namespace Caldelio
              }
                for (int j = 0; j < i; j++)
               {
-                // A run of consecutive register numbers on the same pass is merged into one block
+                // A run of one station's consecutive register numbers is merged into one block
                 // of at most maxim (10) registers; e.g. registers 5,6,7 then 20 give blocks start
-                // 5 length 3 and start 20 length 1. The look-ahead reads row j + 1, which is past
-                // the loaded rows on the last pass, so the last entry always ends a block.
-                if ((Convert.ToInt16(Galsavel.FormMain.USERBLOCK[j, 2]) == Convert.ToInt16(Galsavel.FormMain.USERBLOCK[j + 1, 2]) - 1) & (dlzka < maxim))
+                // 5 length 3 and start 20 length 1. The last loaded row (j + 1 == i) ends a run.
+                if ((j + 1 < i) && (Convert.ToInt16(Galsavel.FormMain.USERBLOCK[j, 1]) == Convert.ToInt16(Galsavel.FormMain.USERBLOCK[j + 1, 1]))
+                    && (Convert.ToInt16(Galsavel.FormMain.USERBLOCK[j, 2]) == Convert.ToInt16(Galsavel.FormMain.USERBLOCK[j + 1, 2]) - 1) && (dlzka < maxim))
                    dlzka++;
                  else
                  {
@@ -482,6 +483,7 @@ namespace Caldelio
             cellregister = dataGridView4.Rows[celly].Cells[1].Value.ToString();
             celldeci = dataGridView4.Rows[celly].Cells[3].Value.ToString();
             cellname = dataGridView4.Rows[celly].Cells[2].Value.ToString();
+            channel = channel1;
             FormSetRegisterdec dlg = new FormSetRegisterdec();
             dlg.Show();
             }catch{}
@@ -489,7 +491,7 @@ namespace Caldelio
 
         private void webSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://" + Galsavel.FormMain.COMCHANNEL[channel, 1]);
+            System.Diagnostics.Process.Start("http://" + Galsavel.FormMain.COMCHANNEL[channel1, 1]);
         }
 
         private void modbusSettingsToolStripMenuItem_Click(object sender, EventArgs e)

@@ -33,6 +33,7 @@ namespace Caldelio
 		private int endaddress;
 		private int splitfile = 50;
 		private int reportlines;
+		private int reportfiles;
 		private string reportfile;
 		private string[,] Description;
 		private ModbusUpdateDriver mDriver;
@@ -50,6 +51,9 @@ namespace Caldelio
 			TbStartAddress.Text = Galsavel.FormMain.SAVEDATA[83];
 			TbEndAddress.Text = Galsavel.FormMain.SAVEDATA[85];
 			TbDiscardAfter.Text = Galsavel.FormMain.SAVEDATA[87];
+			// The report splits by the value the box shows, as after leaving the box; a value that is
+			// no number gives way to the one in use.
+			try { maskedTextBox1_Leave(this, EventArgs.Empty); } catch { TbDiscardAfter.Text = splitfile.ToString(); }
 			TbTransferChannelReportFolder.Text = Galsavel.FormMain.SAVEDATA[89];
 			CbInterval.Text = Galsavel.FormMain.SAVEDATA[95];
 			TbTimeout.Text = Galsavel.FormMain.SAVEDATA[97];
@@ -245,7 +249,8 @@ namespace Caldelio
 		{
 			if (reportfile == null || reportlines >= splitfile)
 			{
-				reportfile = TbTransferChannelReportFolder.Text + "\\Report_" + channel1 + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".txt";
+				// The file count keeps apart files started within one millisecond.
+				reportfile = TbTransferChannelReportFolder.Text + "\\Report_" + channel1 + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + "_" + ++reportfiles + ".txt";
 				reportlines = 0;
 			}
 			File.AppendAllText(reportfile, dataToShow + Environment.NewLine);

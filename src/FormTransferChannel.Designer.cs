@@ -78,8 +78,10 @@ namespace Caldelio
 			this.modbusSettingsToolStripMenuItem.Click += new System.EventHandler(this.modbusSettingsToolStripMenuItem_Click);
 			this.webSettingsToolStripMenuItem.Click += new System.EventHandler(this.webSettingsToolStripMenuItem_Click);
 			// Settings and buttons
+			// The panel grows by a row for each row of controls that its width wraps.
 			this.panelSettings.Dock = System.Windows.Forms.DockStyle.Top;
-			this.panelSettings.Height = 64;
+			this.panelSettings.AutoSize = true;
+			this.panelSettings.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.BtConnect.Text = "Connect";
 			this.BtConnect.Click += new System.EventHandler(this.BtConnect_Click);
 			this.BtDisconnect.Text = "Disconnect";
@@ -100,10 +102,12 @@ namespace Caldelio
 			this.TbDiscardAfter.Leave += new System.EventHandler(this.maskedTextBox1_Leave);
 			this.TbTransferChannelReportFolder.Width = 150;
 			this.button8.Text = "Report folder";
+			this.button8.AutoSize = true;
 			this.button8.Click += new System.EventHandler(this.button8_Click);
 			this.BtModulControl.Text = "Modules";
 			this.BtModulControl.Click += new System.EventHandler(this.BtModulControl_Click);
 			this.BtAdressView.Text = "Address view";
+			this.BtAdressView.AutoSize = true;
 			this.BtAdressView.Click += new System.EventHandler(this.BtAdressView_Click);
 			this.BtAddChannel.Text = "Add block";
 			this.BtAddChannel.Click += new System.EventHandler(this.BtAddChannel_Click);

@@ -47,18 +47,66 @@ namespace Caldelio.Tests
             FormTransferChannel window = new FormTransferChannel(2);
             window.Show();
             DataGridView grid = Ui.Get<DataGridView>(window, "DgUserBlocks");
-            grid.Rows.Add(5, 10, 3);
-            grid.Rows.Add(7, 1, 2);
-            string file = Path.Combine(Path.GetTempPath(), "blocks-" + Guid.NewGuid().ToString("N") + ".dbl");
-            Ui.FileDialogOf(file, () => Ui.Call(window, "saveBlockListToolStripMenuItem_Click", window, EventArgs.Empty));
-            grid.Rows.Clear();
-            Ui.FileDialogOf(file, () => Ui.Call(window, "openBlockListToolStripMenuItem_Click", window, EventArgs.Empty));
-            Assert.Equal(3, grid.Rows.Count);
-            Assert.Equal(new[] { "5", "10", "3" }, new[] { grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[2].Value });
-            Assert.Equal(new[] { "7", "1", "2" }, new[] { grid.Rows[1].Cells[0].Value, grid.Rows[1].Cells[1].Value, grid.Rows[1].Cells[2].Value });
+            Func<int[][], string> save = blocks =>
+            {
+                grid.Rows.Clear();
+                foreach (int[] b in blocks) grid.Rows.Add(b[0], b[1], b[2]);
+                string file = Path.Combine(Path.GetTempPath(), "blocks-" + Guid.NewGuid().ToString("N") + ".dbl");
+                Ui.FileDialogOf(file, () => Ui.Call(window, "saveBlockListToolStripMenuItem_Click", window, EventArgs.Empty));
+                return file;
+            };
+            Func<string, string> open = file =>
+            {
+                grid.Rows.Clear();
+                Ui.FileDialogOf(file, () => Ui.Call(window, "openBlockListToolStripMenuItem_Click", window, EventArgs.Empty));
+                string rows = "";
+                for (int i = 0; i < grid.Rows.Count - 1; i++)
+                    rows += grid.Rows[i].Cells[0].Value + "/" + grid.Rows[i].Cells[1].Value + "/" + grid.Rows[i].Cells[2].Value + " ";
+                return rows.Trim();
+            };
+            // Two stations whose registers follow on: 1/7..9 then 2/10..11.
+            string twoStations = save(new[] { new[] { 1, 7, 3 }, new[] { 2, 10, 2 } });
+            string five = save(new[] { new[] { 1, 7, 5 } });
+            string two = save(new[] { new[] { 1, 7, 2 } });
+            Assert.Equal("1/7/3 2/10/2", open(twoStations));
+            Assert.Equal("1/7/5", open(five));
+            // Opened after a longer list, whose rows from register 9 on are still in USERBLOCK.
+            Assert.Equal("1/7/2", open(two));
             window.Close();
         }
-    
+
+        [Fact]
+        public void DiscardAfterFromTheSettingsSplitsTheReport()
+        {
+            using (Sim sim = new Sim("5:773"))
+            {
+                string folder = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                // Sim.Channel's steps, with "Discard after" (line 88) 4 and a report folder (line 90).
+                Sim.Settings();
+                FormMain.SAVEDATA[87] = "4";
+                FormMain.SAVEDATA[89] = folder;
+                FormMain.SAVEDATA[31] = sim.Port.ToString();
+                FormMain.COMCHANNEL[1, 0] = "TCP";
+                FormMain.COMCHANNEL[1, 1] = "127.0.0.1";
+                FormMain.Blocks[1] = new System.Collections.ArrayList();
+                FormTransferChannel.mTCPChannel[1] = null;
+                FormTransferChannel window = new FormTransferChannel(1);
+                window.Show();
+                Ui.Call(window, "BtConnect_Click", window, EventArgs.Empty);
+                Assert.Equal("4", Ui.Get<TextBox>(window, "TbDiscardAfter").Text);
+                Ui.Get<DataGridView>(window, "DgFormBlocks").Rows.Add(5, 1, 12, 0, 0);
+                Ui.Call(window, "ReadingTimer_Tick", window, EventArgs.Empty);
+                string[] files = Directory.GetFiles(folder);
+                Array.Sort(files);
+                Assert.Equal(3, files.Length);
+                foreach (string file in files) Assert.Equal(4, File.ReadAllLines(file).Length);
+                Assert.EndsWith(";5;1;773", File.ReadAllLines(files[0])[0]);
+                window.Close();
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void RegisterSetFromTheAddressViewReachesTheModule()
         {
