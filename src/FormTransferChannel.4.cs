@@ -51,9 +51,7 @@ namespace Caldelio
 			TbStartAddress.Text = Galsavel.FormMain.SAVEDATA[83];
 			TbEndAddress.Text = Galsavel.FormMain.SAVEDATA[85];
 			TbDiscardAfter.Text = Galsavel.FormMain.SAVEDATA[87];
-			// The report splits by the value the box shows, as after leaving the box; a value that is
-			// no number gives way to the one in use.
-			try { maskedTextBox1_Leave(this, EventArgs.Empty); } catch { TbDiscardAfter.Text = splitfile.ToString(); }
+			maskedTextBox1_Leave(this, EventArgs.Empty);
 			TbTransferChannelReportFolder.Text = Galsavel.FormMain.SAVEDATA[89];
 			CbInterval.Text = Galsavel.FormMain.SAVEDATA[95];
 			TbTimeout.Text = Galsavel.FormMain.SAVEDATA[97];
