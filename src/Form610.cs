@@ -30,8 +30,8 @@ namespace Caldelio
 		
 
 		
-		private static int kanal; 
-        private static int channel;
+		private int kanal; 
+        private int channel;
         public int adresamodulu;
         private int adresamodulu610;
 
@@ -2176,8 +2176,8 @@ namespace Caldelio
 				result = MessageBox.Show(message, caption, buttons);
 				this.toolStripProgressBar1.Value = 0;
 				this.toolStripProgressBar1.Visible = false;
-				ReadingTimer.Enabled = true;
 			}
+			ReadingTimer.Enabled = true;
 		}
 		private void openSettingFileToolStripMenuItem_Click(object sender, EventArgs e)
 		{
@@ -2233,6 +2233,12 @@ namespace Caldelio
 		}
 		private void writeAllToEepromToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			short newadress;
+			if (!short.TryParse(CbNewadress.Text, out newadress))
+			{
+				MessageBox.Show("Only number", "Only number", MessageBoxButtons.OK);
+				return;
+			}
 			// Register 2 is set to 1 first, before register 3 is written with the new address and
 			// baud code.
 			SetMaskValue(0xFFFF, 0x1, 2);
@@ -2247,7 +2253,7 @@ namespace Caldelio
 			
 			// Register 3 packs the baud code in the high byte and the new address in the low byte.
 			// For example br 13 with address 5 gives 0x0D05 = 3333. The address is taken from the
-			// combo text, and text that does not parse throws.
+			// combo text, which is checked to parse before anything is written.
 			value = (br << 8) + Convert.ToInt16(CbNewadress.Text);
 			mStatus.SetInt64Value(ValueSelection.MODIFIED, value, attrs, ValueTransformation.NONE);
 			mDriver.WriteItem(mStatusItem);
@@ -2266,6 +2272,12 @@ namespace Caldelio
 		#region Write to eeprom
 		private void BtWritetoeeprom_Click(object sender, EventArgs e)
         {
+			short newadress;
+			if (!short.TryParse(CbNewadress.Text, out newadress))
+			{
+				MessageBox.Show("Only number", "Only number", MessageBoxButtons.OK);
+				return;
+			}
 			// Same sequence as the Main menu item: register 2 is set to 1, then register 3 is
 			// written with the packed baud and address word.
 			SetMaskValue(0xFFFF, 0x1, 2);
