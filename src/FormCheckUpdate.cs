@@ -22,6 +22,7 @@ namespace Caldelio
         private System.ComponentModel.IContainer components = null;
         private string line;
         private int programversion;
+        private Version currentversion;
         private int i;
         private bool beta;
 
@@ -122,6 +123,7 @@ namespace Caldelio
             AssemblyName asm = assembly.GetName();
             string current_version = Convert.ToString(asm.Version);
             programversion = Convert.ToInt32(current_version.Replace(".", ""));
+            currentversion = asm.Version;
             beta = Beta;
         }
 
@@ -149,6 +151,7 @@ namespace Caldelio
                 reader = new StreamReader(response.GetResponseStream());
                 line = reader.ReadLine();
                 i = 0;
+                Version newest = null;
 
                 while (line != null)
                 {
@@ -160,18 +163,20 @@ namespace Caldelio
                         {
                             if (beta == true)
                             {
-                                int file_version = Convert.ToInt32(Convert.ToString(words[1] + words[2] + words[3] + words[4]));
-                                if (file_version > programversion)
+                                Version file_version = new Version(Convert.ToInt32(words[1]), Convert.ToInt32(words[2]), Convert.ToInt32(words[3]), Convert.ToInt32(words[4]));
+                                if (file_version > currentversion && (newest == null || file_version > newest))
                                 {
-                                    files[i] = line;
+                                    newest = file_version;
+                                    files[99] = line;
                                 }
                             }
                             else
                             {
-                                int file_version = Convert.ToInt32(Convert.ToString(words[1] + words[2] + words[3]));
-                                if (file_version > programversion / 10)
+                                Version file_version = new Version(Convert.ToInt32(words[1]), Convert.ToInt32(words[2]), Convert.ToInt32(words[3]));
+                                if (file_version > new Version(currentversion.Major, currentversion.Minor, currentversion.Build) && (newest == null || file_version > newest))
                                 {
-                                    files[i] = line;
+                                    newest = file_version;
+                                    files[99] = line;
                                 }
                             }
                         }
