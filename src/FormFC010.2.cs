@@ -172,15 +172,21 @@ namespace Caldelio
 						// Holding the form lock keeps the register write and the stored restore
 						// text updated together.
 						Monitor.Enter(this);
-						// Values are sent as hundredths. Example: "21,5" becomes 2150.
-						// Convert.ToInt64 rounds a double to the nearest integer, and an exact .5
-						// goes to the even neighbour.
-						long realval1 = Convert.ToInt64(Convert.ToDouble(TbSetTempCorrection.Text) * 100);
-						SetValue(realval1, 11);
-						// Once the write succeeds, this text becomes the value restored on later
-						// invalid input. It also becomes the bound checked by the setpoint box.
-						valuesettempcorr = TbSetTempCorrection.Text;
-						Monitor.Exit(this);
+						try
+						{
+							// Values are sent as hundredths. Example: "21,5" becomes 2150.
+							// Convert.ToInt64 rounds a double to the nearest integer, and an exact .5
+							// goes to the even neighbour.
+							long realval1 = Convert.ToInt64(Convert.ToDouble(TbSetTempCorrection.Text) * 100);
+							SetValue(realval1, 11);
+							// Once the write succeeds, this text becomes the value restored on later
+							// invalid input. It also becomes the bound checked by the setpoint box.
+							valuesettempcorr = TbSetTempCorrection.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -220,10 +226,16 @@ namespace Caldelio
 					Convert.ToDouble(TbSetTempCorrection.Text) < Convert.ToDouble(valueminreltempcorr))
 				{
 					Monitor.Enter(this);
-					long realval1 = Convert.ToInt64(Convert.ToDouble(TbSetTempCorrection.Text)*100);
-					SetValue(realval1,11);
-					valuesettempcorr = TbSetTempCorrection.Text;
-					Monitor.Exit(this);
+					try
+					{
+						long realval1 = Convert.ToInt64(Convert.ToDouble(TbSetTempCorrection.Text)*100);
+						SetValue(realval1,11);
+						valuesettempcorr = TbSetTempCorrection.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -266,12 +278,18 @@ namespace Caldelio
 					if (Convert.ToDouble(TbSetDayHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDayHeatingTemp.Text) <= -200)
 					{
 						Monitor.Enter(this);
-						long realval2 = Convert.ToInt64(Convert.ToDouble(TbSetDayHeatingTemp.Text) * 100);
-						// Day heating setpoint goes to register 14 in hundredths. Example: 20
-						// becomes 2000.
-						SetValue(realval2, 14);
-						valuesetdayheating = TbSetDayHeatingTemp.Text;
-						Monitor.Exit(this);
+						try
+						{
+							long realval2 = Convert.ToInt64(Convert.ToDouble(TbSetDayHeatingTemp.Text) * 100);
+							// Day heating setpoint goes to register 14 in hundredths. Example: 20
+							// becomes 2000.
+							SetValue(realval2, 14);
+							valuesetdayheating = TbSetDayHeatingTemp.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
