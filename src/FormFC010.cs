@@ -754,13 +754,17 @@ namespace Caldelio
                 this.radioButton10.Checked = true;
             }
 
-            // Bits 4 and 5 have no else branch. When either bit is clear, its radio buttons keep
-            // whatever state they already had.
+            // When bit 4 or 5 is clear, its On and NO buttons are cleared, and with both clear
+            // the "00" button of bits 4 and 5 is checked.
             if ((num & 0x10L) > 0L)
             {
                 this.radioButton4.Checked = true;
                 this.RbVeOn.Checked = true;
 
+            }
+            else
+            {
+                this.RbVeOn.Checked = false;
             }
 
             if ((num & 0x20L) > 0L)
@@ -768,6 +772,16 @@ namespace Caldelio
                 this.radioButton3.Checked = true;
                 this.RbValvePolNOproUC.Checked = true;
                 this.RbValvePolNOproFC.Checked = true;
+            }
+            else
+            {
+                this.RbValvePolNOproUC.Checked = false;
+                this.RbValvePolNOproFC.Checked = false;
+            }
+
+            if ((num & 0x30L) == 0L)
+            {
+                this.radioButton5.Checked = true;
             }
 
 
