@@ -547,6 +547,12 @@ namespace Caldelio
 		        }
                 catch (Exception a)
                 {
+                    if (serialPort1.IsOpen)
+                    {
+                        try { serialPort1.Write("LOC\n"); }
+                        catch (Exception) { }
+                        serialPort1.Close();
+                    }
                     // Any failure skips the rest of the run, including the range restore and the
                     // output walk. The message goes to both the log and a dialog.
                     textBox1.AppendText(a.Message + "\r\n");
