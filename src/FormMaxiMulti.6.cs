@@ -698,6 +698,8 @@ namespace Caldelio
                 if (Convert.ToDouble(combobox.Text) <= 10)
                 {
                     Monitor.Enter(this);
+                    try
+                    {
                     // Converts volts to a raw count, effectively V × 409.5 truncated. For 10 V: 10
                     // / 2.442002442002442E-08 = 409,500,000, then / 100000 = 4095. For 5 V the
                     // result is 2047, and for 2.5 V it is 1023 (1023.75 truncated by the integer
@@ -711,7 +713,11 @@ namespace Caldelio
                     // LastValue changes only after a successful write, so the next rejected entry
                     // restores the last accepted value.
                     LastValue = combobox.Text;
-                    Monitor.Exit(this);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
