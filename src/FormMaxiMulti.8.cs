@@ -14,8 +14,7 @@ namespace Caldelio
         
 /// <summary>
 /// Loads the latch level for inputs 1 to 16 into their combo boxes from the first variable of the
-/// 100-bit channel. Inputs 17 to 32 are not set here, so their combo boxes keep whatever text they
-/// already had.
+/// 100-bit channel, and for inputs 17 to 32 from the second variable.
 /// </summary>
 private void ReadLatchDIset()
         {
@@ -47,6 +46,24 @@ private void ReadLatchDIset()
             if ((z & 0x2000) == 0x2000) { CbLatchDI14.Text = "Log(1)"; } else { CbLatchDI14.Text = "Log(0)"; }
             if ((z & 0x4000) == 0x4000) { CbLatchDI15.Text = "Log(1)"; } else { CbLatchDI15.Text = "Log(0)"; }
             if ((z & 0x8000) == 0x8000) { CbLatchDI16.Text = "Log(1)"; } else { CbLatchDI16.Text = "Log(0)"; }
+            // The second variable holds DI17 to DI32 in bits 0 to 15.
+            z = (m100Variables[1] as CommunicationVariable).GetInt64(ValueSelection.Current, out mode, ValueTransformation.Analog);
+            if ((z & 0x0001) == 0x0001) { CbLatchDI17.Text = "Log(1)"; } else { CbLatchDI17.Text = "Log(0)"; }
+            if ((z & 0x0002) == 0x0002) { CbLatchDI18.Text = "Log(1)"; } else { CbLatchDI18.Text = "Log(0)"; }
+            if ((z & 0x0004) == 0x0004) { CbLatchDI19.Text = "Log(1)"; } else { CbLatchDI19.Text = "Log(0)"; }
+            if ((z & 0x0008) == 0x0008) { CbLatchDI20.Text = "Log(1)"; } else { CbLatchDI20.Text = "Log(0)"; }
+            if ((z & 0x0010) == 0x0010) { CbLatchDI21.Text = "Log(1)"; } else { CbLatchDI21.Text = "Log(0)"; }
+            if ((z & 0x0020) == 0x0020) { CbLatchDI22.Text = "Log(1)"; } else { CbLatchDI22.Text = "Log(0)"; }
+            if ((z & 0x0040) == 0x0040) { CbLatchDI23.Text = "Log(1)"; } else { CbLatchDI23.Text = "Log(0)"; }
+            if ((z & 0x0080) == 0x0080) { CbLatchDI24.Text = "Log(1)"; } else { CbLatchDI24.Text = "Log(0)"; }
+            if ((z & 0x0100) == 0x0100) { CbLatchDI25.Text = "Log(1)"; } else { CbLatchDI25.Text = "Log(0)"; }
+            if ((z & 0x0200) == 0x0200) { CbLatchDI26.Text = "Log(1)"; } else { CbLatchDI26.Text = "Log(0)"; }
+            if ((z & 0x0400) == 0x0400) { CbLatchDI27.Text = "Log(1)"; } else { CbLatchDI27.Text = "Log(0)"; }
+            if ((z & 0x0800) == 0x0800) { CbLatchDI28.Text = "Log(1)"; } else { CbLatchDI28.Text = "Log(0)"; }
+            if ((z & 0x1000) == 0x1000) { CbLatchDI29.Text = "Log(1)"; } else { CbLatchDI29.Text = "Log(0)"; }
+            if ((z & 0x2000) == 0x2000) { CbLatchDI30.Text = "Log(1)"; } else { CbLatchDI30.Text = "Log(0)"; }
+            if ((z & 0x4000) == 0x4000) { CbLatchDI31.Text = "Log(1)"; } else { CbLatchDI31.Text = "Log(0)"; }
+            if ((z & 0x8000) == 0x8000) { CbLatchDI32.Text = "Log(1)"; } else { CbLatchDI32.Text = "Log(0)"; }
         }
         /// <summary>
         /// Writes the latch level for DI1. All 32 handlers follow one pattern. First the input's
