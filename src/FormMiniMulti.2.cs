@@ -149,6 +149,8 @@ namespace Caldelio
                 CbAOChangeRange4.Text = "0-5000Ohm";
                 LbAIRange4.Text = "Ohm";
             }
+
+            Monitor.Exit(this);
         }
 
         /// <summary>
@@ -983,6 +985,7 @@ namespace Caldelio
                 BtLDI4.BackColor = Color.Empty;
             }
 
+            Monitor.Exit(this);
         }
 
         /// <summary>
