@@ -883,19 +883,21 @@ namespace Caldelio
         }
 
         /// <summary>
-        /// Reading stops so polling does not run between the writes below. It starts again only
-        /// after the user closes the message box.
+        /// Reading stops so polling does not run between the writes below. It starts again after
+        /// the user closes the message box, or when the write fails.
         /// </summary>
         private void BtWritealleeprom_Click(object sender, EventArgs e)
         {
             ReadingTimer.Enabled = false;
+            try
+            {
           
             // Bit 0 of register 2 is set before the address word is written.
             SetMaskValue(1, 1, 2);
             
             // The word holds br in the high byte and the new address in the low byte. For example,
-            // br 3 and address 5 give 773. Non-numeric address text throws, and reading then stays
-            // disabled.
+            // br 3 and address 5 give 773. Non-numeric address text throws, and reading is then
+            // enabled again by the finally block.
             value = (br << 8) + Convert.ToInt16(CbNewAdress.Text);
 
             SetMaskValue(65535, Convert.ToUInt16(value), adress);
@@ -904,7 +906,11 @@ namespace Caldelio
             MessageBoxButtons button = MessageBoxButtons.OK;
             DialogResult result = MessageBox.Show(messageBoxText, caption, button);
             
-            ReadingTimer.Enabled = true;
+            }
+            finally
+            {
+                ReadingTimer.Enabled = true;
+            }
         }
 
         /// <summary>
