@@ -226,6 +226,7 @@ namespace Caldelio
                         continue;
                     }
                 }
+                reader.Close();
                 MessageBox.Show("Writing finished! Restart this window!", "Writing finished", MessageBoxButtons.OK);
                 this.toolStripProgressBar1.Value = 0;
                 this.toolStripProgressBar1.Visible = false;
