@@ -48,7 +48,7 @@ namespace Caldelio
 			{
 				this.adress = adress;
 				this.register = register;
-				foreach (long[,] EgyBlokk in Galsavel.FormMain.Blocks[FormMiniMulti.kanal])
+				foreach (long[,] EgyBlokk in Galsavel.FormMain.Blocks[channel])
 				{
 
 					if (EgyBlokk[0, 0] == Convert.ToInt64(adress))
