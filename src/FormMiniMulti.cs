@@ -730,6 +730,16 @@ namespace Caldelio
             }
             catch (Exception exc)
             {
+                if (CalibratorPort != null && CalibratorPort.IsOpen)
+                {
+                    try
+                    {
+                        CalibratorPort.Write("RANGE_OUT V50\n");
+                        CalibratorPort.Write("OUT +0.0000e+0000\n");
+                        CalibratorPort.Write("LOC\n");
+                    }
+                    catch (Exception) { }
+                }
                 textBox1.AppendText(exc.Message + "\r\n");
                 message1 = exc.Message;
                 caption1 = "Exception!";
