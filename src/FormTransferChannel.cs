@@ -21,10 +21,11 @@ namespace Caldelio
             // Reads the type code of station adresa from holding register 0. For a known code it
             // then adds that type's register blocks to DgFormBlocks, calls BtConnect_Click with
             // the caller's sender and e, opens the matching view built with this form, and enables
-            // ReadingTimer. Any exception inside the try goes to the empty catch and ends the
+            // ReadingTimer. Any exception inside the try goes to the catch, which shows its message and ends the
             // method at that point. This covers non-numeric text in CbInterval or TbTimeout, a
             // value outside the Int16 range there, and an address outside 0 to 255. Whatever rows
             // or views were already created before the throw stay as they are.
+            bool locked = false;
             try
             {
                 #region setting
@@ -37,6 +38,7 @@ namespace Caldelio
                 // is read. Any other code that locks on this form waits until the code is in hand.
                 // The lock is released just before the switch.
                 System.Threading.Monitor.Enter(this);
+                locked = true;
                 // Convert.ToInt16 caps both the polling period and the telegram timeout at 32767
                 // ms, and throws on text that is not a whole number. For example, "1000" in
                 // CbInterval gives a 1000 ms period, and "500" in TbTimeout gives a
@@ -98,6 +100,7 @@ namespace Caldelio
                 // The lock is released here, before any rows are added or BtConnect_Click runs.
                 // Connecting and opening the views therefore happen without holding it.
                 System.Threading.Monitor.Exit(this);
+                locked = false;
                 // Every known code has its own case, even where its blocks and view are the same
                 // as another code's. Codes with no case go to default, where no rows are added and
                 // no connection, view or timer is started. A value of 0 matches no case.
@@ -1968,7 +1971,12 @@ namespace Caldelio
                         break;
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                if (locked)
+                    System.Threading.Monitor.Exit(this);
+                MessageBox.Show(ex.Message);
+            }
         }
         #endregion
     }
