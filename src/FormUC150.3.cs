@@ -531,6 +531,7 @@ namespace Caldelio
 			if (tabControl1.SelectedIndex == 0)			{
 				playpresencemode = 0;
 				presencemode();
+				playpresencemode = 0;
 				allowedmodes();
 				playpresencemode = 1;
 			}
