@@ -353,12 +353,11 @@ namespace Caldelio
                 {
                    // Both bounds are checked with the non-short-circuit &, so the text is parsed
                    // twice. A parse failure on either check lands in the catch.
-                   if ((Convert.ToDouble(TbShowTime.Text) <= 255.0) & (Convert.ToDouble(TbShowTime.Text) >= 0.0))
+                   if ((Convert.ToDouble(TbShowTime.Text) <= 25.5) & (Convert.ToDouble(TbShowTime.Text) >= 0.0))
                    {
                        Monitor.Enter(this);
-                       // Stored in tenths: 12.3 is sent as 123. The mask keeps only the low byte,
-                       // so values above 25.5 produce more than 8 bits, and the bits outside the
-                       // mask are not applied as entered.
+                       // Stored in tenths: 12.3 is sent as 123. Up to 25.5 this fits the low byte
+                       // that the mask keeps.
                        ushort deco = (ushort)(Convert.ToInt64(Convert.ToDouble(TbShowTime.Text) * 10));
                        SetMaskValue(0xFF, deco, 41);
                        valueshowtime = TbShowTime.Text;
@@ -366,7 +365,7 @@ namespace Caldelio
                    }
                    else
                    {
-                       String messageP = "Only number (0 -> 255)";
+                       String messageP = "Only number (0 -> 25,5)";
                        String caption = "Show time";
                        MessageBoxButtons buttonP = MessageBoxButtons.OK;
                        DialogResult resultP;
@@ -378,7 +377,7 @@ namespace Caldelio
             }
             catch (Exception )
             {
-                String messageP = "Only number (0 -> 255)";
+                String messageP = "Only number (0 -> 25,5)";
                 String caption = "Show time";
                 MessageBoxButtons buttonP = MessageBoxButtons.OK;
                 DialogResult resultP;
@@ -392,7 +391,7 @@ namespace Caldelio
         {
             try
             {
-                if ((Convert.ToDouble(TbShowTime.Text) <= 255.0) & (Convert.ToDouble(TbShowTime.Text) >= 0.0))
+                if ((Convert.ToDouble(TbShowTime.Text) <= 25.5) & (Convert.ToDouble(TbShowTime.Text) >= 0.0))
                 {
                     Monitor.Enter(this);
                     ushort deco = (ushort)(Convert.ToInt64(Convert.ToDouble(TbShowTime.Text) * 10));
@@ -402,7 +401,7 @@ namespace Caldelio
                 }
                 else
                 {
-                    String messageP = "Only number (0 -> 255)";
+                    String messageP = "Only number (0 -> 25,5)";
                     String caption = "Show time";
                     MessageBoxButtons buttonP = MessageBoxButtons.OK;
                     DialogResult resultP;
@@ -413,7 +412,7 @@ namespace Caldelio
             }
             catch (Exception )
             {
-                String messageP = "Only number (0 -> 255)";
+                String messageP = "Only number (0 -> 25,5)";
                 String caption = "Show time";
                 MessageBoxButtons buttonP = MessageBoxButtons.OK;
                 DialogResult resultP;
@@ -931,6 +930,8 @@ namespace Caldelio
             // The lock is held across all four register writes.
             Monitor.Enter(this);            
             
+            try
+            {
             iniceprom();
             CreateAndRegisterVariables(48);
             mDriver.UpdateItem(mStatusItem);
@@ -939,10 +940,10 @@ namespace Caldelio
             RuntimeValueAttributes attrLo;
             Int64 statusTemp1 = mStatus.GetInt64(ValueSelection.Original, out attrLo, ValueTransformation.EnforceAttributes);
             // textBox48 fills the high byte and textBox47 the low byte, one BCD digit per nibble.
-            // The last digit has 1 added. Example: "12" and "34" give 0x1235. The text must parse
+            // Example: "12" and "34" give 0x1234. The text must parse
             // as Int16 or the handler throws, since there is no catch here.
             statusTemp1 = ((Convert.ToInt16(textBox48.Text) / 10) << 12) + (Convert.ToInt16(textBox48.Text) % 10 << 8)
-                          + ((Convert.ToInt16(textBox47.Text) / 10) << 4) + (Convert.ToInt16(textBox47.Text) % 10 + 1);
+                          + ((Convert.ToInt16(textBox47.Text) / 10) << 4) + (Convert.ToInt16(textBox47.Text) % 10);
             mStatus.SetInt64Value(ValueSelection.Target, statusTemp1, attrLo, ValueTransformation.EnforceAttributes);
             mDriver.WriteItem(mStatusItem);
             
@@ -985,11 +986,15 @@ namespace Caldelio
             mStatus.SetInt64Value(ValueSelection.Target, statusTemp4, attrLo, ValueTransformation.EnforceAttributes);
             mDriver.WriteItem(mStatusItem);
                      
+            }
+            finally
+            {
             // The lock is released before the timer restarts, so the next tick is not blocked by
             // this sequence.
             Monitor.Exit(this);
             
             ReadingTimer.Enabled = true;
+            }
         }
 
         //" записать в eeprom "//
