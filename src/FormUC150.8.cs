@@ -331,8 +331,8 @@ namespace Caldelio
 					toolStripProgressBar1.Value = 0;
 				}
 				toolStripProgressBar1.Visible = false;
-				ReadingTimer.Enabled = true;
 			}
+			ReadingTimer.Enabled = true;
 
 		}
 
