@@ -108,16 +108,17 @@ namespace Caldelio
 					{
 						// Taking the form's lock makes the device write and the last-accepted
 						// update one step for any other code that locks on this form.
-						Monitor.Enter(this);
-						// Scales to hundredths. Convert.ToInt64 rounds rather than truncates,
-						// which absorbs binary error: 0.29 * 100 is 28.999999999999996 and still
-						// becomes 29, and 21.5 becomes 2150.
-						num = Convert.ToInt64(Convert.ToDouble(TbSetTempCorrection.Text) * 100.0);
-						this.SetValue(num, 11);
-						// This is updated only after SetValue returns. If the write throws, the
-						// catch restores the text that was last written successfully.
-						valuesettempcorr = TbSetTempCorrection.Text;
-						Monitor.Exit(this);
+						lock (this)
+						{
+							// Scales to hundredths. Convert.ToInt64 rounds rather than truncates,
+							// which absorbs binary error: 0.29 * 100 is 28.999999999999996 and still
+							// becomes 29, and 21.5 becomes 2150.
+							num = Convert.ToInt64(Convert.ToDouble(TbSetTempCorrection.Text) * 100.0);
+							this.SetValue(num, 11);
+							// This is updated only after SetValue returns. If the write throws, the
+							// catch restores the text that was last written successfully.
+							valuesettempcorr = TbSetTempCorrection.Text;
+						}
 					}
 					else
 					{
@@ -162,11 +163,12 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(TbSetTempCorrection.Text) <= Convert.ToDouble(valuemaxreltempcorr) ^ Convert.ToDouble(TbSetTempCorrection.Text) < Convert.ToDouble(valueminreltempcorr))
 				{
-					Monitor.Enter(this);
-					num = Convert.ToInt64(Convert.ToDouble(TbSetTempCorrection.Text) * 100.0);
-					this.SetValue(num, 11);
-					valuesettempcorr = TbSetTempCorrection.Text;
-					Monitor.Exit(this);
+					lock (this)
+					{
+						num = Convert.ToInt64(Convert.ToDouble(TbSetTempCorrection.Text) * 100.0);
+						this.SetValue(num, 11);
+						valuesettempcorr = TbSetTempCorrection.Text;
+					}
 				}
 				else
 				{
@@ -213,11 +215,12 @@ namespace Caldelio
 					// -199.999 and 199.99 pass.
 					if (Convert.ToDouble(TbSetDayHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDayHeatingTemp.Text) <= -200.0)
 					{
-						Monitor.Enter(this);
-						num = Convert.ToInt64(Convert.ToDouble(TbSetDayHeatingTemp.Text) * 100.0);
-						this.SetValue(num, 14);
-						valuesetdayheating = TbSetDayHeatingTemp.Text;
-						Monitor.Exit(this);
+						lock (this)
+						{
+							num = Convert.ToInt64(Convert.ToDouble(TbSetDayHeatingTemp.Text) * 100.0);
+							this.SetValue(num, 14);
+							valuesetdayheating = TbSetDayHeatingTemp.Text;
+						}
 					}
 					else
 					{
@@ -701,14 +704,15 @@ namespace Caldelio
 					// entry is rejected.
 					if (Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= 0.0 ^ Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= -200.0)
 					{
-						Monitor.Enter(this);
-						// Scaling by -100 sends a non-negative number: -1.5 becomes 150 and 0
-						// stays 0. The stored text keeps its minus sign, and the correction box
-						// compares against that text.
-						num = Convert.ToInt64(Convert.ToDouble(TbMinRelativeTempCorrection.Text) * -100.0);
-						this.SetValue(num, 32);
-						valueminreltempcorr = TbMinRelativeTempCorrection.Text;
-						Monitor.Exit(this);
+						lock (this)
+						{
+							// Scaling by -100 sends a non-negative number: -1.5 becomes 150 and 0
+							// stays 0. The stored text keeps its minus sign, and the correction box
+							// compares against that text.
+							num = Convert.ToInt64(Convert.ToDouble(TbMinRelativeTempCorrection.Text) * -100.0);
+							this.SetValue(num, 32);
+							valueminreltempcorr = TbMinRelativeTempCorrection.Text;
+						}
 					}
 					else
 					{
@@ -870,11 +874,12 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(TbMinUserSettingsTemp.Text) <= 199.99 ^ Convert.ToDouble(TbMinUserSettingsTemp.Text) <= -200.0)
 					{
-						Monitor.Enter(this);
-						num = Convert.ToInt64(Convert.ToDouble(TbMinUserSettingsTemp.Text) * 100.0);
-						this.SetValue(num, 34);
-						valuemindndtemp = TbMinUserSettingsTemp.Text;
-						Monitor.Exit(this);
+						lock (this)
+						{
+							num = Convert.ToInt64(Convert.ToDouble(TbMinUserSettingsTemp.Text) * 100.0);
+							this.SetValue(num, 34);
+							valuemindndtemp = TbMinUserSettingsTemp.Text;
+						}
 					}
 					else
 					{
