@@ -361,6 +361,8 @@ namespace Caldelio
             ReadingTimer.Enabled = false;
 
             Monitor.Enter(this);
+            try
+            {
             iniceprom();
 
             CreateAndRegisterVariables(48);
@@ -424,7 +426,16 @@ namespace Caldelio
             
             mStatus.SetInt64Value(ValueSelection.New, statusen, attributes);
             mDriver.WriteItem(mStatusItem);
-            Monitor.Exit(this);
+            }
+            catch
+            {
+                ReadingTimer.Enabled = true;
+                throw;
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             
             ReadingTimer.Enabled = true;
         }
@@ -440,6 +451,8 @@ namespace Caldelio
 
 
             Monitor.Enter(this);
+            try
+            {
             CreateAndRegisterVariables(3);
             mDriver.UpdateItem(mStatusItem);
             RuntimeValueAttributes attributes;
@@ -449,7 +462,16 @@ namespace Caldelio
             statusLSB = (br << 8) + Convert.ToInt16(comboBox1.Text); //baudrate + PSc
             mStatus.SetInt64Value(ValueSelection.New, statusLSB, attributes);
             mDriver.WriteItem(mStatusItem);
-            Monitor.Exit(this);
+            }
+            catch
+            {
+                ReadingTimer.Enabled = true;
+                throw;
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
 
             // The controller keeps using the old address and baud rate until it is rebooted.
             string messageBoxText4 = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
@@ -677,7 +699,7 @@ namespace Caldelio
             {
                 if (comboBox4.Text == "None")
                 {
-                    SetMaskValue((Int64)(0), (UInt16)(0 << 0), 4);
+                    SetMaskValue((Int64)((1 << 0) | (1 << 4)), (UInt16)(0 << 0), 4);
                 }
                 if (comboBox4.Text == "Even")
                 {
