@@ -18,11 +18,17 @@ namespace Caldelio
 				if ((Convert.ToDouble(textBox24.Text) <= 199.99) ^ (Convert.ToDouble(textBox24.Text) <= (- 200)))
 				{
 					System.Threading.Monitor.Enter(this);
+					try
+					{
 					// The value is sent in hundredths, so "-12.5" becomes -1250.
 					long u = Convert.ToInt64(Convert.ToDouble(textBox24.Text) * 100);
 					SetValue(u, 21);
 					valueouttemp = textBox24.Text;
-					System.Threading.Monitor.Exit(this);
+					}
+					finally
+					{
+						System.Threading.Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -88,6 +94,8 @@ namespace Caldelio
 			SetMaskValue(1, 1, 2);
 
 			System.Threading.Monitor.Enter(this);
+			try
+			{
 
 			CreateAndRegisterVariables(3);
 			mDriver.UpdateItem(mStatusItem);
@@ -98,8 +106,16 @@ namespace Caldelio
 			status = (br<<8)+ Convert.ToInt16(comboBox1.Text);
 			mStatus.SetInt64Value(ValueSelection.DataSource,status,statusAttr, ValueTransformation.MinMaxLimitsAndUserTransformation );
 			mDriver.WriteItem(mStatusItem);
-
-			System.Threading.Monitor.Exit(this);
+			}
+			catch
+			{
+				ReadingTimer.Enabled = true;
+				throw;
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
 
 			string messageBoxText = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
 			string caption = "Writing to EEPROM finished";
