@@ -33,13 +33,15 @@ namespace Caldelio
             // code that also locks this form waits until all four schedule blocks are copied and
             // sorted.
             System.Threading.Monitor.Enter(this);
+            RuntimeValueAttributes status;
+            try
+            {
 
             //Creates channels (variables). First will start at register 53 to read 24 registers.
             CreateAndRegisterVariables100(53, 24);
             //Sends request to the UC200 to read information.
             mDriver.UpdateItem(mStatusItem);
             //Reads these channels and writes their values into one dimentional array
-            RuntimeValueAttributes status;
             // The SCHEDULE index is the register address plus one. For example, m100Variables[0]
             // of the block starting at register 53 goes to SCHEDULE[54].
             SCHEDULE[54] = m100Variables[0].GetInt64(ValueSelection.Value, out status);
@@ -154,9 +156,12 @@ namespace Caldelio
             // Runs only after all 84 schedule values are in SCHEDULE, and while the lock is still
             // held.
             sortprogram();
-
+            }
+            finally
+            {
             // The setpoint read below happens after the lock is released.
             System.Threading.Monitor.Exit(this);
+            }
 
             Grafy.FormTimeprogram.programtype = "HeatCool";
 
