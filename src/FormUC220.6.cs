@@ -167,7 +167,7 @@ namespace Caldelio
         private void createRegisterFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Periodic reading stays off while the registers are exported. It is turned back on
-            // only at the end of the OK branch.
+            // at the end of the OK branch, or at once if the dialog is cancelled.
             ReadingTimer.Enabled = false;
             saveFileDialog1.FileName = "";
             saveFileDialog1.Filter = "Register list (*.drl)|*.drl|Text files (*.txt)|*.txt|All files (*.*)|*.*";
@@ -239,6 +239,10 @@ namespace Caldelio
                 toolStripProgressBar1.Visible = false;
                 ReadingTimer.Enabled = true;
             }
+            else
+            {
+                ReadingTimer.Enabled = true;
+            }
 
         }
 
@@ -256,12 +260,15 @@ namespace Caldelio
                 StreamReader rs = new System.IO.StreamReader(s);
                 RuntimeValueAttributes plcserttime;
                 char[] d = { ';' };
+                bool failed = false;
                 for (int reg = 0; reg < 137; reg++)
                 {
                     
                     try
                     {
-                        string[] b = rs.ReadLine().Split(d);
+                        string line = rs.ReadLine();
+                        if (line == null) break;
+                        string[] b = line.Split(d);
                         
                         // The register number comes from the file, not from the loop counter.
                         // Lines may be in any order, and only the first 137 are used.
@@ -278,14 +285,15 @@ namespace Caldelio
 
                     catch
                     {
-                        // Any failure, such as the end of the file (null line) or a bad number,
-                        // stops the import. Registers written before it keep their new values.
+                        // Any failure, such as a bad line or number, stops the import and is
+                        // reported. Registers written before it keep their new values.
+                        failed = true;
                         reg = 137;
                     }
                 }
 
-                string dummy = "Writing finished! Restart this window!";
-                string caption = "Writing finished";
+                string dummy = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+                string caption = failed ? "Writing error" : "Writing finished";
                 MessageBoxButtons bntns = MessageBoxButtons.OK;
                 DialogResult rslt = MessageBox.Show(dummy, caption, bntns);
                 toolStripProgressBar1.Value = 0;
