@@ -1064,9 +1064,9 @@ namespace Caldelio
             {
                 if (e.KeyCode == Keys.Return)
                 {
-                    // Accepted from 0 to 255 inclusive, then multiplied by ten before the masked
+                    // Accepted from 0 to 25.5 inclusive, then multiplied by ten before the masked
                     // write to the low byte of register 41; 12 becomes 120.
-                    if ((Convert.ToDouble(TbShowTime.Text) <= 255) & (Convert.ToDouble(TbShowTime.Text) >= 0))
+                    if ((Convert.ToDouble(TbShowTime.Text) <= 25.5) & (Convert.ToDouble(TbShowTime.Text) >= 0))
                     {
                         System.Threading.Monitor.Enter(this);
                         u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbShowTime.Text) * 10));
@@ -1076,7 +1076,7 @@ namespace Caldelio
                     }
                     else
                     {
-                        str1 = "Only number (0 -> 255)";
+                        str1 = "Only number (0 -> 25,5)";
                         str2 = "Show time";
                         buttons = MessageBoxButtons.OK;
                         dialogresult = MessageBox.Show(str1, str2, buttons);
@@ -1086,7 +1086,7 @@ namespace Caldelio
             }
             catch (Exception)
             {
-                str1 = "Only number (0 -> 255)";
+                str1 = "Only number (0 -> 25,5)";
                 str2 = "Show time";
                 buttons = MessageBoxButtons.OK;
                 dialogresult = MessageBox.Show(str1, str2, buttons);
@@ -1108,7 +1108,7 @@ namespace Caldelio
             try
             {
                 // Same check and scaling as the Return path, repeated on every focus loss.
-                if ((Convert.ToDouble(TbShowTime.Text) <= 255) & (Convert.ToDouble(TbShowTime.Text) >= 0))
+                if ((Convert.ToDouble(TbShowTime.Text) <= 25.5) & (Convert.ToDouble(TbShowTime.Text) >= 0))
                 {
                     System.Threading.Monitor.Enter(this);
                     u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbShowTime.Text) * 10));
@@ -1118,7 +1118,7 @@ namespace Caldelio
                 }
                 else
                 {
-                    str1 = "Only number (0 -> 255)";
+                    str1 = "Only number (0 -> 25,5)";
                     str2 = "Show time";
                     buttons = MessageBoxButtons.OK;
                     dialogresult = MessageBox.Show(str1, str2, buttons);
@@ -1127,7 +1127,7 @@ namespace Caldelio
             }
             catch (Exception)
             {
-                str1 = "Only number (0 -> 255)";
+                str1 = "Only number (0 -> 25,5)";
                 str2 = "Show time";
                 buttons = MessageBoxButtons.OK;
                 dialogresult = MessageBox.Show(str1, str2, buttons);
