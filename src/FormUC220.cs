@@ -334,8 +334,8 @@ namespace Caldelio
             {
                 comboBox4.Text = "Mark";
             }
-            // None is shown only when the whole low byte is zero.
-            if ((i & 0xFF) == 0)
+            // None is shown when neither parity bit is set.
+            if ((i & 0x11) == 0)
             {
                 comboBox4.Text = "None";
             }
