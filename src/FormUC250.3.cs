@@ -29,6 +29,8 @@ namespace Caldelio
                         // monitor. This keeps this write and the others on this form from
                         // interleaving.
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // Scales to hundredths for the register, e.g. 21.5 becomes 2150 and -12.25
                         // becomes -1225. Convert.ToInt64 rounds to the nearest integer, with
                         // halves going to the even neighbour.
@@ -38,7 +40,11 @@ namespace Caldelio
                         // The accepted text becomes the restore value. It is updated only after
                         // SetValue returns.
                         valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -76,10 +82,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbSetDepressionHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionHeatingTemp.Text) <= -200)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionHeatingTemp.Text) * 100);
                     SetValue(temperatur1, 16);
                     valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -882,6 +894,8 @@ namespace Caldelio
                     // next.
                     TbManualoverHeat.Text = "100";
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     // Parses the fixed "100" with no scaling, so 100 goes out as is, not in
                     // hundredths.
                     UInt16 temperatur1 = (UInt16)Convert.ToInt64(Convert.ToDouble(TbManualoverHeat.Text));
@@ -889,7 +903,11 @@ namespace Caldelio
                     SetMaskValue(0xff, temperatur1, 10);
                     // Records 100 as the manual heat output's restore value.
                     valuemanualheatout = TbManualoverHeat.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
