@@ -563,7 +563,7 @@ namespace Caldelio
                 {
                     // Both bounds are tested with a non-short-circuit &, so the text is parsed
                     // twice, and a parse failure goes to the catch.
-                    if (Convert.ToDouble(TbShowTime.Text) <= 255 & Convert.ToDouble(TbShowTime.Text) >= 0)
+                    if (Convert.ToDouble(TbShowTime.Text) <= 25.5 & Convert.ToDouble(TbShowTime.Text) >= 0)
                     {
                         System.Threading.Monitor.Enter(this);
                         // Show time is scaled by ten before it is written to the low byte of
@@ -578,7 +578,7 @@ namespace Caldelio
                     }
                     else
                     {
-                        string message = "Only number (0 -> 255)";
+                        string message = "Only number (0 -> 25,5)";
                         string title = "Show time";
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
                         DialogResult result = MessageBox.Show(message, title, buttons);
@@ -587,7 +587,7 @@ namespace Caldelio
                 }
                 catch (Exception)
                 {
-                    string message = "Only number (0 -> 255)";
+                    string message = "Only number (0 -> 25,5)";
                     string title = "Show time";
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
                     DialogResult result = MessageBox.Show(message, title, buttons);
@@ -600,7 +600,7 @@ namespace Caldelio
         {
             try
             {
-                if (Convert.ToDouble(TbShowTime.Text) <= 255 & Convert.ToDouble(TbShowTime.Text) >= 0)
+                if (Convert.ToDouble(TbShowTime.Text) <= 25.5 & Convert.ToDouble(TbShowTime.Text) >= 0)
                 {
                     System.Threading.Monitor.Enter(this);
                     ushort Val = (ushort)Convert.ToInt64(Convert.ToDouble(TbShowTime.Text) * 10);
@@ -612,7 +612,7 @@ namespace Caldelio
                 }
                 else
                 {
-                    string message = "Only number (0 -> 255)";
+                    string message = "Only number (0 -> 25,5)";
                     string title = "Show time";
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
                     DialogResult result = MessageBox.Show(message, title, buttons);
@@ -621,7 +621,7 @@ namespace Caldelio
             }
             catch (Exception)
             {
-                string message = "Only number (0 -> 255)";
+                string message = "Only number (0 -> 25,5)";
                 string title = "Show time";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 DialogResult result = MessageBox.Show(message, title, buttons);
@@ -672,13 +672,13 @@ namespace Caldelio
             try
             {
                 // Focus loss applies the same above-0-to-255 rule. Its accepted text is stored in,
-                // and restored from, valuesettempcorr.
+                // and restored from, valueeditreturntime.
                 if (Convert.ToDouble(TbEditReturnTime.Text) <= 255 ^ Convert.ToDouble(TbEditReturnTime.Text) <= 0)
                 {
                     System.Threading.Monitor.Enter(this);
                     byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbEditReturnTime.Text)));
                     SetMaskValue(0xFF00, (ushort)(Val << 8), 41);
-                    valuesettempcorr = TbEditReturnTime.Text;
+                    valueeditreturntime = TbEditReturnTime.Text;
                     System.Threading.Monitor.Exit(this);
                 }
                 else
@@ -687,7 +687,7 @@ namespace Caldelio
                     string title = "Edit return time";
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
                     DialogResult result = MessageBox.Show(message, title, buttons);
-                    TbEditReturnTime.Text = valuesettempcorr;
+                    TbEditReturnTime.Text = valueeditreturntime;
                 }
             }
             catch (Exception)
@@ -696,7 +696,7 @@ namespace Caldelio
                 string title = "Edit return time";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 DialogResult result = MessageBox.Show(message, title, buttons);
-                TbEditReturnTime.Text = valuesettempcorr;
+                TbEditReturnTime.Text = valueeditreturntime;
             }
         }
 
