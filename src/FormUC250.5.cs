@@ -41,6 +41,8 @@ namespace Caldelio
             ReadingTimer.Enabled = false;
             //zacatek kriticke sekce
             System.Threading.Monitor.Enter(this);
+            try
+            {
 
 
             //time setting
@@ -142,10 +144,14 @@ namespace Caldelio
             mStatus.SetInt64Value(ValueSelection.UserValue, value4, attributes, ValueTransformation.Scaled);
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             //konec kriticke sekce
             System.Threading.Monitor.Exit(this);
 
             ReadingTimer.Enabled = true;
+            }
         }
 
         //write all parameters to eeprom ----------------------
