@@ -14,10 +14,13 @@ namespace Caldelio
     {
         private void timeScheduleToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            RuntimeValueAttributes attr;
             // The lock is held while SCHEDULE is filled and sorted, so other code that locks on
             // this form does not see the array half read. The setpoint reads further down run
             // outside the lock.
             System.Threading.Monitor.Enter(this);
+            try
+            {
             // The schedule is read in blocks of 24 values, 24 + 24 + 24 + 12 = 84 in total, which
             // fill SCHEDULE[54] through SCHEDULE[137] with no gaps.
             CreateAndRegisterVariables100(53, 24);
@@ -25,7 +28,6 @@ namespace Caldelio
             // GetInt64 in that block. Otherwise the reads return whatever is current for the new
             // variables before this update.
             mDriver.UpdateItem(mStatusItem);
-            RuntimeValueAttributes attr;
             // Each value goes into SCHEDULE one slot above the start number passed to
             // CreateAndRegisterVariables100. Block 53 fills SCHEDULE[54] to [77], block 77 fills
             // [78] to [101], and so on. If a start number changes, the array indices must move
@@ -126,8 +128,12 @@ namespace Caldelio
             // Sorting runs only after all 84 slots are filled, so it never sees a schedule that is
             // part old and part new.
             sortprogram();
+            }
+            finally
+            {
             // The lock is released here, before the setpoints are read and the editor is opened.
             System.Threading.Monitor.Exit(this);
+            }
             // The editor's settings are static fields. They are all assigned before the form is
             // constructed and shown, so they hold this controller's values when it opens.
             Grafy.FormTimeprogram.programtype = "HeatCool";
