@@ -494,8 +494,8 @@ namespace Caldelio
             Int64 paritychecks = m100Variables[0].GetInt64(ValueSelection.High, out attr1, ValueTransformation.PreserveRawValues);
 
             // The checks run in sequence, so a later match overwrites an earlier one. With bits 0
-            // and 4 both set the box shows Mark. "None" wins only when the whole low byte is zero,
-            // and other low-byte bits alone leave the previous text.
+            // and 4 both set the box shows Mark. "None" wins only when the low byte is zero apart
+            // from the stop-bit flag, and other low-byte bits alone leave the previous text.
             if ((paritychecks & 0x0001) > 0)
             {
 
@@ -508,13 +508,12 @@ namespace Caldelio
                 comboBox4.Text = "Mark";
             }
 
-            if ((paritychecks & 0x00FF) == 0)
+            if ((paritychecks & 0x00FD) == 0)
             {
                 comboBox4.Text = "None";
             }
 
-            // Bit 1 picks the stop bits. Bit 1 also lies inside the low byte tested for parity
-            // above.
+            // Bit 1 picks the stop bits. Bit 1 is left out of the parity test above.
             if ((paritychecks & 0x02) > 0)
             {
                 comboBox5.Text = "Two";
