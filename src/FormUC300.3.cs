@@ -234,6 +234,8 @@ namespace Caldelio
 
 
                         Monitor.Enter(this);
+                        try
+                        {
                         // The register holds hundredths. Convert.ToInt64 rounds to the nearest
                         // whole number rather than truncating, so 0.29, which is
                         // 28.999999999999996 after multiplying, is stored as 29. 21.5 becomes
@@ -244,7 +246,11 @@ namespace Caldelio
 
                         // The accepted text becomes the rollback value for the next invalid entry.
                         valuesettempcorr = TbSetTempCorrection.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -291,12 +297,18 @@ namespace Caldelio
 
 
                         Monitor.Enter(this);
+                        try
+                        {
                         Int64 value = Convert.ToInt64((Convert.ToDouble(TbSetTempCorrection.Text))*100);
 
                         SetValue(value, 11);
 
                         valuesettempcorr = TbSetTempCorrection.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -350,13 +362,19 @@ namespace Caldelio
                     {
 
                         Monitor.Enter(this);
+                        try
+                        {
                         // For example, 21.75 is written as 2175 and -3.5 as -350.
                         Int64 value = Convert.ToInt64((Convert.ToDouble(TbSetDayHeatingTemp.Text)) * 100);
 
                         SetValue(value, 14);
 
                         valuesetdayheating = TbSetDayHeatingTemp.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -398,12 +416,18 @@ namespace Caldelio
                 {
 
                     Monitor.Enter(this);
+                    try
+                    {
                     Int64 value = Convert.ToInt64((Convert.ToDouble(TbSetDayHeatingTemp.Text))*100);
 
                     SetValue(value, 14);
 
                     valuesetdayheating = TbSetDayHeatingTemp.Text;
-                    Monitor.Exit(this);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -455,12 +479,18 @@ namespace Caldelio
                     {
 
                         Monitor.Enter(this);
+                        try
+                        {
                         Int64 value = Convert.ToInt64((Convert.ToDouble(TbSetNightHeatingTemp.Text)) * 100);
 
                         SetValue(value, 15);
 
                         valuesetnightheating = TbSetNightHeatingTemp.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -502,12 +532,18 @@ namespace Caldelio
                 {
 
                     Monitor.Enter(this);
+                    try
+                    {
                     Int64 value = Convert.ToInt64((Convert.ToDouble(TbSetNightHeatingTemp.Text))*100);
 
                     SetValue(value, 15);
 
                     valuesetnightheating = TbSetNightHeatingTemp.Text;
-                    Monitor.Exit(this);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -556,12 +592,18 @@ namespace Caldelio
                     {
 
                         Monitor.Enter(this);
+                        try
+                        {
                         Int64 value = Convert.ToInt64((Convert.ToDouble(TbSetDepressionHeatingTemp.Text)) * 100);
 
                         SetValue(value, 16);
 
                         valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -602,12 +644,18 @@ namespace Caldelio
                 {
 
                     Monitor.Enter(this);
+                    try
+                    {
                     Int64 value = Convert.ToInt64((Convert.ToDouble(TbSetDepressionHeatingTemp.Text))*100);
 
                     SetValue(value, 16);
 
                     valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
-                    Monitor.Exit(this);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -656,6 +704,8 @@ namespace Caldelio
                     {
 
                         Monitor.Enter(this);
+                        try
+                        {
                         // Scaled by -100, so the register receives the magnitude as a non-negative
                         // count of hundredths. An entry of -1.5 is written as 150, and 0 as 0.
                         Int64 value = Convert.ToInt64((Convert.ToDouble(TbMinRelativeTempCorrection.Text)) * -100);
@@ -665,7 +715,11 @@ namespace Caldelio
                         // This text is also the lower limit used when checking the temperature
                         // correction box, so it changes what that box accepts.
                         valueminreltempcorr = TbMinRelativeTempCorrection.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -707,12 +761,18 @@ namespace Caldelio
                 {
 
                     Monitor.Enter(this);
+                    try
+                    {
                     Int64 value = Convert.ToInt64((Convert.ToDouble(TbMinRelativeTempCorrection.Text)) * -100);
 
                     SetValue(value, 32);
 
                     valueminreltempcorr = TbMinRelativeTempCorrection.Text;
-                    Monitor.Exit(this);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -762,6 +822,8 @@ namespace Caldelio
 
 
                         Monitor.Enter(this);
+                        try
+                        {
                         // Stored with a positive sign, unlike the minimum, so 2.5 is written as
                         // 250.
                         Int64 value = Convert.ToInt64((Convert.ToDouble(TbMaxRelativeTempCorrection.Text)) * 100);
@@ -771,7 +833,11 @@ namespace Caldelio
                         // This text is also the upper limit used when checking the temperature
                         // correction box.
                         valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -814,12 +880,18 @@ namespace Caldelio
 
 
                     Monitor.Enter(this);
+                    try
+                    {
                     Int64 value = Convert.ToInt64((Convert.ToDouble(TbMaxRelativeTempCorrection.Text)) * 100);
 
                     SetValue(value, 33);
 
                     valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
-                    Monitor.Exit(this);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -869,12 +941,18 @@ namespace Caldelio
 
 
                         Monitor.Enter(this);
+                        try
+                        {
                         Int64 value = Convert.ToInt64((Convert.ToDouble(TbMinUserSettingsTemp.Text)) * 100);
 
                         SetValue(value, 34);
 
                         valuemindndtemp = TbMinUserSettingsTemp.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -917,12 +995,18 @@ namespace Caldelio
 
 
                     Monitor.Enter(this);
+                    try
+                    {
                     Int64 value = Convert.ToInt64((Convert.ToDouble(TbMinUserSettingsTemp.Text)) * 100);
 
                     SetValue(value, 34);
 
                     valuemindndtemp = TbMinUserSettingsTemp.Text;
-                    Monitor.Exit(this);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -972,12 +1056,18 @@ namespace Caldelio
 
 
                         Monitor.Enter(this);
+                        try
+                        {
                         Int64 value = Convert.ToInt64((Convert.ToDouble(TbMaxUserSettingsTemp.Text)) * 100);
 
                         SetValue(value, 35);
 
                         valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -1020,12 +1110,18 @@ namespace Caldelio
 
 
                     Monitor.Enter(this);
+                    try
+                    {
                     Int64 value = Convert.ToInt64((Convert.ToDouble(TbMaxUserSettingsTemp.Text)) * 100);
 
                     SetValue(value, 35);
 
                     valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
-                    Monitor.Exit(this);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -1074,12 +1170,18 @@ namespace Caldelio
 
 
                         Monitor.Enter(this);
+                        try
+                        {
                     Int64 value = Convert.ToInt64((Convert.ToDouble(TbTempSensCorr.Text))*100);
 
                         SetValue(value, 36);
 
                         valuetempsensorcorr = TbTempSensCorr.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -1122,12 +1224,18 @@ namespace Caldelio
 
 
                     Monitor.Enter(this);
+                    try
+                    {
                     Int64 value = Convert.ToInt64((Convert.ToDouble(TbTempSensCorr.Text))*100);
 
                     SetValue(value, 36);
 
                     valuetempsensorcorr = TbTempSensCorr.Text;
-                    Monitor.Exit(this);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
