@@ -605,9 +605,9 @@ namespace Caldelio
             {
                 if (e.KeyCode == Keys.Return)
                 {
-                    // The range is 0 to 255 inclusive. The value is scaled by 10 before being
+                    // The range is 0 to 25.5 inclusive. The value is scaled by 10 before being
                     // masked into the low byte of register 41.
-                    if ((Convert.ToDouble(this.TbShowTime.Text) <= 255) & (Convert.ToDouble(this.TbShowTime.Text) >= 0))
+                    if ((Convert.ToDouble(this.TbShowTime.Text) <= 25.5) & (Convert.ToDouble(this.TbShowTime.Text) >= 0))
                     {
                         Monitor.Enter(this);
                         // The value is in tenths, so 12.3 becomes 123.
@@ -623,7 +623,7 @@ namespace Caldelio
                         MessageBoxButtons buttons;
                         DialogResult result;
                         // Displays the MessageBox.
-                        message = "Only number (0 -> 255)";
+                        message = "Only number (0 -> 25,5)";
                         caption = "Show time";
                         buttons = MessageBoxButtons.OK;
                         result = MessageBox.Show(message, caption, buttons);
@@ -637,7 +637,7 @@ namespace Caldelio
                 MessageBoxButtons buttons;
                 DialogResult result;
                 // Displays the MessageBox.
-                message = "Only number (0 -> 255)";
+                message = "Only number (0 -> 25,5)";
                 caption = "Show time";
                 buttons = MessageBoxButtons.OK;
                 result = MessageBox.Show(message, caption, buttons);
@@ -650,7 +650,7 @@ namespace Caldelio
             ushort value;
             try
             {
-                if ((Convert.ToDouble(this.TbShowTime.Text) <= 255) & (Convert.ToDouble(this.TbShowTime.Text) >= 0))
+                if ((Convert.ToDouble(this.TbShowTime.Text) <= 25.5) & (Convert.ToDouble(this.TbShowTime.Text) >= 0))
                 {
                     Monitor.Enter(this);
                     value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbShowTime.Text) * 10);//long
@@ -665,7 +665,7 @@ namespace Caldelio
                     MessageBoxButtons buttons;
                     DialogResult result;
                     // Displays the MessageBox.
-                    message = "Only number (0 -> 255)";
+                    message = "Only number (0 -> 25,5)";
                     caption = "Show time";
                     buttons = MessageBoxButtons.OK;
                     result = MessageBox.Show(message, caption, buttons);
@@ -678,7 +678,7 @@ namespace Caldelio
                 MessageBoxButtons buttons;
                 DialogResult result;
                 // Displays the MessageBox.
-                message = "Only number (0 -> 255)";
+                message = "Only number (0 -> 25,5)";
                 caption = "Show time";
                 buttons = MessageBoxButtons.OK;
                 result = MessageBox.Show(message, caption, buttons);
