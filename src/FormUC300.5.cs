@@ -97,6 +97,8 @@ namespace Caldelio
         {
             this.ReadingTimer.Enabled = false;
             Monitor.Enter(this);
+            try
+            {
             this.iniceprom();
             this.CreateAndRegisterVariables(0x30);
             this.mDriver.UpdateItem(this.mStatusItem);
@@ -164,8 +166,12 @@ namespace Caldelio
             num = Convert.ToInt16(this.textBox44.Text) & 15;
             ((CommunicationVariable) this.mStatus).SetInt64Value(ValueSelection.RequestedValue, num, runtimeValueAttributes, ValueTransformation.None);
             this.mDriver.WriteItem(this.mStatusItem);
-            Monitor.Exit(this);
-            this.ReadingTimer.Enabled = true;
+            }
+            finally
+            {
+                Monitor.Exit(this);
+                this.ReadingTimer.Enabled = true;
+            }
         }
 
         /// <summary>
@@ -493,7 +499,7 @@ namespace Caldelio
                 if (this.comboBox4.Text == "None")
                 {
                     // Parity uses the 0x11 field of register 4: Even sets 0x01 and Odd sets 0x10.
-                    this.SetMaskValue(0L, 0, 4);
+                    this.SetMaskValue(0x11L, 0, 4);
                 }
                 if (this.comboBox4.Text == "Even")
                 {
