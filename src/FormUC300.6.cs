@@ -24,13 +24,15 @@ namespace Caldelio
             // m100Variables, so each batch must be read in full before the next
             // CreateAndRegisterVariables100 call replaces it. The lock is released before the
             // setpoint reads below.
+            RuntimeValueAttributes attributes;
             Monitor.Enter(this);
+            try
+            {
             //registr 800-853
             this.CreateAndRegisterVariables100(53, 24);
             // Each batch needs its own UpdateItem after registering. Without it, the reads below
             // would return values from before this fetch.
             mDriver.UpdateItem(mStatusItem);
-            RuntimeValueAttributes attributes;
             // Each batch writes m100Variables[i] into SCHEDULE[start + 1 + i], where start is the
             // first argument of CreateAndRegisterVariables100. Here start is 53, so SCHEDULE[54]
             // to SCHEDULE[77] are filled. The values alternate first and last time for entries 2
@@ -149,8 +151,12 @@ namespace Caldelio
             // and before SCHEDULE is passed on below. Otherwise the editor would get an unsorted
             // or partly filled program.
             this.sortprogram();//setřídí časy a den
+            }
+            finally
+            {
             // From here on, the setpoint reads and the editor handoff run outside the lock.
             Monitor.Exit(this);
+            }
             //registry 10-18
             Grafy.FormTimeprogram.programtype = "HeatCool";
             // The setpoint batch starts at 11 with 9 variables, but only m100Variables[3] to [8]
