@@ -51,9 +51,7 @@ namespace Caldelio
             {
                 this.adress = adress;
                 this.register = register;
-                // This looks up blocks by FormUC300.kanal, not by the channel argument, which is
-                // never stored or used.
-                foreach(Int64[,] array in Galsavel.FormMain.Blocks[FormUC300.kanal]) 
+                foreach(Int64[,] array in Galsavel.FormMain.Blocks[channel]) 
                 {
                     if (array[0,0] == Convert.ToInt64(adress)) 
                     {

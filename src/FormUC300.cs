@@ -37,7 +37,7 @@ namespace Caldelio
        valuemaxdndtemp, valuetempsensorcorr, valueouttempsensorcorr, valuesteptemp,
        valuemanualheatout, valuemanualcoolout, valueshowtime, valueeditreturntime, valuesuperlongpushtime, valuestepminutes,
        valuepband, valueiconst, valuelongpushtime, valueouttemp, valuemaxexternaltemp, valuemaxtracingexternaltemp;
-        static int kanal;
+        int kanal;
 
         static int channel1;
         public long z;
@@ -302,8 +302,8 @@ namespace Caldelio
         {
             
             
-// kanal is static and copied from the shared transfer form at construction, so every instance of
-// this form uses the channel selected when it was last opened.
+// kanal is copied from the shared transfer form at construction, so each instance of this form
+// keeps the channel it was opened on.
 kanal = FormTransferChannel.kanal;            
             channel1 = kanal;           
             
