@@ -41,6 +41,8 @@ using System.Data;
                     // copying it into SCHEDULE. Exit must stay paired with this Enter, otherwise
                     // later Monitor.Enter(this) calls on the form would block.
                     Monitor.Enter(this);
+                    try
+                    {
                     // The four batches read registers 100 to 183 into SCHEDULE[54..137], always at
                     // index = register - 46. Register 100 lands in index 54, and register 172
                     // lands in index 126. The counts 24 + 24 + 24 + 12 = 84 must match the 84
@@ -148,8 +150,11 @@ using System.Data;
                     // Sorting happens while the lock is still held and before the array is given
                     // to the editor, so the editor only receives the sorted order.
                     sortprogram();
-
-                    Monitor.Exit(this);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
 
                     // These are static fields, set before the editor is constructed. Every
                     // FormTimeprogram instance shares them, so opening a second editor replaces
