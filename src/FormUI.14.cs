@@ -444,9 +444,9 @@ namespace Caldelio
 			{
 				if(e.KeyCode ==  Keys.Return)
 				{
-					// Here the XOR accepts values above 5.9 up to 30, matching the 6 -> 30
+					// Here the XOR accepts values above 5.9 up to 25.5, matching the 6 -> 25,5
 					// message.
-					if((Convert.ToDouble(TbSBWaitingTimeUpDown.Text) <= 30) ^ (Convert.ToDouble(TbSBWaitingTimeUpDown.Text) <= 5.9))
+					if((Convert.ToDouble(TbSBWaitingTimeUpDown.Text) <= 25.5) ^ (Convert.ToDouble(TbSBWaitingTimeUpDown.Text) <= 5.9))
 					{
 						Monitor.Enter(this);
 						try
@@ -461,8 +461,8 @@ namespace Caldelio
 					}
 					else
 					{
-						string message = "Only number (6 -> 30)";
-						string caption = "Only number (6 -> 30)";
+						string message = "Only number (6 -> 25,5)";
+						string caption = "Only number (6 -> 25,5)";
 						MessageBoxButtons buttons = MessageBoxButtons.OK;
 						DialogResult result;
 
@@ -473,8 +473,8 @@ namespace Caldelio
 			}
 			catch (Exception)
 			{
-				string message = "Only number (6 -> 30)";
-				string caption = "Only number (6 -> 30)";
+				string message = "Only number (6 -> 25,5)";
+				string caption = "Only number (6 -> 25,5)";
 				MessageBoxButtons buttons = MessageBoxButtons.OK;
 				DialogResult result;
 
@@ -486,7 +486,7 @@ namespace Caldelio
 		{
 			try
 			{
-				if((Convert.ToDouble(TbSBWaitingTimeUpDown.Text) <= 30) ^ (Convert.ToDouble(TbSBWaitingTimeUpDown.Text) <= 5.9))
+				if((Convert.ToDouble(TbSBWaitingTimeUpDown.Text) <= 25.5) ^ (Convert.ToDouble(TbSBWaitingTimeUpDown.Text) <= 5.9))
 				{
 					Monitor.Enter(this);
 					try
@@ -500,8 +500,8 @@ namespace Caldelio
 				}
 				else
 				{
-					string message = "Only number (6 -> 30)";
-					string caption = "Only number (6 -> 30)";
+					string message = "Only number (6 -> 25,5)";
+					string caption = "Only number (6 -> 25,5)";
 					MessageBoxButtons buttons = MessageBoxButtons.OK;
 					DialogResult result;
 					
@@ -511,8 +511,8 @@ namespace Caldelio
 			}
 			catch (Exception)
 			{
-				string message = "Only number (6 -> 30)";
-				string caption = "Only number (6 -> 30)";
+				string message = "Only number (6 -> 25,5)";
+				string caption = "Only number (6 -> 25,5)";
 				MessageBoxButtons buttons = MessageBoxButtons.OK;
 				DialogResult result;
 				
