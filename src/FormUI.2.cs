@@ -3,6 +3,7 @@ using ESG.RcWare.SCADA.Runtime.Drivers.Modbus;
 using ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels;
 using ESG.RcWare.SCADA.Runtime.Shared.DataUpdating;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -118,6 +119,9 @@ namespace Caldelio
         int remote4symbols2 = 99;
 
         private System.ComponentModel.IContainer components = null;
+
+        private readonly Dictionary<int, Int64CommunicationVariable> mRegisteredVariables = new Dictionary<int, Int64CommunicationVariable>();
+        private readonly Dictionary<int, UpdaterItem> mRegisteredItems = new Dictionary<int, UpdaterItem>();
 
         public FormUI(FormTransferChannel frmTransfer)
         {
@@ -638,12 +642,21 @@ ValueTransformation.Scaled);
         }
 
         /// <summary>
-        /// Every call replaces mStatus and mStatusItem and registers one more item with the driver,
-        /// so the fields only hold the last register asked for; callers must use them before
+        /// Every call replaces mStatus and mStatusItem, registering an item with the driver only the
+        /// first time a register is asked for, so the fields only hold the last register asked for; callers must use them before
         /// another call, under the lock on this.
         /// </summary>
         private void CreateAndRegisterVariables(int registr)
         {
+            int key = (Convert.ToByte(adresamoduluUI) << 16) | (registr & 0xFFFF);
+            UpdaterItem cachedItem;
+            if (mRegisteredItems.TryGetValue(key, out cachedItem))
+            {
+                this.mStatus = mRegisteredVariables[key];
+                this.mStatusItem = cachedItem;
+                return;
+            }
+
             this.mStatus = new Int64CommunicationVariable(string.Empty, string.Empty, ValueAccess.Read, 0, Guid.Empty);
 
             ModbusHWAddress mParameterAddress = new ModbusHWAddress();
@@ -663,6 +676,8 @@ ValueTransformation.Scaled);
             UpdaterItemsList items = new UpdaterItemsList();
             items.Add(this.mStatusItem);
             this.mDriver.RegisterData(items);
+            mRegisteredVariables[key] = this.mStatus;
+            mRegisteredItems[key] = this.mStatusItem;
         }
 
         private void readcontrolsystem()
