@@ -76,7 +76,7 @@ namespace Caldelio
             CreateAndRegisterVariables(statusMSB);
             this.mDriver.UpdateItem(this.mStatusItem);            
             Int64 status = mStatus.GetInt64((ValueSelection)ValueSelections.DataSourceValue, out RuntimeValueAttributes var, (ValueTransformation)ValueTransformations.Unscaled);
-            if ((((status & 4)) == 1))
+            if ((((status & 4)) == 4))
             {
                 this.pictureBox1.Visible = true;
             }
