@@ -16,8 +16,10 @@ namespace Caldelio
 			Popis TMP_POPIS = new Popis();
     
 			// Everything read this tick is done under the form lock, and the lock must be released
-			// at the end. An exception thrown here would leave it held.
+			// at the end. It is released in the finally block even when an exception is thrown.
 			Monitor.Enter(this);
+			try
+			{
 
 			TMP_REG.Update(channel, adresamoduluUI, 1);
 			// A value of zero in register 1 is taken to mean the module is not answering.
@@ -238,7 +240,11 @@ namespace Caldelio
 				TbTimeStringDay.Text = Convert.ToString(System.DateTime.Now.DayOfWeek);
 			}
    
-			Monitor.Exit(this);
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
 
 		}
   
