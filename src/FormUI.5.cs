@@ -238,9 +238,13 @@ namespace Caldelio
                 {
                     this.CbLatchStateDI2Enabled.Text = "Log(1)";
                 }
-                // Only the clear bit is handled for PUSH, so a set bit 2 leaves the previous text
-                // in the box. The latch enable check below can still override it.
+                // Bit 2 gives the logic level of PUSH in the same way. The latch enable check
+                // below can still override it.
                 if ((alfa & 0x0004) == 0)
+                {
+                    this.CbLatchStatePUSHEnabled.Text = "Log(0)";
+                }
+                if ((alfa & 0x0004) > 0)
                 {
                     this.CbLatchStatePUSHEnabled.Text = "Log(1)";
                 }
@@ -371,9 +375,9 @@ namespace Caldelio
 
                 CreateAndRegisterVariables(corrh);
                 this.mDriver.UpdateItem(this.mStatusItem);
-                long alfa3 = this.mStatus.GetInt64(ValueSelection.Value, out va, ValueTransformation.Value);
-                // This read has no Int16 cast, so the value is used as GetInt64 returns it,
-                // without narrowing it to 16 signed bits. The arithmetic equals alfa3 / 100: a raw
+                long alfa3 = (Int16)this.mStatus.GetInt64(ValueSelection.Value, out va, ValueTransformation.Value);
+                // The Int16 cast narrows the value to 16 signed bits, so register values from
+                // 0x8000 upward are negative. The arithmetic equals alfa3 / 100: a raw
                 // 150 shows as 1.50.
                 double alfaab3 = Convert.ToDouble((~alfa3) + 1) / (-100);
                 this.textBox23.Text = String.Format("{0:F2}", alfaab3);
