@@ -103,6 +103,8 @@ namespace Caldelio
 		{
 			ReadingTimer.Enabled = false;
 			Monitor.Enter(this);
+			try
+			{
 
 			iniceprom();
 			readtime1();
@@ -113,7 +115,7 @@ namespace Caldelio
 			// Minutes and seconds are packed one decimal digit per nibble, minutes in the high
 			// byte. For example, minutes 45 give 0x45 in the high byte.
 			temp = (((Convert.ToInt16(TbTimeMinutes.Text) / 10) << 12) + ((Convert.ToInt16(TbTimeMinutes.Text) % 10) << 8) +
-					((Convert.ToInt16(TbTimeSeconds.Text) / 10) << 4) + ((Convert.ToInt16(TbTimeSeconds.Text) % 10) + 1));
+					((Convert.ToInt16(TbTimeSeconds.Text) / 10) << 4) + (Convert.ToInt16(TbTimeSeconds.Text) % 10));
 
 			mStatus.SetInt64Value(ValueSelection.Set, temp, attrs, ValueTransformation.None);
 			mDriver.WriteItem(mStatusItem);
@@ -170,8 +172,12 @@ namespace Caldelio
 			mStatus.SetInt64Value(ValueSelection.Set, temp, attrs, ValueTransformation.None);
 			mDriver.WriteItem(mStatusItem);
 
-			Monitor.Exit(this);
-			ReadingTimer.Enabled = true;
+			}
+			finally
+			{
+				Monitor.Exit(this);
+				ReadingTimer.Enabled = true;
+			}
 		}
 
 		/// <summary>
@@ -293,7 +299,7 @@ namespace Caldelio
 					if (comboxstart2.Text == "Relay On")
 					{
 						value27 &= ~0x2L;
-						value27 |= 0x2002;
+						value27 |= 0x0002;
 						value27 &= ~0x200L;
 						value27 |= 0x200;
 					}
