@@ -880,9 +880,11 @@ namespace Caldelio
                 if (e.KeyCode == Keys.Return)
                 {
 
-                    if (Convert.ToDouble(textBox38.Text) <= 199.99 ^ Convert.ToDouble(textBox38.Text) <= -200.0)
+                    if (Convert.ToDouble(textBox38.Text) <= 2.0 ^ Convert.ToDouble(textBox38.Text) < 0.0)
                     {
                         Monitor.Enter(this);
+                        try
+                        {
 
 
                         // The value is rounded to a whole number with no scaling by 100, so 1.6
@@ -901,7 +903,11 @@ namespace Caldelio
                         SetValue(allval, decplaces1);
 
                         valueremote1 = textBox38.Text;
-                        Monitor.Exit(this);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
 
 
                     }
