@@ -25,6 +25,8 @@ namespace Caldelio
 						// The lock is held around both the write and the update of valueremote1,
 						// so the stored text always matches the last value that was sent.
 						Monitor.Enter(this);//lock
+						try
+						{
                         // The controller takes hundredths as a whole number. For example, 25.5
                         // becomes 2550 and -12.34 becomes -1234. Convert.ToInt64 rounds the
                         // product to the nearest integer rather than truncating it.
@@ -34,7 +36,11 @@ namespace Caldelio
                         // any box is restored to the text last accepted by whichever box wrote
                         // most recently.
                         valueremote1 = textBox36.Text;
-						Monitor.Exit(this);//unlock
+						}
+						finally
+						{
+							Monitor.Exit(this);//unlock
+						}
 					}
 					else
 					{
@@ -163,10 +169,16 @@ namespace Caldelio
 					if ((Convert.ToDouble(textBox14.Text)<= 199.99)^(Convert.ToDouble(textBox14.Text) <= (-200)))
 					{
 						Monitor.Enter(this);//lock
+						try
+						{
                         Int64 value = Convert.ToInt64(Convert.ToDouble(textBox14.Text) * 100.0);
                         SetValue(value, settemp);
                         valueremote1 = textBox14.Text;
-						Monitor.Exit(this);//unlock
+						}
+						finally
+						{
+							Monitor.Exit(this);//unlock
+						}
 					}
 					else
 					{
