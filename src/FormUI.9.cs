@@ -100,8 +100,8 @@ namespace Caldelio
                 if (e.KeyCode == Keys.Return)
                 {
                     // The XOR is true only when exactly one side holds. That means the value is
-                    // accepted when it lies in (-0.01, 100].
-                    if (Convert.ToDouble(textBox25.Text) <= 100 ^ Convert.ToDouble(textBox25.Text) <= -0.01)
+                    // accepted when it lies in [0, 2.55], what the step byte holds in hundredths.
+                    if (Convert.ToDouble(textBox29.Text) <= 2.55 ^ Convert.ToDouble(textBox29.Text) < 0)
                     {
                         Monitor.Enter(this);
 
@@ -134,11 +134,11 @@ namespace Caldelio
                     }
                     else
                     {
-                        message = "Only number (0 -> 100)";
-                        caption = "Only number (0 -> 100)";
+                        message = "Only number (0 -> 2,55)";
+                        caption = "Only number (0 -> 2,55)";
                         buttons = MessageBoxButtons.OK;
                         result = MessageBox.Show(message, caption, buttons);
-                        textBox25.Text =valueremote1 ;
+                        textBox29.Text =valueremote1 ;
 
                     }
 
@@ -147,11 +147,11 @@ namespace Caldelio
             catch (System.Exception)
             {
 
-                message = "Only number (0 -> 100)";
-                caption = "Only number (0 -> 100)";
+                message = "Only number (0 -> 2,55)";
+                caption = "Only number (0 -> 2,55)";
                 buttons = MessageBoxButtons.OK;
                 result = MessageBox.Show(message, caption, buttons);
-                textBox25.Text =valueremote1 ;
+                textBox29.Text =valueremote1 ;
 
             }
 
@@ -483,7 +483,7 @@ namespace Caldelio
 
             try
             {
-                if (Convert.ToDouble(textBox25.Text) <= 100 ^ Convert.ToDouble(textBox25.Text) <= -0.01)
+                if (Convert.ToDouble(textBox29.Text) <= 2.55 ^ Convert.ToDouble(textBox29.Text) < 0)
                 {
                     Monitor.Enter(this);
 
@@ -505,22 +505,22 @@ namespace Caldelio
                 }
                 else
                 {
-                    message = "Only number (0 -> 100)";
-                    caption = "Only number (0 -> 100)";
+                    message = "Only number (0 -> 2,55)";
+                    caption = "Only number (0 -> 2,55)";
                     buttons = MessageBoxButtons.OK;
                     result = MessageBox.Show(message, caption, buttons);
-                    textBox25.Text =valueremote1 ;
+                    textBox29.Text =valueremote1 ;
 
                 }
 
             }
             catch (System.Exception)
             {
-                message = "Only number (0 -> 100)";
-                caption = "Only number (0 -> 100)";
+                message = "Only number (0 -> 2,55)";
+                caption = "Only number (0 -> 2,55)";
                 buttons = MessageBoxButtons.OK;
                 result = MessageBox.Show(message, caption, buttons);
-                textBox25.Text =valueremote1 ;
+                textBox29.Text =valueremote1 ;
 
             }
 
