@@ -31,6 +31,7 @@ namespace Caldelio
 		{
 			kanal = FormTransferChannel.kanal;
 			channel = kanal;
+			mKanal = kanal;
 			this.frmTransfer = frmTransfer;
 			InitializeComponent();
 			CreateAndOpenChannelAndDriver();
@@ -86,6 +87,7 @@ namespace Caldelio
 		public int den;
 		public static int kanal;
 		public static int channel;
+		private int mKanal; // channel of this window
 		public ushort m;
 		public string cassec;
 		public string casmin;
@@ -269,7 +271,7 @@ namespace Caldelio
 			// 1 the column names, and row 2 the live values, filled by Popis.Update. Popis.Remove
 			// drops it on close.
 			string[,] res=new string [3,5];
-			res[0,0] = kanal.ToString();
+			res[0,0] = mKanal.ToString();
 			res[0, 1] = adresamoduluUI410.ToString();
 			res[0, 2] = "MUI410";
 			res[0, 3] = "4";
@@ -600,6 +602,7 @@ namespace Caldelio
 			System.Threading.Monitor.Enter(this);
 
 
+			int kanal = mKanal;
 			Register Input = new Register(kanal, adresamoduluUI410, 1);
 			Popis Status = new Popis();
 			// A fresh Register starts at 0. It reads 0 both when register 1 is 0 and when no poll
@@ -738,7 +741,7 @@ namespace Caldelio
 			frmTransfer.BlockRemove(adresamoduluUI410, 10, 4);
 			
 			Popis Status = new Popis();
-			Status.Remove(kanal, adresamoduluUI410);
+			Status.Remove(mKanal, adresamoduluUI410);
 		}
 		#endregion
 
@@ -1358,7 +1361,7 @@ namespace Caldelio
 			{
 				this.adress = adress;
 				this.register = register;
-				foreach (long[,] block in Galsavel.FormMain.Blocks[FormUI410.kanal])
+				foreach (long[,] block in Galsavel.FormMain.Blocks[channel])
 				{
 					if (block[0, 0] == Convert.ToInt64(adress))
 					{
