@@ -92,7 +92,14 @@ namespace Caldelio
             SetMaskValue(0x0001, statusLSB, 0x0001);        //Starts writing address and butrate to EEePROM module
             // The relay time is written again together with the EEPROM write, using the text as it
             // stands, so it does not go through the 0 to 255 check in CbWaitTime_Leave.
-            SetMaskValue(255, relaytime, Convert.ToUInt16(CbWaitTime.Text));
+            try
+            {
+                SetMaskValue(255, relaytime, Convert.ToUInt16(CbWaitTime.Text));
+            }
+            catch (Exception)
+            {
+                CbWaitTime.Text = zaloha;
+            }
             string message = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller."; 
             string caption = "Writing to EEPROM finished";
             MessageBoxButtons buttons = MessageBoxButtons.OK;
@@ -313,8 +320,8 @@ namespace Caldelio
 
         private void createRegisterFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Polling is suspended during the export and enabled again only when the user confirms
-            // the save dialog. After a cancel it stays off.
+            // Polling is suspended during the export and enabled again at the end, after the save
+            // dialog is confirmed or cancelled.
             ReadingTimer.Enabled = false;
             saveFileDialog1.FileName = "";
             saveFileDialog1.Filter = "Register list (*.drl)|*.drl|Text files (*.txt)|*.txt|All files (*.*)|*.*";
@@ -390,9 +397,9 @@ namespace Caldelio
                 DialogResult result2 = MessageBox.Show(message2, caption2, buttons2);
                 toolStripProgressBar1.Value = 0;
                 toolStripProgressBar1.Visible = false;
-                ReadingTimer.Enabled = true;
 
             }
+            ReadingTimer.Enabled = true;
         }
 
 
