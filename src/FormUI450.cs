@@ -48,8 +48,8 @@ namespace Caldelio
 
         int adresamoduluUI450;
 
-        static int channel1;
-        static int kanal;
+        int channel1;
+        int kanal;
         string zaloha;
 
         private Boolean readingsettings;
@@ -249,8 +249,8 @@ namespace Caldelio
 
         public FormUI450(FormTransferChannel frmTransfer)
         {
-            // kanal and channel1 are static, so opening a second window of this type on another
-            // channel retargets the first window's timer reads and relay writes to that channel.
+            // kanal and channel1 belong to this window, so opening a second window of this type on
+            // another channel leaves this window's timer reads and relay writes on its own channel.
             kanal = FormTransferChannel.kanal;
             channel1 = kanal;
             this.frmTransfer = frmTransfer;
@@ -632,8 +632,8 @@ namespace Caldelio
 
         /// <summary>
         /// Each bit of registers 26 and 27 marks one lit symbol by showing its black picture over
-        /// the grey one. Bits are only ever set to Visible here, never cleared, so a symbol that
-        /// turns off on the device stays black until the form is reopened.
+        /// the grey one. All black pictures are hidden before each read, so a symbol that
+        /// turns off on the device shows grey again.
         /// </summary>
         private void Readsymbol()
         {
@@ -645,6 +645,22 @@ namespace Caldelio
                 // read returns the top bit as a negative value, but the bitwise AND still tests it
                 // correctly.
                 long value = mStatus.GetInt64(ValueSelection.RAW, out qualityAndTimestamp, ValueTransformation.SCADA_TO_DEVICE);
+                picture_display_hodiny_black.Visible = false;
+                picture_display_teplomer_black.Visible = false;
+                picture_display_domecek_black.Visible = false;
+                picture_display_panacek_black.Visible = false;
+                picture_display_mesicek_black.Visible = false;
+                picture_display_slunicko_black.Visible = false;
+                picture_display_vypnuto_black.Visible = false;
+                picture_display_sklenicka_black.Visible = false;
+                picture_display_topeni_black.Visible = false;
+                picture_display_chlazeni_black.Visible = false;
+                picture_display_TUV_black.Visible = false;
+                picture_display_klic_black.Visible = false;
+                picture_display_kotel_black.Visible = false;
+                picture_display_zvonecek_black.Visible = false;
+                picture_display_ventilator_black.Visible = false;
+                picture_display_vrtulka_black.Visible = false;
                 if ((value & 0x1) > 0)
                 {
                     picture_display_hodiny_black.Visible = true;
@@ -714,6 +730,21 @@ namespace Caldelio
                 // right pair. Bits 0x1000 and above are ignored.
                 value = mStatus.GetInt64(ValueSelection.RAW, out qualityAndTimestamp, ValueTransformation.SCADA_TO_DEVICE);
                
+                picture_display_1_black.Visible = false;
+                picture_display_2_black.Visible = false;
+                picture_display_3_black.Visible = false;
+                picture_display_4_black.Visible = false;
+                picture_display_5_black.Visible = false;
+                picture_display_6_black.Visible = false;
+                picture_display_7_black.Visible = false;
+                picture_display_A_black.Visible = false;
+                picture_display_M_black.Visible = false;
+                picture_display_fanl1_black.Visible = false;
+                picture_display_fanr1_black.Visible = false;
+                picture_display_fanl2_black.Visible = false;
+                picture_display_fanr2_black.Visible = false;
+                picture_display_fanl3_black.Visible = false;
+                picture_display_fanr3_black.Visible = false;
                 if ((value & 0x1) > 0) picture_display_1_black.Visible = true;
                 if ((value & 0x2) > 0) picture_display_2_black.Visible = true;
                 if ((value & 0x4) > 0) picture_display_3_black.Visible = true;
