@@ -341,6 +341,10 @@ namespace Caldelio
                 toolStripProgressBar1.Visible = false;
                 ReadingTimer.Enabled = true;
             }
+            else
+            {
+                ReadingTimer.Enabled = true;
+            }
         }
 
         private void graphToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -363,17 +367,27 @@ namespace Caldelio
             // Locking on the form serializes this write with other handlers that also lock on
             // this.
             Monitor.Enter(this);
-            CreateAndRegisterVariables(baudrate);
-            mDriver.UpdateItem(mStatusItem);
-            RuntimeValueAttributes attr;
-            // The value read here is discarded. The read exists to obtain attr, which
-            // SetInt64Value needs.
-            long value = mStatus.GetInt64(ValueSelection.EngineeringValue, out attr);
-            // Baud code in the high byte, address in the low byte. For example, br 3 and address
-            // 10 give 3·256+10 = 778. An address that is not a number throws.
-            value = (long)(br << 8) + Convert.ToInt16(CbNewAdress.Text);
-            mStatus.SetInt64Value(ValueSelection.RawValue, value, attr);
-            mDriver.WriteItem(mStatusItem);
+            try
+            {
+                CreateAndRegisterVariables(baudrate);
+                mDriver.UpdateItem(mStatusItem);
+                RuntimeValueAttributes attr;
+                // The value read here is discarded. The read exists to obtain attr, which
+                // SetInt64Value needs.
+                long value = mStatus.GetInt64(ValueSelection.EngineeringValue, out attr);
+                // Baud code in the high byte, address in the low byte. For example, br 3 and address
+                // 10 give 3·256+10 = 778. An address that is not a number throws.
+                value = (long)(br << 8) + Convert.ToInt16(CbNewAdress.Text);
+                mStatus.SetInt64Value(ValueSelection.RawValue, value, attr);
+                mDriver.WriteItem(mStatusItem);
+            }
+            catch
+            {
+                Monitor.Exit(this);
+                ReadingTimer.Enabled = true;
+                System.Windows.Forms.MessageBox.Show("Writing to EEPROM error!", "Writing to EEPROM error!", System.Windows.Forms.MessageBoxButtons.OK);
+                return;
+            }
             Monitor.Exit(this);
             string text = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
             string caption = "Writing to EEPROM finished";
@@ -697,15 +711,15 @@ namespace Caldelio
 
         private void BtModesUserPatternReset_Click(object sender, System.EventArgs e)
         {
-            // Clears the whole selection byte in register 21, then unchecks the radio buttons to
+            // Unchecks the radio buttons, then clears the whole selection byte in register 21 to
             // match.
-            m = 0;
-            SetMaskValue(255, 21);
             RbModesUserPaternSet1.Checked = false;
             RbModesUserPaternSet2.Checked = false;
             RbModesUserPaternSet3.Checked = false;
             RbModesUserPaternSet4.Checked = false;
             RbModesUserPaternSet5.Checked = false;
+            m = 0;
+            SetMaskValue(255, 21);
         }
 
         private void textBox2_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
