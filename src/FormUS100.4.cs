@@ -162,8 +162,7 @@ namespace Caldelio
 		
 		/// <summary>
 		/// Normally open sets bit 10 of register 25 and normally closed clears it. The written
-		/// value 1&lt;&lt;8 is masked by 0x400, so its effect depends on how SetMaskValue combines
-		/// the mask and the value.
+		/// value 1&lt;&lt;10 matches the 0x400 mask.
 		/// </summary>
 		void comboBox8_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
@@ -174,7 +173,7 @@ namespace Caldelio
 					SetMaskValue(0x400, (ushort)(0<<8), 25);
 				}
 				if (comboBox8.Text == "Normally open"){
-					SetMaskValue(0x400, (ushort)(1<<8), 25);
+					SetMaskValue(0x400, (ushort)(1<<10), 25);
 				}
 			}
 		}
@@ -427,14 +426,14 @@ namespace Caldelio
 			System.Windows.Forms.DialogResult result;
 			try{
 				if(e.KeyCode == System.Windows.Forms.Keys.Return){
-					if(Convert.ToDouble(TbShowTime.Text) <= 255 & Convert.ToDouble(TbShowTime.Text) >= 0){
+					if(Convert.ToDouble(TbShowTime.Text) <= 25.5 & Convert.ToDouble(TbShowTime.Text) >= 0){
 						System.Threading.Monitor.Enter(this);			
 						temp = (ushort)(Convert.ToInt64(Convert.ToDouble(TbShowTime.Text)*10));
 						SetMaskValue(0xff, temp, 41);
 						valueshowtime = TbShowTime.Text;
 						System.Threading.Monitor.Exit(this);
 					}else{
-						message = "Only number (0 -> 255)";
+						message = "Only number (0 -> 25,5)";
 						caption = "Show time";
 						buttons = System.Windows.Forms.MessageBoxButtons.OK;
 						result = System.Windows.Forms.MessageBox.Show(message,caption,buttons);
@@ -442,7 +441,7 @@ namespace Caldelio
 					}
 				}
 			}catch(Exception){
-				message = "Only number (0 -> 255)";
+				message = "Only number (0 -> 25,5)";
 				caption = "Show time";
 				buttons = System.Windows.Forms.MessageBoxButtons.OK;
 				result = System.Windows.Forms.MessageBox.Show(message,caption,buttons);
@@ -459,21 +458,21 @@ namespace Caldelio
 			System.Windows.Forms.DialogResult result;
 
 			try{
-				if(Convert.ToDouble(TbShowTime.Text) <= 255 & Convert.ToDouble(TbShowTime.Text) >= 0){
+				if(Convert.ToDouble(TbShowTime.Text) <= 25.5 & Convert.ToDouble(TbShowTime.Text) >= 0){
 					System.Threading.Monitor.Enter(this);			
 					temp = (ushort)(Convert.ToInt64(Convert.ToDouble(TbShowTime.Text)*10));
 					SetMaskValue(0xff, temp, 41);	
 					valueshowtime = TbShowTime.Text;
 					System.Threading.Monitor.Exit(this);
 				}else{
-					message = "Only number (0 -> 255)";
+					message = "Only number (0 -> 25,5)";
 					caption = "Show time";
 					buttons = System.Windows.Forms.MessageBoxButtons.OK;
 					result = System.Windows.Forms.MessageBox.Show(message,caption,buttons);
 					TbShowTime.Text = valueshowtime;
 				}
 			}catch(Exception){
-				message = "Only number (0 -> 255)";
+				message = "Only number (0 -> 25,5)";
 				caption = "Show time";
 				buttons = System.Windows.Forms.MessageBoxButtons.OK;
 				result = System.Windows.Forms.MessageBox.Show(message,caption,buttons);
