@@ -22,6 +22,8 @@ public partial class FormUS100 : Form
     // while this sequence retargets it.
     this.ReadingTimer.Enabled = false;
     Monitor.Enter(this);   //za3ina spojovani data (semafor)
+    try
+    {
 			 // Each register write below follows the same sequence: iniceprom, point the item at
 			 // the register, read it to get its attributes, then write the new value back with
 			 // those attributes. Keep that order for each of 0x30..0x33.
@@ -30,11 +32,11 @@ public partial class FormUS100 : Form
        this.mDriver.UpdateItem(this.mStatusItem);
 			 RuntimeValueAttributes attributes2;
 			 long miniValue2 = this.mStatus.GetInt64(0, out attributes2, (ValueTransformation)2); 
-			 // Packs hours (textBox48) and minutes (textBox47) as BCD with hours in the high byte,
-			 // then adds 1 to the result. Example: 14:35 gives (1<<12)+(4<<8)+(3<<4)+5+1 = 0x1436.
-			 // Convert.ToInt16 throws on non-numeric text, and nothing here catches it, so the
-			 // lock taken above would stay held.
-			 miniValue2 = ((((Convert.ToInt16(this.textBox48.Text) / 10) << 12) + ((Convert.ToInt16(this.textBox48.Text) % 10) << 8)) + ((Convert.ToInt16(this.textBox47.Text) / 10) << 4)) + ((Convert.ToInt16(this.textBox47.Text) % 10) + 1);
+			 // Packs minutes (textBox48) and seconds (textBox47) as BCD with minutes in the high
+			 // byte, as the clock display reads them back. Example: 35:09 gives 0x3509.
+			 // Convert.ToInt16 throws on non-numeric text; the finally block below then releases
+			 // the lock taken above and turns the reading timer back on.
+			 miniValue2 = ((((Convert.ToInt16(this.textBox48.Text) / 10) << 12) + ((Convert.ToInt16(this.textBox48.Text) % 10) << 8)) + ((Convert.ToInt16(this.textBox47.Text) / 10) << 4)) + (Convert.ToInt16(this.textBox47.Text) % 10);
 			 this.mStatus.SetInt64Value((ValueSelection)1, miniValue2, attributes2, (ValueTransformation)2);
 			 this.mDriver.WriteItem(this.mStatusItem);
     this.iniceprom();
@@ -96,8 +98,12 @@ public partial class FormUS100 : Form
 			 miniValue5 = Convert.ToInt16(this.textBox44.Text) & 15;
 			 this.mStatus.SetInt64Value((ValueSelection)1, miniValue5, attributes5, (ValueTransformation)2);
 			 this.mDriver.WriteItem(this.mStatusItem);
+    }
+    finally
+    {
              Monitor.Exit(this);
 			 this.ReadingTimer.Enabled = true;
+    }
 
     }
     
@@ -426,7 +432,7 @@ public partial class FormUS100 : Form
 					 // 1. This keeps the controls from writing back while the form is filling them
 					 // from the device. Parity is held in bits 0x01 and 0x10: None clears both,
 					 // Even sets 0x01, Odd sets 0x10.
-					 this.SetMaskValue(0, 0, 4);
+					 this.SetMaskValue(0x11L, 0, 4);
 				}
 				if(this.comboBox4.Text == "Even")
 					{
