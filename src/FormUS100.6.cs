@@ -18,6 +18,8 @@ namespace Caldelio
             // The lock is taken on the form for the whole block-by-block read and the sort, so the
             // SCHEDULE array is never used half-filled.
             Monitor.Enter(this);
+            try
+            {
             // First block, starting at 53 and 24 values long. Each value read lands one place
             // above the start in SCHEDULE: slot i goes to SCHEDULE[53 + 1 + i], so slots 0..23
             // fill SCHEDULE[54..77].
@@ -138,9 +140,13 @@ namespace Caldelio
             // Sorting runs only after all four blocks are in, so it orders the full set of 84
             // entries rather than one block at a time.
             sortprogram();   
+            }
+            finally
+            {
             // The lock is released before the editor opens, so it is not held while the new window
             // is shown and in use.
             Monitor.Exit(this);
+            }
             // These static fields are set before the editor is constructed, so they are already in
             // place when the new window is created.
             Grafy.FormTimeprogram.adresamodulubuffer = adresamoduluUS100;
