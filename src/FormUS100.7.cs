@@ -18,8 +18,8 @@ namespace Caldelio
 		/// </summary>
 		private void createRegisterFileToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			// Polling is stopped while the registers are read for the file and restarted only
-			// after the OK branch completes. A cancelled dialog leaves it off.
+			// Polling is stopped while the registers are read for the file and restarted
+			// after the OK branch completes. A cancelled dialog restarts it at once.
 			ReadingTimer.Enabled = false;
 			saveFileDialog1.FileName = "";
 			saveFileDialog1.Filter="Register list (*.drl)|*.drl|Text files (*.txt)|*.txt|All files (*.*)|*.*";
@@ -100,6 +100,10 @@ namespace Caldelio
 				Result2 = System.Windows.Forms.MessageBox.Show(messageBoxText1, caption1, Buttons1);
 				toolStripProgressBar1.Value = 0;
 				toolStripProgressBar1.Visible = false;
+				ReadingTimer.Enabled = true;
+			}
+			else
+			{
 				ReadingTimer.Enabled = true;
 			}
 		}
@@ -551,7 +555,7 @@ namespace Caldelio
 			{
 				if (e.KeyCode == Keys.Return)
 				{
-					if(Convert.ToDouble(TbBlindMoveShortTime.Text) <= 255 & Convert.ToDouble(TbBlindMoveShortTime.Text) >= 0)
+					if(Convert.ToDouble(TbBlindMoveShortTime.Text) <= 25.5 & Convert.ToDouble(TbBlindMoveShortTime.Text) >= 0)
 					{
 						// Locks the thread
 						System.Threading.Monitor.Enter(this);
@@ -565,7 +569,7 @@ namespace Caldelio
 					}
 					else
 					{
-						messageBoxText = "Only number (0 -> 255)";
+						messageBoxText = "Only number (0 -> 25,5)";
 						caption = "Whole position time";
 						Buttons = MessageBoxButtons.OK;
 						Result = System.Windows.Forms.MessageBox.Show(messageBoxText, caption, Buttons);
@@ -575,7 +579,7 @@ namespace Caldelio
 			}
 			catch (System.Exception excpt)
 			{
-				messageBoxText = "Only number (0 -> 255)";
+				messageBoxText = "Only number (0 -> 25,5)";
 				caption = "Whole position time";
 				Buttons = MessageBoxButtons.OK;
 				Result = System.Windows.Forms.MessageBox.Show(messageBoxText, caption, Buttons);
@@ -592,7 +596,7 @@ namespace Caldelio
 		
 			try
 			{
-				if(Convert.ToDouble(TbBlindMoveShortTime.Text) <= 255 & Convert.ToDouble(TbBlindMoveShortTime.Text) >= 0)
+				if(Convert.ToDouble(TbBlindMoveShortTime.Text) <= 25.5 & Convert.ToDouble(TbBlindMoveShortTime.Text) >= 0)
 				{
 					// Locks the thread
 					System.Threading.Monitor.Enter(this);
@@ -604,7 +608,7 @@ namespace Caldelio
 				}
 				else
 				{
-					messageBoxText = "Only number (0 -> 255)";
+					messageBoxText = "Only number (0 -> 25,5)";
 					caption = "Whole position time";
 					Buttons = MessageBoxButtons.OK;
 					Result = System.Windows.Forms.MessageBox.Show(messageBoxText, caption, Buttons);
@@ -613,7 +617,7 @@ namespace Caldelio
 			}
 			catch (System.Exception excpt)
 			{
-				messageBoxText = "Only number (0 -> 255)";
+				messageBoxText = "Only number (0 -> 25,5)";
 				caption = "Whole position time";
 				Buttons = MessageBoxButtons.OK;
 				Result = System.Windows.Forms.MessageBox.Show(messageBoxText, caption, Buttons);
