@@ -613,8 +613,8 @@ namespace Galsavel
                 try
                 {
                     // The check uses ^ (exclusive or), not ||. It shows the warning when the value
-                    // is above 255 or equal to 0. Values of 1..255 pass to the else branch.
-                    if (Convert.ToInt16(CBofflineactiontime.Text) > 255 ^ Convert.ToInt16(CBofflineactiontime.Text) == 0)
+                    // is above 255 or below 1. Values of 1..255 pass to the else branch.
+                    if (Convert.ToInt16(CBofflineactiontime.Text) > 255 ^ Convert.ToInt16(CBofflineactiontime.Text) < 1)
                     {
                         System.Windows.Forms.MessageBoxButtons button = MessageBoxButtons.OK;
                         DialogResult result;
@@ -772,8 +772,8 @@ namespace Galsavel
             // y is set to 2 before SetrozsahValue1 and to 3 before CreateAndRegisterVariables.
             // Keep these assignments in this order, so the later steps see 3.
             y = 2;
-            // The reading timer is stopped for the whole write and restarted only after the user
-            // closes the message box.
+            // The reading timer is stopped for the whole write and restarted after the user
+            // closes the message box, or at once if the write fails.
             ReadingTimer.Enabled = false;
             m = 1;
             SetrozsahValue1(m);
@@ -781,22 +781,33 @@ namespace Galsavel
             // The driver calls between Enter and Exit are serialized on this form instance, which
             // keeps other code that locks on it from interleaving.
             Monitor.Enter(this);
-            CreateAndRegisterVariables();
-            mDriver.UpdateItem(mStatusItem);
-            RuntimeValueAttributes attributes;
-            long cursor;
-            //Read status 
-            cursor = mStatus.GetInt64(ValueSelection.Old, out attributes, ValueTransformation.NoTransformation);
+            try
+            {
+                CreateAndRegisterVariables();
+                mDriver.UpdateItem(mStatusItem);
+                RuntimeValueAttributes attributes;
+                long cursor;
+                //Read status 
+                cursor = mStatus.GetInt64(ValueSelection.Old, out attributes, ValueTransformation.NoTransformation);
 
-            // The high byte carries br and the low byte carries the new address. For example, br =
-            // 3 and address 17 give 3 * 256 + 17 = 785. An address above 255 would spill into the
-            // br byte.
-            cursor = (br << 8);
-            cursor += Convert.ToInt16(CBnewadress.Text);
+                // The high byte carries br and the low byte carries the new address. For example, br =
+                // 3 and address 17 give 3 * 256 + 17 = 785. An address outside 0..255 is rejected, so
+                // it cannot spill into the br byte.
+                cursor = (br << 8);
+                cursor += Convert.ToByte(CBnewadress.Text);
 
-            mStatus.SetInt64Value(ValueSelection.New, cursor, attributes, ValueTransformation.NoTransformation);
-            mDriver.WriteItem(mStatusItem);
-            Monitor.Exit(this);
+                mStatus.SetInt64Value(ValueSelection.New, cursor, attributes, ValueTransformation.NoTransformation);
+                mDriver.WriteItem(mStatusItem);
+            }
+            catch
+            {
+                ReadingTimer.Enabled = true;
+                throw;
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
 
             string message = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
             string caption = "Writing to EEPROM finished";
@@ -810,8 +821,8 @@ namespace Galsavel
 
         private void createRegisterFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Reading is paused while the file is built. It is resumed only on the OK path, so
-            // cancelling the dialog leaves the timer off.
+            // Reading is paused while the file is built. It is resumed at the end of the OK path,
+            // or at once if the dialog is cancelled.
             ReadingTimer.Enabled = false;
             saveFileDialog1.FileName = "";
             saveFileDialog1.Filter = "Register list (*.drl)|*.drl|Text files (*.txt)|*.txt|All files (*.*)|*.*";
@@ -898,6 +909,10 @@ namespace Galsavel
                 resul = MessageBox.Show(mess, capt, butt);
                 toolStripProgressBar1.Value = 0;
                 toolStripProgressBar1.Visible = false;
+                ReadingTimer.Enabled = true;
+            }
+            else
+            {
                 ReadingTimer.Enabled = true;
             }
 
