@@ -576,30 +576,42 @@ namespace Galsavel
 			// closes the final message, so no poll uses the shared fields during the sequence.
 			y = 2;
 			ReadingTimer.Enabled = false;
-			SetMaskValue(0x0001, 1, 2);
-			y = 3;
-			Monitor.Enter(this);
-			CreateAndRegisterVariables();
-			mDriver.UpdateItem(mStatusItem);
-			RuntimeValueAttributes rvaWrite;
-			// The value read here is not used. The call serves to fetch rvaWrite, the attributes
-			// passed back with the new value.
-			Int64 wValue = mStatus.GetInt64(ValueSelection.Write, out rvaWrite, ValueTransformation.ApplyConversionFormula);
-			// Packs the baud code into the high byte and the address into the low byte. For
-			// example, br = 13 (9600) and address 5 give (13 << 8) + 5 = 3333. A non-numeric
-			// CbNewAdress throws here while the lock is held.
-			wValue = ( br << 8 ) + Convert.ToInt32(CbNewAdress.Text);
-			mStatus.SetInt64Value(ValueSelection.XValue, wValue, rvaWrite, ValueTransformation.ApplyConversionFormula);
-			mDriver.WriteItem(mStatusItem);
-			Monitor.Exit(this);
-			// The new address and baud rate only take effect after the controller reboots. Until
-			// then it keeps answering on the old settings.
-			string message = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
-			string caption = "Writing to EEPROM finished";
-			MessageBoxButtons buttons = MessageBoxButtons.OK;
-			DialogResult result;
-			result = MessageBox.Show(message, caption, buttons);
-			ReadingTimer.Enabled = true;
+			try
+			{
+				SetMaskValue(0x0001, 1, 2);
+				y = 3;
+				Monitor.Enter(this);
+				try
+				{
+					CreateAndRegisterVariables();
+					mDriver.UpdateItem(mStatusItem);
+					RuntimeValueAttributes rvaWrite;
+					// The value read here is not used. The call serves to fetch rvaWrite, the attributes
+					// passed back with the new value.
+					Int64 wValue = mStatus.GetInt64(ValueSelection.Write, out rvaWrite, ValueTransformation.ApplyConversionFormula);
+					// Packs the baud code into the high byte and the address into the low byte. For
+					// example, br = 13 (9600) and address 5 give (13 << 8) + 5 = 3333. A non-numeric
+					// CbNewAdress throws here; the finally blocks release the lock and restart the timer.
+					wValue = ( br << 8 ) + Convert.ToInt32(CbNewAdress.Text);
+					mStatus.SetInt64Value(ValueSelection.XValue, wValue, rvaWrite, ValueTransformation.ApplyConversionFormula);
+					mDriver.WriteItem(mStatusItem);
+				}
+				finally
+				{
+					Monitor.Exit(this);
+				}
+				// The new address and baud rate only take effect after the controller reboots. Until
+				// then it keeps answering on the old settings.
+				string message = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
+				string caption = "Writing to EEPROM finished";
+				MessageBoxButtons buttons = MessageBoxButtons.OK;
+				DialogResult result;
+				result = MessageBox.Show(message, caption, buttons);
+			}
+			finally
+			{
+				ReadingTimer.Enabled = true;
+			}
 		}
 
 		/// <summary>
