@@ -25,16 +25,16 @@ namespace Caldelio
         {
             // The button stays disabled until every launched thread has reported once.
             button1.Enabled = false;
-            // The progress bar starts full at the address count and counts down by one for each
-            // finished connection.
-            toolStripProgressBar1.Maximum = Convert.ToInt32(TbIPlenght.Text);
-            toolStripProgressBar1.Value = Convert.ToInt32(TbIPlenght.Text);
-            listBox1.Items.Clear();
-            // The status label starts at the address count and counts down to zero as results come
-            // in.
-            toolStripStatusLabel1.Text = TbIPlenght.Text;
             try
             {
+                // The progress bar starts full at the address count and counts down by one for each
+                // finished connection.
+                toolStripProgressBar1.Maximum = Convert.ToInt32(TbIPlenght.Text);
+                toolStripProgressBar1.Value = Convert.ToInt32(TbIPlenght.Text);
+                listBox1.Items.Clear();
+                // The status label starts at the address count and counts down to zero as results come
+                // in.
+                toolStripStatusLabel1.Text = TbIPlenght.Text;
                 char[] delimiterChars = {'.'};
                 IPadress = TbTCPIP.Text;
                 string[] words = IPadress.Split(delimiterChars);
@@ -102,9 +102,10 @@ namespace Caldelio
             string TCPIP = IPadress;
             int v = m;
             string n = TCPIP;
+            ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels.TcpClientUpdateChannel channel = null;
             try
             {
-                var channel = new ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels.TcpClientUpdateChannel();
+                channel = new ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels.TcpClientUpdateChannel();
                 channel.OpenParameters = new ESG.RcWare.SCADA.Runtime.Channels.ClientUpdateChannels.TcpClientOpenParameters(TCPIP, 502, TCPIP, 502);
                 var driver = new ESG.RcWare.SCADA.Runtime.Drivers.Modbus.ModbusUpdateDriver();
                 driver.AssociatedChannel = channel;
@@ -279,6 +280,10 @@ namespace Caldelio
             catch
             {
                 Invoke(new WriteLineToReportDelegate(this.WriteLineToReport), new object[] { n + "   Fail!", v, 2 });
+            }
+            finally
+            {
+                if (channel != null) channel.Close();
             }
             
         }
