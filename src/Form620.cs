@@ -67,8 +67,8 @@ namespace Caldelio
             public bool writeerror;
             public bool readerror;
 
-            private static int kanal;
-            private static int channel;
+            private int kanal;
+            private int channel;
 
             public string inputproud;
             public double zmerenyproud;
