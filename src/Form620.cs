@@ -2405,8 +2405,8 @@ namespace Caldelio
                 result = MessageBox.Show(message, caption, buttons);
                 toolStripProgressBar1.Value = 0;
                 toolStripProgressBar1.Visible = false;
-                ReadingTimer.Enabled = true;
             }
+            ReadingTimer.Enabled = true;
         }
         #endregion
 
