@@ -2263,6 +2263,12 @@ namespace Caldelio
         /// </summary>
         void writealltoeeprom()
         {
+            short newadress;
+            if (!short.TryParse(CbNewadress.Text, out newadress))
+            {
+                MessageBox.Show("Only number", "Only number", MessageBoxButtons.OK);
+                return;
+            }
             SetMaskValue(0xffff, 0x01, 2);
 
             Monitor.Enter(this);
@@ -2272,8 +2278,7 @@ namespace Caldelio
             RuntimeValueAttributes qualityStats;
             long lgTagValue = (long)m100Variables[0].GetInt64(ValueSelection.Value, out qualityStats, ValueTransformation.Linear);
             // The value read just before is discarded and register 3 is fully overwritten.
-            // CbNewadress must parse as a number, otherwise Convert.ToInt16 throws here while the
-            // lock is held.
+            // CbNewadress was checked to parse before anything was written.
             lgTagValue = (br << 8) + (System.Convert.ToInt16(CbNewadress.Text));
             mStatus.SetInt64Value(ValueSelection.Calculated, lgTagValue, qualityStats, ValueTransformation.Linear);
             mDriver.WriteItem(mStatusItem);
