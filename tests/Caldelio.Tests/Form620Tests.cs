@@ -77,5 +77,43 @@ namespace Caldelio.Tests
                 ch.Close();
             }
         }
+    
+
+        [Fact]
+        public void AWindowKeepsItsChannelWhenAWindowOnAnotherChannelOpens()
+        {
+            using (Sim sim = new Sim("5:98"))
+            {
+                // Channel 1 polls Register 1 (the type code) of station 5, channel 2 polls nothing.
+                FormTransferChannel ch1 = sim.Channel(1);
+                FormTransferChannel ch2 = sim.Channel(2);
+                Ui.Get<DataGridView>(ch1, "DgFormBlocks").Rows.Add(5, 1, 1, 0, 0);
+                Ui.Call(ch1, "ReadingTimer_Tick", ch1, EventArgs.Empty);
+                Form620 f = Sim.Open(() => new Form620(ch1));
+                FormTransferChannel.kanal = 2;
+                new Form620(ch2).Show();
+                Ui.Call(f, "timer1_Tick", f, EventArgs.Empty);
+                Assert.Equal("Connected...", Ui.Get<ToolStripStatusLabel>(f, "toolStripStatusLabel1").Text);
+            }
+        }
+
+        [Fact]
+        public void NewAddressThatIsNoNumberIsRefusedBeforeAnythingIsWritten()
+        {
+            using (Sim sim = new Sim("5:98"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                Sim.Register(3, 0x0E05);  // 19200 baud, address 5
+                Form620 f = Sim.Open(() => new Form620(ch));
+                ComboBox address = Ui.Get<ComboBox>(f, "CbNewadress");
+                address.Text = "five";
+                Assert.Equal("Only number", Ui.MessageBoxOf(() => Ui.Call(f, "BtWritetoeeprom_Click", f, EventArgs.Empty)));
+                Assert.Equal(0, Sim.Register(2));
+                address.Text = "7";
+                Assert.Equal("Writing to EEPROM finished", Ui.MessageBoxOf(() => Ui.Call(f, "BtWritetoeeprom_Click", f, EventArgs.Empty)));
+                Assert.Equal(1, Sim.Register(2));
+                Assert.Equal(0x0E07, Sim.Register(3));
+            }
+        }
     }
 }
