@@ -60,5 +60,14 @@ namespace Caldelio.Tests
         {
             Assert.Equal("No new version!", Check(true, null, "Caldelio_0.9.9.zip"));
         }
+    
+
+        [Fact]
+        public void VersionsAreComparedPartByPart()
+        {
+            // The program is 1.0.0: 1.0.10 is newer than 1.0.9, and 0.11.0 is older.
+            Assert.Equal("Download new version: Caldelio_1.0.10.zip ?", Check(false, null, "Caldelio_1.0.9.zip", "Caldelio_1.0.10.zip", "Caldelio_0.11.0.zip"));
+            Assert.Equal("No new version!", Check(true, null, "Caldelio_0.11.0.zip"));
+        }
     }
 }
