@@ -37,5 +37,17 @@ namespace Caldelio.Tests
             Assert.Equal("0.0.0.0", Ui.Get<TextBox>(scanner, "TbTCPIP").Text);
             scanner.Close();
         }
+    
+
+        [Fact]
+        public void EmptyCountIsRefusedAndTheScanButtonStaysUsable()
+        {
+            IPscanner scanner = new IPscanner();
+            scanner.Show();
+            Ui.Get<TextBox>(scanner, "TbIPlenght").Text = "";
+            Assert.Equal("Bad format of IP adress!", Ui.MessageBoxOf(() => Ui.Call(scanner, "button1_Click", scanner, EventArgs.Empty)));
+            Assert.True(Ui.Get<Button>(scanner, "button1").Enabled);
+            scanner.Close();
+        }
     }
 }
