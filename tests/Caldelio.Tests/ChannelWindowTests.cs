@@ -163,5 +163,25 @@ namespace Caldelio.Tests
                 window.Close();
             }
         }
+    
+
+        [Fact]
+        public void OpeningAModuleWithAnIntervalThatIsNoNumberSaysSoAndOpensOnceItIsMended()
+        {
+            using (Sim sim = new Sim("5:1040"))
+            {
+                FormTransferChannel window = sim.Channel(1);
+                Ui.Get<TextBox>(window, "TbStartAddress").Text = "5";
+                ListView list = Ui.Get<ListView>(window, "LvModulControl");
+                list.Items.Add("5: 1040");
+                list.Items[0].Selected = true;
+                Ui.Get<ComboBox>(window, "CbInterval").Text = "fast";
+                Assert.NotNull(Ui.MessageBoxOf(() => Ui.Call(window, "LvModulControl_DoubleClick", list, EventArgs.Empty)));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is FormUI410);
+                Ui.Get<ComboBox>(window, "CbInterval").Text = "1000";
+                Ui.Call(window, "LvModulControl_DoubleClick", list, EventArgs.Empty);
+                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is FormUI410);
+            }
+        }
     }
 }
