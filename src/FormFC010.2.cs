@@ -320,10 +320,16 @@ namespace Caldelio
 				if (Convert.ToDouble(TbSetDayHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDayHeatingTemp.Text) <= -200)
 				{
 					Monitor.Enter(this);
-					long realval2 = Convert.ToInt64(Convert.ToDouble(TbSetDayHeatingTemp.Text)*100);
-					SetValue(realval2, 14);
-					valuesetdayheating = TbSetDayHeatingTemp.Text;
-					Monitor.Exit(this);
+					try
+					{
+						long realval2 = Convert.ToInt64(Convert.ToDouble(TbSetDayHeatingTemp.Text)*100);
+						SetValue(realval2, 14);
+						valuesetdayheating = TbSetDayHeatingTemp.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -363,11 +369,17 @@ namespace Caldelio
 					if (Convert.ToDouble(TbSetNightHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightHeatingTemp.Text) <= -200)
 					{
 						Monitor.Enter(this);
-						long realval3 = Convert.ToInt64(Convert.ToDouble(TbSetNightHeatingTemp.Text) * 100);
-						// Night heating setpoint goes to register 15.
-						SetValue(realval3, 15);
-						valuesetnightheating = TbSetNightHeatingTemp.Text;
-						Monitor.Exit(this);
+						try
+						{
+							long realval3 = Convert.ToInt64(Convert.ToDouble(TbSetNightHeatingTemp.Text) * 100);
+							// Night heating setpoint goes to register 15.
+							SetValue(realval3, 15);
+							valuesetnightheating = TbSetNightHeatingTemp.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -398,10 +410,16 @@ namespace Caldelio
 				if (Convert.ToDouble(TbSetNightHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightHeatingTemp.Text) <= -200)
 				{
 					Monitor.Enter(this);
-					long realval3 = Convert.ToInt64(Convert.ToDouble(TbSetNightHeatingTemp.Text)*100);
-					SetValue(realval3, 15);
-					valuesetnightheating = TbSetNightHeatingTemp.Text;
-					Monitor.Exit(this);
+					try
+					{
+						long realval3 = Convert.ToInt64(Convert.ToDouble(TbSetNightHeatingTemp.Text)*100);
+						SetValue(realval3, 15);
+						valuesetnightheating = TbSetNightHeatingTemp.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -438,11 +456,17 @@ namespace Caldelio
 					if (Convert.ToDouble(TbSetDepressionHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionHeatingTemp.Text) <= -200)
 					{
 						Monitor.Enter(this);
-						long realval4 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionHeatingTemp.Text) * 100);
-						// Depression heating setpoint goes to register 16.
-						SetValue(realval4, 16);
-						valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
-						Monitor.Exit(this);
+						try
+						{
+							long realval4 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionHeatingTemp.Text) * 100);
+							// Depression heating setpoint goes to register 16.
+							SetValue(realval4, 16);
+							valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -473,10 +497,16 @@ namespace Caldelio
 				if (Convert.ToDouble(TbSetDepressionHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionHeatingTemp.Text) <= -200)
 				{
 					Monitor.Enter(this);
-					long realval4 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionHeatingTemp.Text) * 100);
-					SetValue(realval4, 16);
-					valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
-					Monitor.Exit(this);
+					try
+					{
+						long realval4 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionHeatingTemp.Text) * 100);
+						SetValue(realval4, 16);
+						valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -513,11 +543,17 @@ namespace Caldelio
 					if (Convert.ToDouble(SetDayCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(SetDayCoolingTemp.Text) <= -200)
 					{
 						Monitor.Enter(this);
-						long realval5 = Convert.ToInt64(Convert.ToDouble(SetDayCoolingTemp.Text) * 100);
-						// Day cooling setpoint goes to register 17.
-						SetValue(realval5, 17);
-						valuesetdaycooling = SetDayCoolingTemp.Text;
-						Monitor.Exit(this);
+						try
+						{
+							long realval5 = Convert.ToInt64(Convert.ToDouble(SetDayCoolingTemp.Text) * 100);
+							// Day cooling setpoint goes to register 17.
+							SetValue(realval5, 17);
+							valuesetdaycooling = SetDayCoolingTemp.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -548,10 +584,16 @@ namespace Caldelio
 				if (Convert.ToDouble(SetDayCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(SetDayCoolingTemp.Text) <= -200)
 				{
 					Monitor.Enter(this);
-					long realval5 = Convert.ToInt64(Convert.ToDouble(SetDayCoolingTemp.Text) * 100);
-					SetValue(realval5, 17);
-					valuesetdaycooling = SetDayCoolingTemp.Text;
-					Monitor.Exit(this);
+					try
+					{
+						long realval5 = Convert.ToInt64(Convert.ToDouble(SetDayCoolingTemp.Text) * 100);
+						SetValue(realval5, 17);
+						valuesetdaycooling = SetDayCoolingTemp.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -588,11 +630,17 @@ namespace Caldelio
 					if (Convert.ToDouble(TbSetNightCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightCoolingTemp.Text) <= -200)
 					{
 						Monitor.Enter(this);
-						long realval6 = Convert.ToInt64(Convert.ToDouble(TbSetNightCoolingTemp.Text) * 100);
-						// Night cooling setpoint goes to register 18.
-						SetValue(realval6, 18);
-						valuesetnightcooling = TbSetNightCoolingTemp.Text;
-						Monitor.Exit(this);
+						try
+						{
+							long realval6 = Convert.ToInt64(Convert.ToDouble(TbSetNightCoolingTemp.Text) * 100);
+							// Night cooling setpoint goes to register 18.
+							SetValue(realval6, 18);
+							valuesetnightcooling = TbSetNightCoolingTemp.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -623,10 +671,16 @@ namespace Caldelio
 				if (Convert.ToDouble(TbSetNightCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightCoolingTemp.Text) <= -200)
 				{
 					Monitor.Enter(this);
-					long realval6 = Convert.ToInt64(Convert.ToDouble(TbSetNightCoolingTemp.Text) * 100);
-					SetValue(realval6, 18);
-					valuesetnightcooling = TbSetNightCoolingTemp.Text;
-					Monitor.Exit(this);
+					try
+					{
+						long realval6 = Convert.ToInt64(Convert.ToDouble(TbSetNightCoolingTemp.Text) * 100);
+						SetValue(realval6, 18);
+						valuesetnightcooling = TbSetNightCoolingTemp.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -663,11 +717,17 @@ namespace Caldelio
 					if (Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= -200)
 					{
 						Monitor.Enter(this);
-						long realval7 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionCoolingTemp.Text) * 100);
-						// Depression cooling setpoint goes to register 19.
-						SetValue(realval7, 19);
-						valuesetdepresscooling = TbSetDepressionCoolingTemp.Text;
-						Monitor.Exit(this);
+						try
+						{
+							long realval7 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionCoolingTemp.Text) * 100);
+							// Depression cooling setpoint goes to register 19.
+							SetValue(realval7, 19);
+							valuesetdepresscooling = TbSetDepressionCoolingTemp.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -698,10 +758,16 @@ namespace Caldelio
 				if (Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= -200)
 				{
 					Monitor.Enter(this);
-					long realval7 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionCoolingTemp.Text) * 100);
-					SetValue(realval7, 19);
-					valuesetdepresscooling = TbSetDepressionCoolingTemp.Text;
-					Monitor.Exit(this);
+					try
+					{
+						long realval7 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionCoolingTemp.Text) * 100);
+						SetValue(realval7, 19);
+						valuesetdepresscooling = TbSetDepressionCoolingTemp.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -739,15 +805,21 @@ namespace Caldelio
 					if (Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= 0 ^ Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= -200)
 					{
 						Monitor.Enter(this);
-						// Unlike the other fields, this one is scaled by -100, so the controller
-						// receives a non-negative magnitude. Example: "-2,5" becomes 250.
-						long realval8 = Convert.ToInt64(Convert.ToDouble(TbMinRelativeTempCorrection.Text) * -100);
-						// Register 32 holds the lower correction bound. The accepted text also
-						// becomes valueminreltempcorr, which the correction check at register 11
-						// uses.
-						SetValue(realval8, 32);
-						valueminreltempcorr = TbMinRelativeTempCorrection.Text;
-						Monitor.Exit(this);
+						try
+						{
+							// Unlike the other fields, this one is scaled by -100, so the controller
+							// receives a non-negative magnitude. Example: "-2,5" becomes 250.
+							long realval8 = Convert.ToInt64(Convert.ToDouble(TbMinRelativeTempCorrection.Text) * -100);
+							// Register 32 holds the lower correction bound. The accepted text also
+							// becomes valueminreltempcorr, which the correction check at register 11
+							// uses.
+							SetValue(realval8, 32);
+							valueminreltempcorr = TbMinRelativeTempCorrection.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -778,10 +850,16 @@ namespace Caldelio
 				if (Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= 0 ^ Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= -200)
 				{
 					Monitor.Enter(this);
-					long realval8 = Convert.ToInt64(Convert.ToDouble(TbMinRelativeTempCorrection.Text)*-100);
-					SetValue(realval8, 32);
-					valueminreltempcorr = TbMinRelativeTempCorrection.Text;
-					Monitor.Exit(this);
+					try
+					{
+						long realval8 = Convert.ToInt64(Convert.ToDouble(TbMinRelativeTempCorrection.Text)*-100);
+						SetValue(realval8, 32);
+						valueminreltempcorr = TbMinRelativeTempCorrection.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -824,12 +902,18 @@ namespace Caldelio
 					if (Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 199.99 ^ Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 0)
 					{
 						Monitor.Enter(this);
-						long realval9 = Convert.ToInt64(Convert.ToDouble(TbMaxRelativeTempCorrection.Text) * 100);
-						// Register 33 holds the upper correction bound. The accepted text also
-						// becomes valuemaxreltempcorr, which the correction check uses.
-						SetValue(realval9, 33);
-						valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
-						Monitor.Exit(this);
+						try
+						{
+							long realval9 = Convert.ToInt64(Convert.ToDouble(TbMaxRelativeTempCorrection.Text) * 100);
+							// Register 33 holds the upper correction bound. The accepted text also
+							// becomes valuemaxreltempcorr, which the correction check uses.
+							SetValue(realval9, 33);
+							valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -860,10 +944,16 @@ namespace Caldelio
 				if (Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 199.99 ^ Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 0)
 				{
 					Monitor.Enter(this);
-					long realval9 = Convert.ToInt64(Convert.ToDouble(TbMaxRelativeTempCorrection.Text)*100);
-					SetValue(realval9, 33);
-					valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
-					Monitor.Exit(this);
+					try
+					{
+						long realval9 = Convert.ToInt64(Convert.ToDouble(TbMaxRelativeTempCorrection.Text)*100);
+						SetValue(realval9, 33);
+						valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{

@@ -21,19 +21,23 @@ namespace Caldelio
                     if ((System.Convert.ToDouble(TbMinUserSettingsTemp.Text) <= +199.99) ^ (System.Convert.ToDouble(TbMinUserSettingsTemp.Text) <= -200))
                     {
                         Monitor.Enter(this);
+                        try
+                        {
+                            // The register holds hundredths of a degree, so 21.5 is sent as 2150 and
+                            // -5.25 as -525. Convert.ToInt64 rounds to the nearest whole number, with
+                            // halves going to the even neighbour.
+                            System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbMinUserSettingsTemp.Text) * 100));
 
-                        // The register holds hundredths of a degree, so 21.5 is sent as 2150 and
-                        // -5.25 as -525. Convert.ToInt64 rounds to the nearest whole number, with
-                        // halves going to the even neighbour.
-                        System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbMinUserSettingsTemp.Text) * 100));
+                            // Register 34 receives the whole scaled value, not a masked part of it.
+                            SetValue(pwM, 34);
 
-                        // Register 34 receives the whole scaled value, not a masked part of it.
-                        SetValue(pwM, 34);
-
-                        // The accepted text becomes the value restored by the next rejected entry.
-                        valuemindndtemp = TbMinUserSettingsTemp.Text;
-
-                        Monitor.Exit(this);
+                            // The accepted text becomes the value restored by the next rejected entry.
+                            valuemindndtemp = TbMinUserSettingsTemp.Text;
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -80,15 +84,19 @@ namespace Caldelio
                 if ((System.Convert.ToDouble(TbMinUserSettingsTemp.Text) <= +199.99) ^ (System.Convert.ToDouble(TbMinUserSettingsTemp.Text) <= -200))
                 {
                     Monitor.Enter(this);
+                    try
+                    {
+                        // Scaled by 100, so 18 becomes 1800.
+                        System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbMinUserSettingsTemp.Text) * 100));
 
-                    // Scaled by 100, so 18 becomes 1800.
-                    System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbMinUserSettingsTemp.Text) * 100));
+                        SetValue(pwM, 34);
 
-                    SetValue(pwM, 34);
-
-                    valuemindndtemp = TbMinUserSettingsTemp.Text;
-
-                    Monitor.Exit(this);
+                        valuemindndtemp = TbMinUserSettingsTemp.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -134,16 +142,20 @@ namespace Caldelio
                     if ((System.Convert.ToDouble(TbMaxUserSettingsTemp.Text) <= +199.99) ^ (System.Convert.ToDouble(TbMaxUserSettingsTemp.Text) <= -200))
                     {
                         Monitor.Enter(this);
+                        try
+                        {
+                            // Scaled by 100, so 26.5 becomes 2650.
+                            System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbMaxUserSettingsTemp.Text) * 100));
 
-                        // Scaled by 100, so 26.5 becomes 2650.
-                        System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbMaxUserSettingsTemp.Text) * 100));
+                            // Register 35 holds the maximum limit, next to the minimum in register 34.
+                            SetValue(pwM, 35);
 
-                        // Register 35 holds the maximum limit, next to the minimum in register 34.
-                        SetValue(pwM, 35);
-
-                        valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
-
-                        Monitor.Exit(this);
+                            valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -180,14 +192,18 @@ namespace Caldelio
                 if ((System.Convert.ToDouble(TbMaxUserSettingsTemp.Text) <= +199.99) ^ (System.Convert.ToDouble(TbMaxUserSettingsTemp.Text) <= -200))
                 {
                     Monitor.Enter(this);
+                    try
+                    {
+                        System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbMaxUserSettingsTemp.Text) * 100));
 
-                    System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbMaxUserSettingsTemp.Text) * 100));
+                        SetValue(pwM, 35);
 
-                    SetValue(pwM, 35);
-
-                    valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
-
-                    Monitor.Exit(this);
+                        valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -233,16 +249,20 @@ namespace Caldelio
                     if ((System.Convert.ToDouble(TbTempSensCorr.Text) <= +199.99) ^ (System.Convert.ToDouble(TbTempSensCorr.Text) <= -200))
                     {
                         Monitor.Enter(this);
+                        try
+                        {
+                            // Corrections are sent in hundredths, so -1.5 becomes -150.
+                            System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbTempSensCorr.Text) * 100));
 
-                        // Corrections are sent in hundredths, so -1.5 becomes -150.
-                        System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbTempSensCorr.Text) * 100));
+                            // Register 36 holds the room sensor correction.
+                            SetValue(pwM, 36);
 
-                        // Register 36 holds the room sensor correction.
-                        SetValue(pwM, 36);
-
-                        valuetempsensorcorr = TbTempSensCorr.Text;
-
-                        Monitor.Exit(this);
+                            valuetempsensorcorr = TbTempSensCorr.Text;
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -279,14 +299,18 @@ namespace Caldelio
                 if ((System.Convert.ToDouble(TbTempSensCorr.Text) <= +199.99) ^ (System.Convert.ToDouble(TbTempSensCorr.Text) <= -200))
                 {
                     Monitor.Enter(this);
+                    try
+                    {
+                        System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbTempSensCorr.Text) * 100));
 
-                    System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbTempSensCorr.Text) * 100));
+                        SetValue(pwM, 36);
 
-                    SetValue(pwM, 36);
-
-                    valuetempsensorcorr = TbTempSensCorr.Text;
-
-                    Monitor.Exit(this);
+                        valuetempsensorcorr = TbTempSensCorr.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -331,16 +355,20 @@ namespace Caldelio
                     if ((System.Convert.ToDouble(TbOutTempSensCorr.Text) <= +199.99) ^ (System.Convert.ToDouble(TbOutTempSensCorr.Text) <= -200))
                     {
                         Monitor.Enter(this);
+                        try
+                        {
+                            // Corrections are sent in hundredths, so 0.75 becomes 75.
+                            System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbOutTempSensCorr.Text) * 100));
 
-                        // Corrections are sent in hundredths, so 0.75 becomes 75.
-                        System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbOutTempSensCorr.Text) * 100));
+                            // Register 37 holds the outside sensor correction.
+                            SetValue(pwM, 37);
 
-                        // Register 37 holds the outside sensor correction.
-                        SetValue(pwM, 37);
-
-                        valueouttempsensorcorr = TbOutTempSensCorr.Text;
-
-                        Monitor.Exit(this);
+                            valueouttempsensorcorr = TbOutTempSensCorr.Text;
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -377,14 +405,18 @@ namespace Caldelio
                 if ((System.Convert.ToDouble(TbOutTempSensCorr.Text) <= +199.99) ^ (System.Convert.ToDouble(TbOutTempSensCorr.Text) <= -200))
                 {
                     Monitor.Enter(this);
+                    try
+                    {
+                        System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbOutTempSensCorr.Text) * 100));
 
-                    System.Int64 pwM = System.Convert.ToInt64((System.Convert.ToDouble(TbOutTempSensCorr.Text) * 100));
+                        SetValue(pwM, 37);
 
-                    SetValue(pwM, 37);
-
-                    valueouttempsensorcorr = TbOutTempSensCorr.Text;
-
-                    Monitor.Exit(this);
+                        valueouttempsensorcorr = TbOutTempSensCorr.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -432,18 +464,22 @@ namespace Caldelio
                     if ((System.Convert.ToDouble(TbTempStep.Text) <= +2.55) & (System.Convert.ToDouble(TbTempStep.Text) >= 0))
                     {
                         Monitor.Enter(this);
+                        try
+                        {
+                            // For example, 0.5 becomes 50 and 2.55 becomes 255. Convert.ToUInt16
+                            // rounds to the nearest whole number.
+                            System.UInt16 pwM = System.Convert.ToUInt16((System.Convert.ToDouble(TbTempStep.Text) * 100));
 
-                        // For example, 0.5 becomes 50 and 2.55 becomes 255. Convert.ToUInt16
-                        // rounds to the nearest whole number.
-                        System.UInt16 pwM = System.Convert.ToUInt16((System.Convert.ToDouble(TbTempStep.Text) * 100));
+                            // Mask 255 changes only the low byte of register 38 and leaves the high
+                            // byte as it is.
+                            SetMaskValue(255, pwM, 38);
 
-                        // Mask 255 changes only the low byte of register 38 and leaves the high
-                        // byte as it is.
-                        SetMaskValue(255, pwM, 38);
-
-                        valuesteptemp = TbTempStep.Text;
-
-                        Monitor.Exit(this);
+                            valuesteptemp = TbTempStep.Text;
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -480,14 +516,18 @@ namespace Caldelio
                 if ((System.Convert.ToDouble(TbTempStep.Text) <= +2.55) & (System.Convert.ToDouble(TbTempStep.Text) >= 0))
                 {
                     Monitor.Enter(this);
+                    try
+                    {
+                        System.UInt16 pwM = System.Convert.ToUInt16((System.Convert.ToDouble(TbTempStep.Text) * 100));
 
-                    System.UInt16 pwM = System.Convert.ToUInt16((System.Convert.ToDouble(TbTempStep.Text) * 100));
+                        SetMaskValue(255, pwM, 38);
 
-                    SetMaskValue(255, pwM, 38);
-
-                    valuesteptemp = TbTempStep.Text;
-
-                    Monitor.Exit(this);
+                        valuesteptemp = TbTempStep.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -560,16 +600,20 @@ namespace Caldelio
                     textBox38.Text = "100";
 
                     Monitor.Enter(this);
+                    try
+                    {
+                        System.UInt16 pwM = System.Convert.ToUInt16((System.Convert.ToDouble(textBox38.Text)));
 
-                    System.UInt16 pwM = System.Convert.ToUInt16((System.Convert.ToDouble(textBox38.Text)));
+                        // The heating output uses the low byte of register 10, and the cooling output
+                        // uses the high byte.
+                        SetMaskValue(255, pwM, 10);
 
-                    // The heating output uses the low byte of register 10, and the cooling output
-                    // uses the high byte.
-                    SetMaskValue(255, pwM, 10);
-
-                    valuemanualheatout = textBox38.Text;
-
-                    Monitor.Exit(this);
+                        valuemanualheatout = textBox38.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -593,17 +637,21 @@ namespace Caldelio
                     TbManualovercool.Text = "100";
 
                     Monitor.Enter(this);
+                    try
+                    {
+                        // The value is moved into the high byte, so 100 becomes 25600 (100 × 256).
+                        System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbManualovercool.Text)) << 8);
 
-                    // The value is moved into the high byte, so 100 becomes 25600 (100 × 256).
-                    System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbManualovercool.Text)) << 8);
+                        // Mask 65280 (0xFF00) changes only the high byte and leaves the heating value
+                        // in the low byte untouched.
+                        SetMaskValue(65280, pwM, 10);
 
-                    // Mask 65280 (0xFF00) changes only the high byte and leaves the heating value
-                    // in the low byte untouched.
-                    SetMaskValue(65280, pwM, 10);
-
-                    valuemanualcoolout = TbManualovercool.Text;
-
-                    Monitor.Exit(this);
+                        valuemanualcoolout = TbManualovercool.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -657,18 +705,22 @@ namespace Caldelio
                     if ((System.Convert.ToDouble(textBox38.Text) <= +100) ^ (System.Convert.ToDouble(textBox38.Text) <= -0.1))
                     {
                         Monitor.Enter(this);
+                        try
+                        {
+                            // No scaling is applied: the percentage is sent as a whole number, so 42.6
+                            // becomes 43.
+                            System.UInt16 pwM = System.Convert.ToUInt16((System.Convert.ToDouble(textBox38.Text)));
 
-                        // No scaling is applied: the percentage is sent as a whole number, so 42.6
-                        // becomes 43.
-                        System.UInt16 pwM = System.Convert.ToUInt16((System.Convert.ToDouble(textBox38.Text)));
+                            // Only the low byte of register 10 is written, which keeps the cooling
+                            // value in the high byte.
+                            SetMaskValue(255, pwM, 10);
 
-                        // Only the low byte of register 10 is written, which keeps the cooling
-                        // value in the high byte.
-                        SetMaskValue(255, pwM, 10);
-
-                        valuemanualheatout = textBox38.Text;
-
-                        Monitor.Exit(this);
+                            valuemanualheatout = textBox38.Text;
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -706,14 +758,18 @@ namespace Caldelio
                 if ((System.Convert.ToDouble(textBox38.Text) <= +100) ^ (System.Convert.ToDouble(textBox38.Text) <= -0.1))
                 {
                     Monitor.Enter(this);
+                    try
+                    {
+                        System.UInt16 pwM = System.Convert.ToUInt16((System.Convert.ToDouble(textBox38.Text)));
 
-                    System.UInt16 pwM = System.Convert.ToUInt16((System.Convert.ToDouble(textBox38.Text)));
+                        SetMaskValue(255, pwM, 10);
 
-                    SetMaskValue(255, pwM, 10);
-
-                    valuemanualheatout = textBox38.Text;
-
-                    Monitor.Exit(this);
+                        valuemanualheatout = textBox38.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -759,16 +815,20 @@ namespace Caldelio
                     if ((System.Convert.ToDouble(TbManualovercool.Text) <= +100) ^ (System.Convert.ToDouble(TbManualovercool.Text) <= -0.1))
                     {
                         Monitor.Enter(this);
+                        try
+                        {
+                            // The percentage is moved into the high byte, so 50 becomes 12800.
+                            System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbManualovercool.Text)) << 8);
 
-                        // The percentage is moved into the high byte, so 50 becomes 12800.
-                        System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbManualovercool.Text)) << 8);
+                            // Mask 0xFF00 leaves the heating value in the low byte untouched.
+                            SetMaskValue(65280, pwM, 10);
 
-                        // Mask 0xFF00 leaves the heating value in the low byte untouched.
-                        SetMaskValue(65280, pwM, 10);
-
-                        valuemanualcoolout = TbManualovercool.Text;
-
-                        Monitor.Exit(this);
+                            valuemanualcoolout = TbManualovercool.Text;
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -806,14 +866,18 @@ namespace Caldelio
                 if ((System.Convert.ToDouble(TbManualovercool.Text) <= +100) ^ (System.Convert.ToDouble(TbManualovercool.Text) <= -0.1))
                 {
                     Monitor.Enter(this);
+                    try
+                    {
+                        System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbManualovercool.Text)) << 8);
 
-                    System.UInt16 pwM = System.Convert.ToUInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbManualovercool.Text)) << 8);
+                        SetMaskValue(65280, pwM, 10);
 
-                    SetMaskValue(65280, pwM, 10);
-
-                    valuemanualcoolout = TbManualovercool.Text;
-
-                    Monitor.Exit(this);
+                        valuemanualcoolout = TbManualovercool.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {

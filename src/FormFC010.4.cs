@@ -205,12 +205,18 @@ namespace Caldelio
 					if((Convert.ToDouble(NumberOfSlave.Text) <= 255) && (Convert.ToDouble(NumberOfSlave.Text) >= 0))
 					{
 						Monitor.Enter(this);					
-						ushort b;
-						// Number Modbus slave
-						b = (ushort)(Convert.ToInt64(NumberOfSlave.Text)<<8);
-						SetMaskValue(0xFF00, b, 28);
-						valuelongpushtime = NumberOfSlave.Text;						
-						Monitor.Exit(this);				
+						try
+						{
+							ushort b;
+							// Number Modbus slave
+							b = (ushort)(Convert.ToInt64(NumberOfSlave.Text)<<8);
+							SetMaskValue(0xFF00, b, 28);
+							valuelongpushtime = NumberOfSlave.Text;						
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -249,12 +255,18 @@ namespace Caldelio
 				if((Convert.ToDouble(NumberOfSlave.Text) <= 255) && (Convert.ToDouble(NumberOfSlave.Text) >= 0))
 				{
 					Monitor.Enter(this);					
-					ushort b;
-					// Number Modbus slave
-					b = (ushort)(Convert.ToInt64(NumberOfSlave.Text)<<8);
-					SetMaskValue(0xFF00, b, 28);
-					valuelongpushtime = NumberOfSlave.Text;						
-					Monitor.Exit(this);				
+					try
+					{
+						ushort b;
+						// Number Modbus slave
+						b = (ushort)(Convert.ToInt64(NumberOfSlave.Text)<<8);
+						SetMaskValue(0xFF00, b, 28);
+						valuelongpushtime = NumberOfSlave.Text;						
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{

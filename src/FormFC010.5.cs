@@ -141,15 +141,21 @@ namespace Caldelio
 		private void SetRelayValue(long mask)
 		{
 			Monitor.Enter(this);
-			CreateAndRegisterVariables(relay);
-			mDriver.UpdateItem(mStatusItem);
-			RuntimeValueAttributes attributes;
-			long wrValue1 = mStatus.GetInt64(ValueSelection.OriginalValue, out attributes, ValueTransformation.FromIntegerScaling);
-			if ((wrValue1 & mask) > 0) wrValue1 &= ~mask; else wrValue1 |= mask;
+			try
+			{
+				CreateAndRegisterVariables(relay);
+				mDriver.UpdateItem(mStatusItem);
+				RuntimeValueAttributes attributes;
+				long wrValue1 = mStatus.GetInt64(ValueSelection.OriginalValue, out attributes, ValueTransformation.FromIntegerScaling);
+				if ((wrValue1 & mask) > 0) wrValue1 &= ~mask; else wrValue1 |= mask;
 
-			mStatus.SetInt64Value(ValueSelection.RequestedValue, wrValue1, attributes, ValueTransformation.FromIntegerScaling);
-			mDriver.WriteItem(mStatusItem);
-			Monitor.Exit(this);
+				mStatus.SetInt64Value(ValueSelection.RequestedValue, wrValue1, attributes, ValueTransformation.FromIntegerScaling);
+				mDriver.WriteItem(mStatusItem);
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
 		}
 
 		// Read-modify-write of one register: the masked bits are cleared, then setvalue is ORed in.
@@ -169,16 +175,22 @@ namespace Caldelio
 		private void SetValue(long hodnota, int adresa)
 		{
 			Monitor.Enter(this);
-			CreateAndRegisterVariables(adresa);
-			// Read first only for the attributes that go with the write.
-			mDriver.UpdateItem(mStatusItem);
-			RuntimeValueAttributes attributes;
-			long wrValue1 = mStatus.GetInt64(ValueSelection.OriginalValue, out attributes, ValueTransformation.FromIntegerScaling);
-			wrValue1 = hodnota;
+			try
+			{
+				CreateAndRegisterVariables(adresa);
+				// Read first only for the attributes that go with the write.
+				mDriver.UpdateItem(mStatusItem);
+				RuntimeValueAttributes attributes;
+				long wrValue1 = mStatus.GetInt64(ValueSelection.OriginalValue, out attributes, ValueTransformation.FromIntegerScaling);
+				wrValue1 = hodnota;
 
-			mStatus.SetInt64Value(ValueSelection.RequestedValue, wrValue1, attributes, ValueTransformation.FromIntegerScaling);
-			mDriver.WriteItem(mStatusItem);
-			Monitor.Exit(this);
+				mStatus.SetInt64Value(ValueSelection.RequestedValue, wrValue1, attributes, ValueTransformation.FromIntegerScaling);
+				mDriver.WriteItem(mStatusItem);
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
 		}
 	}
 }
