@@ -246,18 +246,24 @@ namespace Caldelio
             // Holding the form's lock across the read and write keeps other code that locks the
             // form from interleaving with this update.
             System.Threading.Monitor.Enter(this);
-            CreateAndRegisterVariables();
-            mDriver.UpdateItem(mStatusItem);
-            RuntimeValueAttributes attribs;
-            // The read is kept for attribs, which the write passes back; the value read is
-            // replaced.
-            long mask = mStatus.GetInt64(ValueSelection.Original, out attribs);
-            // The baud code goes in the high byte and the address in the low byte. For example,
-            // 9600 baud (13) with address 5 gives 13 * 256 + 5 = 3333.
-            mask = ((br << 8) + Convert.ToInt16(CbNewadress.Text));
-            mStatus.SetInt64Value(ValueSelection.Requested, mask, attribs);
-            mDriver.WriteItem(mStatusItem);
-            System.Threading.Monitor.Exit(this);
+            try
+            {
+                CreateAndRegisterVariables();
+                mDriver.UpdateItem(mStatusItem);
+                RuntimeValueAttributes attribs;
+                // The read is kept for attribs, which the write passes back; the value read is
+                // replaced.
+                long mask = mStatus.GetInt64(ValueSelection.Original, out attribs);
+                // The baud code goes in the high byte and the address in the low byte. For example,
+                // 9600 baud (13) with address 5 gives 13 * 256 + 5 = 3333.
+                mask = ((br << 8) + Convert.ToInt16(CbNewadress.Text));
+                mStatus.SetInt64Value(ValueSelection.Requested, mask, attribs);
+                mDriver.WriteItem(mStatusItem);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             // The new settings take effect only after the controller reboots.
             string message = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
             string caption = "Writing to EEPROM finished";
@@ -481,14 +487,20 @@ namespace Caldelio
             SetMaskValue(0x01, 1, 2);
             y = 3;
             System.Threading.Monitor.Enter(this);
-            CreateAndRegisterVariables();
-            mDriver.UpdateItem(mStatusItem);
-            RuntimeValueAttributes attribs;
-            long mask = mStatus.GetInt64(ValueSelection.Original, out attribs);
-            mask = ((br << 8) + Convert.ToInt16(CbNewadress.Text));
-            mStatus.SetInt64Value(ValueSelection.Requested, mask, attribs);
-            mDriver.WriteItem(mStatusItem);
-            System.Threading.Monitor.Exit(this);
+            try
+            {
+                CreateAndRegisterVariables();
+                mDriver.UpdateItem(mStatusItem);
+                RuntimeValueAttributes attribs;
+                long mask = mStatus.GetInt64(ValueSelection.Original, out attribs);
+                mask = ((br << 8) + Convert.ToInt16(CbNewadress.Text));
+                mStatus.SetInt64Value(ValueSelection.Requested, mask, attribs);
+                mDriver.WriteItem(mStatusItem);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             string message = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
             string caption = "Writing to EEPROM finished";
             MessageBoxButtons buttons = MessageBoxButtons.OK;

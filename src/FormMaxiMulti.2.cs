@@ -87,29 +87,33 @@ namespace Caldelio
             // y, mStatus and mStatusItem are shared fields. The lock keeps other callers that also
             // lock this from replacing them between the read and the write.
             System.Threading.Monitor.Enter(this);
+            try
+            {
+                // The register address is passed through the field y, which CreateAndRegisterVariables
+                // reads.
+                y = adress;
 
-            // The register address is passed through the field y, which CreateAndRegisterVariables
-            // reads.
-            y = adress;
+                // Each call builds and registers a new single-register variable at address y. The
+                // update and write below act on that new item.
+                CreateAndRegisterVariables();
 
-            // Each call builds and registers a new single-register variable at address y. The
-            // update and write below act on that new item.
-            CreateAndRegisterVariables();
+                this.mDriver.UpdateItem(mStatusItem);
 
-            this.mDriver.UpdateItem(mStatusItem);
-
-            RuntimeValueAttributes returnedAttributes;
-            Int64 value;
-            value = this.mStatus.GetInt64(ValueSelection.OwnValue, out returnedAttributes, ValueTransformation.LowEndian);
-            // This is a read-modify-write: the bits in mask are cleared, then setvalue is ORed in,
-            // and all other bits keep their current value. For example, 0x00F3 with mask 0x00F0
-            // and setvalue 0x0050 gives 0x0053. Bits of setvalue outside mask are set as well.
-            value = value & ~mask;
-            value = value | setvalue;
-            this.mStatus.SetInt64Value(ValueSelection.RequestedValue, value, returnedAttributes, ValueTransformation.LowEndian);
-            this.mDriver.WriteItem(mStatusItem);
-
-            System.Threading.Monitor.Exit(this);
+                RuntimeValueAttributes returnedAttributes;
+                Int64 value;
+                value = this.mStatus.GetInt64(ValueSelection.OwnValue, out returnedAttributes, ValueTransformation.LowEndian);
+                // This is a read-modify-write: the bits in mask are cleared, then setvalue is ORed in,
+                // and all other bits keep their current value. For example, 0x00F3 with mask 0x00F0
+                // and setvalue 0x0050 gives 0x0053. Bits of setvalue outside mask are set as well.
+                value = value & ~mask;
+                value = value | setvalue;
+                this.mStatus.SetInt64Value(ValueSelection.RequestedValue, value, returnedAttributes, ValueTransformation.LowEndian);
+                this.mDriver.WriteItem(mStatusItem);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
 
 
 

@@ -459,29 +459,35 @@ namespace Caldelio
             // The whole read, flip and write runs under the lock on this form. SetAO takes the
             // same lock around its write.
             Monitor.Enter(this);
-            // The word number is assigned before the variables are created and read below.
-            RegisterMultiChannel = adress;
-            CreateAndRegisterVariables();
-            // The current value is read fresh each time. Flipping a stale copy would write old
-            // states back to the other 15 relays that share the word.
-            mDriver.UpdateItem(mStatusItem);
-            RuntimeValueAttributes attributes;
-            long Status = mStatus.GetInt64(ValueSelection.PROPERTY_READVALUE, out attributes, ValueTransformation.RAW_VALUE);
-            // If any bit in mask is set, all bits in mask are cleared; if none is set, all are
-            // set. Every caller passes a single bit, so this acts as a plain toggle of one relay.
-            if ((Status & mask) > 0)
+            try
             {
-                Status &= ~mask;
+                // The word number is assigned before the variables are created and read below.
+                RegisterMultiChannel = adress;
+                CreateAndRegisterVariables();
+                // The current value is read fresh each time. Flipping a stale copy would write old
+                // states back to the other 15 relays that share the word.
+                mDriver.UpdateItem(mStatusItem);
+                RuntimeValueAttributes attributes;
+                long Status = mStatus.GetInt64(ValueSelection.PROPERTY_READVALUE, out attributes, ValueTransformation.RAW_VALUE);
+                // If any bit in mask is set, all bits in mask are cleared; if none is set, all are
+                // set. Every caller passes a single bit, so this acts as a plain toggle of one relay.
+                if ((Status & mask) > 0)
+                {
+                    Status &= ~mask;
+                }
+                else
+                {
+                    Status |= mask;
+                }
+                // The whole word is written back. Only the bits in mask differ from what was just
+                // read.
+                mStatus.SetInt64Value(ValueSelection.PROPERTY_WRITEVALUE, Status, attributes, ValueTransformation.RAW_VALUE);
+                mDriver.WriteItem(mStatusItem);
             }
-            else
+            finally
             {
-                Status |= mask;
+                Monitor.Exit(this);
             }
-            // The whole word is written back. Only the bits in mask differ from what was just
-            // read.
-            mStatus.SetInt64Value(ValueSelection.PROPERTY_WRITEVALUE, Status, attributes, ValueTransformation.RAW_VALUE);
-            mDriver.WriteItem(mStatusItem);
-            Monitor.Exit(this);
         }
         /// <summary>
         /// DO1–DO16 use word 23. The mask doubles per output, from 1 for DO1 to 32768 for DO16.
