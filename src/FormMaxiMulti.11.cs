@@ -40,6 +40,8 @@ namespace Caldelio
             // The calibrator stays under REM from here until LOC at the end, and every OUT command
             // is sent in between.
             serialPort1.Open();
+            try
+            {
             Thread.Sleep(500);
             serialPort1.Write("REM\n");
 
@@ -334,6 +336,16 @@ namespace Caldelio
 
             serialPort1.Write("LOC\n");
             serialPort1.Close();
+            }
+            finally
+            {
+                if (serialPort1.IsOpen)
+                {
+                    try { serialPort1.Write("LOC\n"); }
+                    catch (Exception) { }
+                    serialPort1.Close();
+                }
+            }
             // These four writes run whether or not any sweep was selected. Registers 6 to 9
             // therefore end at these fixed values, not at what they held before the run.
             SetMaskValue(65535, 0x5555, 6);
