@@ -371,18 +371,24 @@ namespace Galsavel
 					// y and z are shared fields that rozsah() reads. They are set and used under
 					// the same lock so that another writer can't change them in between.
 					Monitor.Enter(this);
-					// y picks the output: 10-14 stand for AO1-AO5 in the handlers below.
-					y = 10;
-					// Turns volts into a 0-4095 count. Dividing by 2.442002442002442e-08
-					// multiplies by 40950000, and the integer division by 100000 leaves V*409.5
-					// rounded down. For example, 10 V gives 409500000/100000 = 4095 and 5 V gives
-					// 204750000/100000 = 2047.
-					z = Convert.ToInt64((Convert.ToDouble(CbAO1.Text) / 2.442002442002442e-08))/100000; 
-					rozsah();
-					// AO1 keeps the last accepted text, and the error paths put it back into the
-					// box.
-					AO1 = CbAO1.Text;
-					Monitor.Exit(this);
+					try
+					{
+						// y picks the output: 10-14 stand for AO1-AO5 in the handlers below.
+						y = 10;
+						// Turns volts into a 0-4095 count. Dividing by 2.442002442002442e-08
+						// multiplies by 40950000, and the integer division by 100000 leaves V*409.5
+						// rounded down. For example, 10 V gives 409500000/100000 = 4095 and 5 V gives
+						// 204750000/100000 = 2047.
+						z = Convert.ToInt64((Convert.ToDouble(CbAO1.Text) / 2.442002442002442e-08))/100000; 
+						rozsah();
+						// AO1 keeps the last accepted text, and the error paths put it back into the
+						// box.
+						AO1 = CbAO1.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -412,11 +418,17 @@ namespace Galsavel
 				if (Convert.ToDouble(CbAO2.Text) <= 10)
 				{
 					Monitor.Enter(this);
-					y = 11;
-					z = Convert.ToInt64((Convert.ToDouble(CbAO2.Text) / 2.442002442002442e-08))/100000; 
-					rozsah();
-					AO2 = CbAO2.Text;
-					Monitor.Exit(this);
+					try
+					{
+						y = 11;
+						z = Convert.ToInt64((Convert.ToDouble(CbAO2.Text) / 2.442002442002442e-08))/100000; 
+						rozsah();
+						AO2 = CbAO2.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -447,11 +459,17 @@ namespace Galsavel
 				if (Convert.ToDouble(CbAO3.Text) <= 10)
 				{
 					Monitor.Enter(this);
-					y = 12;
-					z = Convert.ToInt64((Convert.ToDouble(CbAO3.Text) / 2.442002442002442e-08))/100000; 
-					rozsah();
-					AO3 = CbAO3.Text;
-					Monitor.Exit(this);
+					try
+					{
+						y = 12;
+						z = Convert.ToInt64((Convert.ToDouble(CbAO3.Text) / 2.442002442002442e-08))/100000; 
+						rozsah();
+						AO3 = CbAO3.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -480,11 +498,17 @@ namespace Galsavel
 				if (Convert.ToDouble(CbAO4.Text) <= 10)
 				{
 					Monitor.Enter(this);
-					y = 13;
-					z = Convert.ToInt64((Convert.ToDouble(CbAO4.Text) / 2.442002442002442e-08))/100000; 
-					rozsah();
-					AO4 = CbAO4.Text;
-					Monitor.Exit(this);
+					try
+					{
+						y = 13;
+						z = Convert.ToInt64((Convert.ToDouble(CbAO4.Text) / 2.442002442002442e-08))/100000; 
+						rozsah();
+						AO4 = CbAO4.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -514,11 +538,17 @@ namespace Galsavel
 				if (Convert.ToDouble(CbAO5.Text) <= 10)
 				{
 					Monitor.Enter(this);
-					y = 14;
-					z = Convert.ToInt64((Convert.ToDouble(CbAO5.Text) / 2.442002442002442e-08))/100000; 
-					rozsah();
-					AO5 = CbAO5.Text;
-					Monitor.Exit(this);
+					try
+					{
+						y = 14;
+						z = Convert.ToInt64((Convert.ToDouble(CbAO5.Text) / 2.442002442002442e-08))/100000; 
+						rozsah();
+						AO5 = CbAO5.Text;
+					}
+					finally
+					{
+						Monitor.Exit(this);
+					}
 				}
 				else
 				{
@@ -627,11 +657,17 @@ namespace Galsavel
 					if (Convert.ToDouble(CbAO1.Text) <= 10)
 					{
 						Monitor.Enter(this);
-						y = 10;
-						z = Convert.ToInt64((Convert.ToDouble(CbAO1.Text) / 2.442002442002442e-08)) / 100000;
-						rozsah();
-						AO1 = CbAO1.Text;
-						Monitor.Exit(this);
+						try
+						{
+							y = 10;
+							z = Convert.ToInt64((Convert.ToDouble(CbAO1.Text) / 2.442002442002442e-08)) / 100000;
+							rozsah();
+							AO1 = CbAO1.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -664,11 +700,17 @@ namespace Galsavel
 					if (Convert.ToDouble(CbAO2.Text) <= 10)
 					{
 						Monitor.Enter(this);
-						y = 11;
-						z = Convert.ToInt64((Convert.ToDouble(CbAO2.Text) / 2.442002442002442e-08)) / 100000;
-						rozsah();
-						AO2 = CbAO2.Text;
-						Monitor.Exit(this);
+						try
+						{
+							y = 11;
+							z = Convert.ToInt64((Convert.ToDouble(CbAO2.Text) / 2.442002442002442e-08)) / 100000;
+							rozsah();
+							AO2 = CbAO2.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -701,11 +743,17 @@ namespace Galsavel
 					if (Convert.ToDouble(CbAO3.Text) <= 10)
 					{
 						Monitor.Enter(this);
-						y = 12;
-						z = Convert.ToInt64((Convert.ToDouble(CbAO3.Text) / 2.442002442002442e-08)) / 100000;
-						rozsah();
-						AO3 = CbAO3.Text;
-						Monitor.Exit(this);
+						try
+						{
+							y = 12;
+							z = Convert.ToInt64((Convert.ToDouble(CbAO3.Text) / 2.442002442002442e-08)) / 100000;
+							rozsah();
+							AO3 = CbAO3.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -738,11 +786,17 @@ namespace Galsavel
 					if (Convert.ToDouble(CbAO4.Text) <= 10)
 					{
 						Monitor.Enter(this);
-						y = 13;
-						z = Convert.ToInt64((Convert.ToDouble(CbAO4.Text) / 2.442002442002442e-08)) / 100000;
-						rozsah();
-						AO4 = CbAO4.Text;
-						Monitor.Exit(this);
+						try
+						{
+							y = 13;
+							z = Convert.ToInt64((Convert.ToDouble(CbAO4.Text) / 2.442002442002442e-08)) / 100000;
+							rozsah();
+							AO4 = CbAO4.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{
@@ -775,11 +829,17 @@ namespace Galsavel
 					if (Convert.ToDouble(CbAO5.Text) <= 10)
 					{
 						Monitor.Enter(this);
-						y = 14;
-						z = Convert.ToInt64((Convert.ToDouble(CbAO5.Text) / 2.442002442002442e-08)) / 100000;
-						rozsah();
-						AO5 = CbAO5.Text;
-						Monitor.Exit(this);
+						try
+						{
+							y = 14;
+							z = Convert.ToInt64((Convert.ToDouble(CbAO5.Text) / 2.442002442002442e-08)) / 100000;
+							rozsah();
+							AO5 = CbAO5.Text;
+						}
+						finally
+						{
+							Monitor.Exit(this);
+						}
 					}
 					else
 					{

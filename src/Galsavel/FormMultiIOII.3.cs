@@ -448,17 +448,23 @@ namespace Galsavel
                     // y and z are shared fields that rozsah reads. Holding the lock keeps another
                     // writer from changing them between the assignment and the call.
                     Monitor.Enter(this);
-                    this.y = 10;
-                    // The divisor equals 1/40,950,000, so after dividing by 100000 this works out
-                    // to volts × 409.5, truncated. For example, 10 gives 4095, 5 gives 2047 and
-                    // 2.5 gives 1023. The result goes to y = 10 + output index (AO1 = 10 … AO6 =
-                    // 15).
-                    z = (Convert.ToInt64((Convert.ToDouble(CbAO1.Text) / 0.0000000244200244200244)) / 100000);
-                    rozsah();
-                    // The accepted text is kept so that a later invalid entry can be reverted to
-                    // it.
-                    AO1 = CbAO1.Text;
-                    Monitor.Exit(this);
+                    try
+                    {
+                        this.y = 10;
+                        // The divisor equals 1/40,950,000, so after dividing by 100000 this works out
+                        // to volts × 409.5, truncated. For example, 10 gives 4095, 5 gives 2047 and
+                        // 2.5 gives 1023. The result goes to y = 10 + output index (AO1 = 10 … AO6 =
+                        // 15).
+                        z = (Convert.ToInt64((Convert.ToDouble(CbAO1.Text) / 0.0000000244200244200244)) / 100000);
+                        rozsah();
+                        // The accepted text is kept so that a later invalid entry can be reverted to
+                        // it.
+                        AO1 = CbAO1.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -498,11 +504,17 @@ namespace Galsavel
                 if (Convert.ToDouble(CbAO2.Text) <= 10)
                 {
                     Monitor.Enter(this);
-                    this.y = 11;
-                    z = (Convert.ToInt64((Convert.ToDouble(CbAO2.Text) / 0.0000000244200244200244)) / 100000);
-                    rozsah();
-                    AO2 = CbAO2.Text;
-                    Monitor.Exit(this);
+                    try
+                    {
+                        this.y = 11;
+                        z = (Convert.ToInt64((Convert.ToDouble(CbAO2.Text) / 0.0000000244200244200244)) / 100000);
+                        rozsah();
+                        AO2 = CbAO2.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -540,11 +552,17 @@ namespace Galsavel
                 if (Convert.ToDouble(CbAO3.Text) <= 10)
                 {
                     Monitor.Enter(this);
-                    this.y = 12;
-                    z = (Convert.ToInt64((Convert.ToDouble(CbAO3.Text) / 0.0000000244200244200244)) / 100000);
-                    rozsah();
-                    AO3 = CbAO3.Text;
-                    Monitor.Exit(this);
+                    try
+                    {
+                        this.y = 12;
+                        z = (Convert.ToInt64((Convert.ToDouble(CbAO3.Text) / 0.0000000244200244200244)) / 100000);
+                        rozsah();
+                        AO3 = CbAO3.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -582,11 +600,17 @@ namespace Galsavel
                 if (Convert.ToDouble(CbAO4.Text) <= 10)
                 {
                     Monitor.Enter(this);
-                    this.y = 13;
-                    z = (Convert.ToInt64((Convert.ToDouble(CbAO4.Text) / 0.0000000244200244200244)) / 100000);
-                    rozsah();
-                    AO4 = CbAO4.Text;
-                    Monitor.Exit(this);
+                    try
+                    {
+                        this.y = 13;
+                        z = (Convert.ToInt64((Convert.ToDouble(CbAO4.Text) / 0.0000000244200244200244)) / 100000);
+                        rozsah();
+                        AO4 = CbAO4.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -624,11 +648,17 @@ namespace Galsavel
                 if (Convert.ToDouble(CbAO5.Text) <= 10)
                 {
                     Monitor.Enter(this);
-                    this.y = 14;
-                    z = (Convert.ToInt64((Convert.ToDouble(CbAO5.Text) / 0.0000000244200244200244)) / 100000);
-                    rozsah();
-                    AO5 = CbAO5.Text;
-                    Monitor.Exit(this);
+                    try
+                    {
+                        this.y = 14;
+                        z = (Convert.ToInt64((Convert.ToDouble(CbAO5.Text) / 0.0000000244200244200244)) / 100000);
+                        rozsah();
+                        AO5 = CbAO5.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -681,28 +711,31 @@ namespace Galsavel
             y = 3;
 
             Monitor.Enter(this);
+            try
+            {
+                CreateAndRegisterVariables();
 
-            CreateAndRegisterVariables();
+                mDriver.UpdateItem(mStatusItem);
 
-            mDriver.UpdateItem(mStatusItem);
+                ESG.RcWare.SCADA.Runtime.Shared.Data.RuntimeValueAttributes attributes;
+                // The read is done to obtain attributes for SetInt64Value. The value read is
+                // discarded.
+                long value = mStatus.GetInt64(ESG.RcWare.SCADA.Runtime.Shared.Data.ValueSelection.Value, out attributes, ESG.RcWare.SCADA.Runtime.Shared.Data.ValueTransformation.UsePassThroughCalculations);
 
-            ESG.RcWare.SCADA.Runtime.Shared.Data.RuntimeValueAttributes attributes;
-            // The read is done to obtain attributes for SetInt64Value. The value read is
-            // discarded.
-            long value = mStatus.GetInt64(ESG.RcWare.SCADA.Runtime.Shared.Data.ValueSelection.Value, out attributes, ESG.RcWare.SCADA.Runtime.Shared.Data.ValueTransformation.UsePassThroughCalculations);
+                // The baud code goes in the high byte and the new address in the low byte. For
+                // example, br = 3 and address 17 give 0x0311 = 785. CbNewAdress must parse as an
+                // integer, or this throws; the finally below releases the lock and restarts the timer.
+                value = (br << 8) + Convert.ToInt32(CbNewAdress.Text);
 
-            // The baud code goes in the high byte and the new address in the low byte. For
-            // example, br = 3 and address 17 give 0x0311 = 785. CbNewAdress must parse as an
-            // integer, or this throws while the lock is held.
-            value = (br << 8) + Convert.ToInt32(CbNewAdress.Text);
+                mStatus.SetInt64Value(ESG.RcWare.SCADA.Runtime.Shared.Data.ValueSelection.NewValue, value, attributes, ESG.RcWare.SCADA.Runtime.Shared.Data.ValueTransformation.UsePassThroughCalculations);
 
-            mStatus.SetInt64Value(ESG.RcWare.SCADA.Runtime.Shared.Data.ValueSelection.NewValue, value, attributes, ESG.RcWare.SCADA.Runtime.Shared.Data.ValueTransformation.UsePassThroughCalculations);
-
-            mDriver.WriteItem(mStatusItem);
-
-            Monitor.Exit(this);
-
-            ReadingTimer.Enabled = true;
+                mDriver.WriteItem(mStatusItem);
+            }
+            finally
+            {
+                Monitor.Exit(this);
+                ReadingTimer.Enabled = true;
+            }
             // The new address and baud rate take effect only after the controller reboots.
             string message = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
             string title = "Writing to EEPROM finished";
@@ -903,11 +936,17 @@ namespace Galsavel
                 if (Convert.ToDouble(CbAO6.Text) <= 10)
                 {
                     Monitor.Enter(this);
-                    this.y = 15;
-                    z = (Convert.ToInt64((Convert.ToDouble(CbAO6.Text) / 0.0000000244200244200244)) / 100000);
-                    rozsah();
-                    AO6 = CbAO6.Text;
-                    Monitor.Exit(this);
+                    try
+                    {
+                        this.y = 15;
+                        z = (Convert.ToInt64((Convert.ToDouble(CbAO6.Text) / 0.0000000244200244200244)) / 100000);
+                        rozsah();
+                        AO6 = CbAO6.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -951,13 +990,19 @@ namespace Galsavel
                     if (Convert.ToDouble(CbAO6.Text) <= 10)
                     {
                         Monitor.Enter(this);
-                        // y = 15 is the AO6 register, as in comboBox16_SelectedIndexChanged. The
-                        // scaling is volts × 409.5, so 7.5 gives 3071.
-                        this.y = 15;
-                        z = (Convert.ToInt64((Convert.ToDouble(CbAO6.Text) / 0.0000000244200244200244)) / 100000);
-                        rozsah();
-                        AO6 = CbAO6.Text;
-                        Monitor.Exit(this);
+                        try
+                        {
+                            // y = 15 is the AO6 register, as in comboBox16_SelectedIndexChanged. The
+                            // scaling is volts × 409.5, so 7.5 gives 3071.
+                            this.y = 15;
+                            z = (Convert.ToInt64((Convert.ToDouble(CbAO6.Text) / 0.0000000244200244200244)) / 100000);
+                            rozsah();
+                            AO6 = CbAO6.Text;
+                        }
+                        finally
+                        {
+                            Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -1000,11 +1045,17 @@ namespace Galsavel
                 if (Convert.ToDouble(CbAO6.Text) <= 10)
                 {
                     Monitor.Enter(this);
-                    this.y = 15;
-                    z = (Convert.ToInt64((Convert.ToDouble(CbAO6.Text) / 0.0000000244200244200244)) / 100000);
-                    rozsah();
-                    AO6 = CbAO6.Text;
-                    Monitor.Exit(this);
+                    try
+                    {
+                        this.y = 15;
+                        z = (Convert.ToInt64((Convert.ToDouble(CbAO6.Text) / 0.0000000244200244200244)) / 100000);
+                        rozsah();
+                        AO6 = CbAO6.Text;
+                    }
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                 }
                 else
                 {

@@ -119,8 +119,14 @@ namespace Galsavel
         private void SetMaskValue(long mask, ushort setvalue, int adress)
         {
             Monitor.Enter(this);
-            writeregister((readregister(adress) & ~mask) | setvalue);
-            Monitor.Exit(this);
+            try
+            {
+                writeregister((readregister(adress) & ~mask) | setvalue);
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
         }
 
         /// <summary>
@@ -129,8 +135,14 @@ namespace Galsavel
         private void SetRelayValue(long mask)
         {
             Monitor.Enter(this);
-            writeregister(readregister(9) ^ mask);
-            Monitor.Exit(this);
+            try
+            {
+                writeregister(readregister(9) ^ mask);
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
         }
 
         /// <summary>
