@@ -46,5 +46,27 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        [Fact]
+        public void BitsFourAndFiveWrittenBackToZeroClearTheValvePolarityShownOnTheRegulatorTab()
+        {
+            using (Sim sim = new Sim("5:768"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Sim.Register(25, 0x30);
+                FormFC010 window = Sim.Open(() => new FormFC010(channel));
+                TabControl tabs = Ui.Get<TabControl>(window, "tabControl1");
+                tabs.SelectedIndex = 2;
+                Assert.True(Ui.Get<RadioButton>(window, "RbValvePolNOproUC").Checked);
+                Ui.Get<RadioButton>(window, "radioButton5").Checked = true;   // "00"
+                Assert.Equal(0, Sim.Register(25));
+                tabs.SelectedIndex = 0;
+                tabs.SelectedIndex = 2;
+                Assert.False(Ui.Get<RadioButton>(window, "RbValvePolNOproUC").Checked);
+                Assert.True(Ui.Get<RadioButton>(window, "radioButton5").Checked);
+                window.Close();
+                channel.Close();
+            }
+        }
     }
 }
