@@ -136,5 +136,23 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        [Fact]
+        public void ALatchLevelOfAnInputAbove16ComesBackWhenTheWindowIsOpenedAgain()
+        {
+            using (Sim sim = new Sim("5:259"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                FormMaxiMulti f = Open(channel);
+                Ui.Get<ComboBox>(f, "CbLatchDI17").SelectedItem = "Log(1)";
+                Assert.Equal(0x0001, Sim.Register(11));
+                f.Close();
+                f = Open(channel);
+                Assert.Equal("Log(1)", Ui.Get<ComboBox>(f, "CbLatchDI17").Text);
+                Assert.Equal("Log(0)", Ui.Get<ComboBox>(f, "CbLatchDI18").Text);
+                f.Close();
+                channel.Close();
+            }
+        }
     }
 }
