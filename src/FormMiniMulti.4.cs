@@ -236,6 +236,8 @@ namespace Caldelio
         private void writeAllToEepromToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.ReadingTimer.Enabled = false;
+            try
+            {
             // Mask bit 1 is set before the address word is written.
             this.SetMaskValue(1L, 1, 2);
             // The upper byte holds the baud-rate code and the lower byte holds the bus address.
@@ -247,9 +249,13 @@ namespace Caldelio
             string caption = "Writing to EEPROM finished";
             MessageBoxButtons buttons = MessageBoxButtons.OK;
             DialogResult result2 = MessageBox.Show(text, caption, buttons);
+            }
+            finally
+            {
             // The new address and baud rate take effect only after the controller reboots, so
             // polling continues on the current settings.
             this.ReadingTimer.Enabled = true;
+            }
         }
 
         /// <summary>
