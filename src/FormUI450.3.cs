@@ -448,6 +448,7 @@ namespace Caldelio
                         i = 27;
                     }
                 }
+                fileReader.Close();
                 string message = "Writing finished! Restart this window!";
                 string caption = "Writing finished";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
