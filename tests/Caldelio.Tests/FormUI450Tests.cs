@@ -82,5 +82,79 @@ namespace Caldelio.Tests
             Assert.NotEqual(Color.LightGreen, Ui.Get<Button>(f, "BtRelay1").BackColor);
             f.Dispose();
         }
+
+        [Fact]
+        public void ASymbolThatTurnsOffOnTheModuleShowsGreyAgain()
+        {
+            using (Sim sim = new Sim("5:1536"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                FormUI450 f = Sim.Open(() => new FormUI450(ch));
+                TabControl tabs = Ui.Get<TabControl>(f, "tabControl1");
+                Sim.Register(26, 0x0001);
+                tabs.SelectedIndex = 1;
+                Assert.True(Ui.Get<PictureBox>(f, "picture_display_hodiny_black").Visible);
+                Sim.Register(26, 0);
+                tabs.SelectedIndex = 0;
+                tabs.SelectedIndex = 1;
+                Assert.False(Ui.Get<PictureBox>(f, "picture_display_hodiny_black").Visible);
+                f.Close();
+                ch.Close();
+            }
+        }
+
+        [Fact]
+        public void AfterACancelledExportTheWindowShowsNewValuesAgain()
+        {
+            using (Sim sim = new Sim("5:1536"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                Ui.Get<DataGridView>(ch, "DgFormBlocks").Rows.Add(5, 11, 4, 5);
+                Ui.Call(ch, "BtConnect_Click", ch, EventArgs.Empty);
+                FormUI450 f = Sim.Open(() => new FormUI450(ch));
+                Timer cancel = new Timer() { Interval = 300 };
+                cancel.Tick += delegate
+                {
+                    foreach (Form d in Application.OpenForms)
+                    {
+                        if (!d.GetType().FullName.Contains("DialogForm")) continue;
+                        cancel.Stop();
+                        foreach (Control c in d.Controls) if (c is Button && c.Text == "Cancel") { ((Button)c).PerformClick(); return; }
+                    }
+                };
+                cancel.Start();
+                Ui.Call(f, "createRegisterFileToolStripMenuItem_Click", f, EventArgs.Empty);
+                Sim.Register(12, 2150);
+                Assert.True(Ui.Pump(() => Ui.Get<TextBox>(f, "TbTemp").Text == (21.5).ToString("F2") + "°C"));
+                f.Close();
+                ch.Close();
+            }
+        }
+
+        [Fact]
+        public void TwoWindowsOnTwoChannelsEachShowTheirOwnModule()
+        {
+            using (Sim sim2 = new Sim("5:1536"))
+            using (Sim sim = new Sim("5:1536"))
+            {
+                FormTransferChannel ch2 = sim2.Channel(2);
+                Ui.Get<DataGridView>(ch2, "DgFormBlocks").Rows.Add(5, 11, 4, 5);
+                Ui.Call(ch2, "BtConnect_Click", ch2, EventArgs.Empty);
+                FormTransferChannel.kanal = 2;
+                FormTransferChannel.adress = 5;
+                FormUI450 first = new FormUI450(ch2);
+                first.Show();
+                Assert.True(Ui.Pump(() => Ui.Get<TextBox>(first, "TbTemp").Text == (0.0).ToString("F2") + "°C"));
+
+                FormTransferChannel ch = sim.Channel(1);
+                Sim.Register(12, 2150);
+                Ui.Get<DataGridView>(ch, "DgFormBlocks").Rows.Add(5, 11, 4, 5);
+                Ui.Call(ch, "BtConnect_Click", ch, EventArgs.Empty);
+                FormUI450 second = Sim.Open(() => new FormUI450(ch));
+                Assert.True(Ui.Pump(() => Ui.Get<TextBox>(second, "TbTemp").Text == (21.5).ToString("F2") + "°C"));
+                Ui.Call(first, "timer1_Tick", first, EventArgs.Empty);
+                Assert.Equal((0.0).ToString("F2") + "°C", Ui.Get<TextBox>(first, "TbTemp").Text);
+            }
+        }
     }
 }
