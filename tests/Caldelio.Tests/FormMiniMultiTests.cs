@@ -120,5 +120,22 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        [Fact]
+        public void AfterAnEepromWriteWithANonNumericAddressTheRelaysAreShownAgain()
+        {
+            using (Sim sim = new Sim("5:258"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                FormMiniMulti window = Open(channel);
+                Ui.Get<ComboBox>(window, "CbNewAdress").Text = "x";
+                Assert.Throws<FormatException>(() => Ui.Call(window, "BtWritealleeprom_Click", window, EventArgs.Empty));
+                Sim.Register(8, 0x0004);
+                Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
+                Assert.True(Ui.Pump(() => Ui.Get<Button>(window, "BtRelay3").BackColor == Color.LightGreen));
+                window.Close();
+                channel.Close();
+            }
+        }
     }
 }
