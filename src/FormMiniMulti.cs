@@ -51,8 +51,8 @@ namespace Caldelio
         private int AI2value = 13;
         private int AI3value = 14;
         private int AI4value = 15;
-        private static int kanal;
-        private static int channel;
+        private int kanal;
+        private int channel;
         public static double r1;
         public static double r2;
         public static double r3;
@@ -233,8 +233,8 @@ namespace Caldelio
 
         public FormMiniMulti(FormTransferChannel frmTransfer)
         {
-            // kanal and channel are static, so every open FormMiniMulti shares the channel taken
-            // last from FormTransferChannel.
+            // kanal and channel belong to this window, so a second FormMiniMulti on another
+            // channel leaves this window on its own channel.
             kanal = FormTransferChannel.kanal;
             channel = kanal;
             this.frmTransfer = frmTransfer;
