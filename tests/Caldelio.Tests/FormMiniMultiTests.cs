@@ -137,5 +137,31 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        [Fact]
+        public void TwoWindowsOnTwoChannelsEachShowTheirOwnRelays()
+        {
+            using (Sim sim2 = new Sim("5:258"))
+            using (Sim sim = new Sim("5:258"))
+            {
+                FormTransferChannel channel2 = sim2.Channel(2);
+                Ui.Get<DataGridView>(channel2, "DgFormBlocks").Rows.Add(5, 1, 16, 5);
+                FormMain.calibratorport = new SerialPort("calibrator");
+                FormTransferChannel.kanal = 2;
+                FormTransferChannel.adress = 5;
+                FormMiniMulti first = new FormMiniMulti(channel2);
+                first.Show();
+                Ui.Call(channel2, "ReadingTimer_Tick", channel2, EventArgs.Empty);
+
+                FormTransferChannel channel = sim.Channel(1);
+                FormMiniMulti second = Open(channel);
+                Sim.Register(8, 0x0004);
+                Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
+                Ui.Call(second, "timer1_Tick", second, EventArgs.Empty);
+                Assert.Equal(Color.LightGreen, Ui.Get<Button>(second, "BtRelay3").BackColor);
+                Ui.Call(first, "timer1_Tick", first, EventArgs.Empty);
+                Assert.NotEqual(Color.LightGreen, Ui.Get<Button>(first, "BtRelay3").BackColor);
+            }
+        }
     }
 }
