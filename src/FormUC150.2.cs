@@ -119,6 +119,7 @@ namespace Caldelio
 			// set to 1 afterwards.
 			playpresencemode = 0;
 			presencemode();
+			playpresencemode = 0;
 			allowedmodes();
 			playpresencemode = 1;
 
