@@ -544,6 +544,7 @@ namespace Caldelio
 		                // are set back to 1 once loading ends.
 		                playpresencemode = 0;
 		                presencemode();
+		                playpresencemode = 0;
 		                allowedmodes();
 		                playpresencemode = 1;
 		            }
