@@ -56,12 +56,11 @@ namespace Caldelio
             Int64 value = mStatus.GetInt64(ValueSelection.CurrentValue, out attributes, ValueTransformation.Scaled);
 
             // The two text boxes are packed as four BCD digits, one digit per nibble, so "12" and
-            // "34" give 0x1234; the trailing + 1 then adds one to the lowest nibble, giving
-            // 0x1235.
+            // "34" give 0x1234.
             value = ((Convert.ToInt16(textBox48.Text) / 10) << 12) +
                 ((Convert.ToInt16(textBox48.Text) % 10) << 8) +
                 ((Convert.ToInt16(textBox47.Text) / 10) << 4) +
-                (Convert.ToInt16(textBox47.Text) % 10) + 1; // 1s   <-- + 1
+                (Convert.ToInt16(textBox47.Text) % 10);
 
             mStatus.SetInt64Value(ValueSelection.UserValue, value, attributes, ValueTransformation.Scaled);
             mDriver.WriteItem(mStatusItem);
