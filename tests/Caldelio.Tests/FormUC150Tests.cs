@@ -66,5 +66,74 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        [Fact]
+        public void SetTimeComesBackInTheClockAsTyped()
+        {
+            using (Sim sim = new Sim("5:848"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                FormUC150 form = Open(channel);
+                Ui.Get<TextBox>(form, "textBox48").Text = "34";
+                Ui.Get<TextBox>(form, "textBox47").Text = "59";
+                Ui.Get<ComboBox>(form, "comboBox14").Text = "Wednesday";
+                Ui.Get<TextBox>(form, "textBox49").Text = "12";
+                Ui.Get<TextBox>(form, "textBox45").Text = "12";
+                Ui.Get<TextBox>(form, "textBox46").Text = "24";
+                Ui.Get<TextBox>(form, "textBox44").Text = "5";
+                Ui.Call(form, "button13_Click", form, EventArgs.Empty);
+                Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
+                Ui.Call(form, "timer1_Tick", form, EventArgs.Empty);
+                Assert.Equal("12:34:59", Ui.Get<TextBox>(form, "textBox52").Text);
+                form.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void ShowTimeAboveOneByteIsRefusedAndLeavesTheEditReturnTime()
+        {
+            using (Sim sim = new Sim("5:848"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                // Register 41: edit return time 30 in the high byte, show time in tenths in the low byte.
+                Sim.Register(41, 0x1E00);
+                FormUC150 form = Open(channel);
+                TabControl tabs = Ui.Get<TabControl>(form, "tabControl1");
+                tabs.SelectedIndex = 2;
+                Ui.Get<TextBox>(form, "TbShowTime").Text = "100";
+                Assert.Equal("Show time", Ui.MessageBoxOf(() => Ui.Call(form, "textBox55_Leave", form, EventArgs.Empty)));
+                tabs.SelectedIndex = 0;
+                tabs.SelectedIndex = 2;
+                Assert.Equal("30", Ui.Get<TextBox>(form, "TbEditReturnTime").Text);
+                form.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void PollingGoesOnAfterTheRegisterFileDialogIsCancelled()
+        {
+            using (Sim sim = new Sim("5:848"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                FormUC150 form = Open(channel);
+                Timer cancel = new Timer() { Interval = 300 };
+                cancel.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.GetType().FullName.Contains("DialogForm")) { cancel.Stop(); f.Close(); break; }
+                };
+                cancel.Start();
+                Ui.Call(form, "createRegisterFileToolStripMenuItem_Click", form, EventArgs.Empty);
+                cancel.Stop();
+                // Register 21 (address 20) is the temperature; the window's own timer shows it.
+                Sim.Register(20, 2150);
+                Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
+                Assert.True(Ui.Pump(() => Ui.Get<TextBox>(form, "textBox23").Text == "21.50°C", 5));
+                form.Close();
+                channel.Close();
+            }
+        }
     }
 }
