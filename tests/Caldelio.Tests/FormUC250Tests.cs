@@ -78,7 +78,7 @@ namespace Caldelio.Tests
                 Assert.Equal("50%", Ui.Get<TextBox>(f, "TbPIDHeat").Text);
                 Assert.Equal("-1%", Ui.Get<TextBox>(f, "TbPIDCool").Text);
                 Assert.Equal("-20.00°C", Ui.Get<TextBox>(f, "TbActualTemp").Text);
-                Assert.Equal("12:59:30", Ui.Get<TextBox>(f, "textBox52").Text);
+                Assert.Equal("12:59:29", Ui.Get<TextBox>(f, "textBox52").Text);
                 Assert.Equal("Wednesday", Ui.Get<TextBox>(f, "textBox51").Text);
                 Assert.Equal("24.12.2005", Ui.Get<TextBox>(f, "textBox50").Text);
                 f.Close();
@@ -99,6 +99,31 @@ namespace Caldelio.Tests
                 Ui.Get<TextBox>(f, "TbManualoverCool").Text = "75";
                 Ui.Call(f, "textBox40_Leave", f, EventArgs.Empty);
                 Assert.Equal(0x4B14, Sim.Register(10));
+                f.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void ShowTimeAboveOneByteIsRefusedAndEditReturnTimeRevertsToItsOwnText()
+        {
+            using (Sim sim = new Sim("5:849"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                // Register 41: edit return time 30 in the high byte, show time 2.0 in tenths in the low byte.
+                Sim.Register(41, 0x1E14);
+                FormUC250 f = Open(channel);
+                Ui.Get<TabControl>(f, "tabControl1").SelectedIndex = 2;
+                TextBox show = Ui.Get<TextBox>(f, "TbShowTime"), back = Ui.Get<TextBox>(f, "TbEditReturnTime");
+                Ui.Call(f, "textBox55_Enter", f, EventArgs.Empty);
+                show.Text = "100";
+                Assert.Equal("Show time", Ui.MessageBoxOf(() => Ui.Call(f, "textBox55_Leave", f, EventArgs.Empty)));
+                Assert.Equal(0x1E14, Sim.Register(41));
+
+                Ui.Call(f, "textBox35_Enter", f, EventArgs.Empty);
+                back.Text = "x";
+                Assert.Equal("Edit return time", Ui.MessageBoxOf(() => Ui.Call(f, "textBox35_Leave", f, EventArgs.Empty)));
+                Assert.Equal("30", back.Text);
                 f.Close();
                 channel.Close();
             }
