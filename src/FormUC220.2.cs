@@ -259,11 +259,12 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(TbSetDayHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDayHeatingTemp.Text) <= -200.0)
 				{
-					Monitor.Enter(this);
-					num = Convert.ToInt64(Convert.ToDouble(TbSetDayHeatingTemp.Text) * 100.0);
-					this.SetValue(num, 14);
-					valuesetdayheating = TbSetDayHeatingTemp.Text;
-					Monitor.Exit(this);
+					lock (this)
+					{
+						num = Convert.ToInt64(Convert.ToDouble(TbSetDayHeatingTemp.Text) * 100.0);
+						this.SetValue(num, 14);
+						valuesetdayheating = TbSetDayHeatingTemp.Text;
+					}
 				}
 				else
 				{
@@ -302,11 +303,12 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(TbSetNightHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightHeatingTemp.Text) <= -200.0)
 					{
-						Monitor.Enter(this);
-						num = Convert.ToInt64(Convert.ToDouble(TbSetNightHeatingTemp.Text) * 100.0);
-						this.SetValue(num, 15);
-						valuesetnightheating = TbSetNightHeatingTemp.Text;
-						Monitor.Exit(this);
+						lock (this)
+						{
+							num = Convert.ToInt64(Convert.ToDouble(TbSetNightHeatingTemp.Text) * 100.0);
+							this.SetValue(num, 15);
+							valuesetnightheating = TbSetNightHeatingTemp.Text;
+						}
 					}
 					else
 					{
@@ -339,11 +341,12 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(TbSetNightHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightHeatingTemp.Text) <= -200.0)
 				{
-					Monitor.Enter(this);
-					num = Convert.ToInt64(Convert.ToDouble(TbSetNightHeatingTemp.Text) * 100.0);
-					this.SetValue(num, 15);
-					valuesetnightheating = TbSetNightHeatingTemp.Text;
-					Monitor.Exit(this);
+					lock (this)
+					{
+						num = Convert.ToInt64(Convert.ToDouble(TbSetNightHeatingTemp.Text) * 100.0);
+						this.SetValue(num, 15);
+						valuesetnightheating = TbSetNightHeatingTemp.Text;
+					}
 				}
 				else
 				{
@@ -382,11 +385,12 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(TbSetDepressionHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionHeatingTemp.Text) <= -200.0)
 					{
-						Monitor.Enter(this);
-						num = Convert.ToInt64(Convert.ToDouble(TbSetDepressionHeatingTemp.Text) * 100.0);
-						this.SetValue(num, 16);
-						valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
-						Monitor.Exit(this);
+						lock (this)
+						{
+							num = Convert.ToInt64(Convert.ToDouble(TbSetDepressionHeatingTemp.Text) * 100.0);
+							this.SetValue(num, 16);
+							valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
+						}
 					}
 					else
 					{
@@ -419,11 +423,12 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(TbSetDepressionHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionHeatingTemp.Text) <= -200.0)
 				{
-					Monitor.Enter(this);
-					num = Convert.ToInt64(Convert.ToDouble(TbSetDepressionHeatingTemp.Text) * 100.0);
-					this.SetValue(num, 16);
-					valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
-					Monitor.Exit(this);
+					lock (this)
+					{
+						num = Convert.ToInt64(Convert.ToDouble(TbSetDepressionHeatingTemp.Text) * 100.0);
+						this.SetValue(num, 16);
+						valuesetdepressheating = TbSetDepressionHeatingTemp.Text;
+					}
 				}
 				else
 				{
@@ -462,11 +467,12 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(SetDayCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(SetDayCoolingTemp.Text) <= -200.0)
 					{
-						Monitor.Enter(this);
-						num = Convert.ToInt64(Convert.ToDouble(SetDayCoolingTemp.Text) * 100.0);
-						this.SetValue(num, 17);
-						valuesetdaycooling = SetDayCoolingTemp.Text;
-						Monitor.Exit(this);
+						lock (this)
+						{
+							num = Convert.ToInt64(Convert.ToDouble(SetDayCoolingTemp.Text) * 100.0);
+							this.SetValue(num, 17);
+							valuesetdaycooling = SetDayCoolingTemp.Text;
+						}
 					}
 					else
 					{
@@ -499,11 +505,12 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(SetDayCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(SetDayCoolingTemp.Text) <= -200.0)
 				{
-					Monitor.Enter(this);
-					num = Convert.ToInt64(Convert.ToDouble(SetDayCoolingTemp.Text) * 100.0);
-					this.SetValue(num, 17);
-					valuesetdaycooling = SetDayCoolingTemp.Text;
-					Monitor.Exit(this);
+					lock (this)
+					{
+						num = Convert.ToInt64(Convert.ToDouble(SetDayCoolingTemp.Text) * 100.0);
+						this.SetValue(num, 17);
+						valuesetdaycooling = SetDayCoolingTemp.Text;
+					}
 				}
 				else
 				{
@@ -542,11 +549,12 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(TbSetNightCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightCoolingTemp.Text) <= -200.0)
 					{
-						Monitor.Enter(this);
-						num = Convert.ToInt64(Convert.ToDouble(TbSetNightCoolingTemp.Text) * 100.0);
-						this.SetValue(num, 18);
-						valuesetnightcooling = TbSetNightCoolingTemp.Text;
-						Monitor.Exit(this);
+						lock (this)
+						{
+							num = Convert.ToInt64(Convert.ToDouble(TbSetNightCoolingTemp.Text) * 100.0);
+							this.SetValue(num, 18);
+							valuesetnightcooling = TbSetNightCoolingTemp.Text;
+						}
 					}
 					else
 					{
@@ -579,11 +587,12 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(TbSetNightCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightCoolingTemp.Text) <= -200.0)
 				{
-					Monitor.Enter(this);
-					num = Convert.ToInt64(Convert.ToDouble(TbSetNightCoolingTemp.Text) * 100.0);
-					this.SetValue(num, 18);
-					valuesetnightcooling = TbSetNightCoolingTemp.Text;
-					Monitor.Exit(this);
+					lock (this)
+					{
+						num = Convert.ToInt64(Convert.ToDouble(TbSetNightCoolingTemp.Text) * 100.0);
+						this.SetValue(num, 18);
+						valuesetnightcooling = TbSetNightCoolingTemp.Text;
+					}
 				}
 				else
 				{
@@ -622,11 +631,12 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= -200.0)
 					{
-						Monitor.Enter(this);
-						num = Convert.ToInt64(Convert.ToDouble(TbSetDepressionCoolingTemp.Text) * 100.0);
-						this.SetValue(num, 19);
-						valuesetdepresscooling = TbSetDepressionCoolingTemp.Text;
-						Monitor.Exit(this);
+						lock (this)
+						{
+							num = Convert.ToInt64(Convert.ToDouble(TbSetDepressionCoolingTemp.Text) * 100.0);
+							this.SetValue(num, 19);
+							valuesetdepresscooling = TbSetDepressionCoolingTemp.Text;
+						}
 					}
 					else
 					{
@@ -659,11 +669,12 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= -200.0)
 				{
-					Monitor.Enter(this);
-					num = Convert.ToInt64(Convert.ToDouble(TbSetDepressionCoolingTemp.Text) * 100.0);
-					this.SetValue(num, 19);
-					valuesetdepresscooling = TbSetDepressionCoolingTemp.Text;
-					Monitor.Exit(this);
+					lock (this)
+					{
+						num = Convert.ToInt64(Convert.ToDouble(TbSetDepressionCoolingTemp.Text) * 100.0);
+						this.SetValue(num, 19);
+						valuesetdepresscooling = TbSetDepressionCoolingTemp.Text;
+					}
 				}
 				else
 				{
@@ -745,11 +756,12 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= 0.0 ^ Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= -200.0)
 				{
-					Monitor.Enter(this);
-					num = Convert.ToInt64(Convert.ToDouble(TbMinRelativeTempCorrection.Text) * -100.0);
-					this.SetValue(num, 32);
-					valueminreltempcorr = TbMinRelativeTempCorrection.Text;
-					Monitor.Exit(this);
+					lock (this)
+					{
+						num = Convert.ToInt64(Convert.ToDouble(TbMinRelativeTempCorrection.Text) * -100.0);
+						this.SetValue(num, 32);
+						valueminreltempcorr = TbMinRelativeTempCorrection.Text;
+					}
 				}
 				else
 				{
@@ -790,11 +802,12 @@ namespace Caldelio
 					// accepted entry is 0.01, which is sent as 1.
 					if (Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 199.99 ^ Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 0.0)
 					{
-						Monitor.Enter(this);
-						num = Convert.ToInt64(Convert.ToDouble(TbMaxRelativeTempCorrection.Text) * 100.0);
-						this.SetValue(num, 33);
-						valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
-						Monitor.Exit(this);
+						lock (this)
+						{
+							num = Convert.ToInt64(Convert.ToDouble(TbMaxRelativeTempCorrection.Text) * 100.0);
+							this.SetValue(num, 33);
+							valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
+						}
 					}
 					else
 					{
@@ -827,11 +840,12 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 199.99 ^ Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 0.0)
 				{
-					Monitor.Enter(this);
-					num = Convert.ToInt64(Convert.ToDouble(TbMaxRelativeTempCorrection.Text) * 100.0);
-					this.SetValue(num, 33);
-					valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
-					Monitor.Exit(this);
+					lock (this)
+					{
+						num = Convert.ToInt64(Convert.ToDouble(TbMaxRelativeTempCorrection.Text) * 100.0);
+						this.SetValue(num, 33);
+						valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
+					}
 				}
 				else
 				{

@@ -26,16 +26,17 @@ namespace Caldelio
                     {
                         // Takes the same lock on the form that the other register writes in this
                         // class use.
-                        Monitor.Enter(this);
-                        // The value is scaled to tenths and placed in the high byte; only the high
-                        // byte of register 43 changes. Example: 12.3 becomes 123, and 123 << 8 =
-                        // 0x7B00. Convert.ToInt64 rounds to the nearest integer.
-                        minutesuperlongpushtime = (UInt16)(Convert.ToInt64(Convert.ToDouble(TbSuperLongPushTime.Text) * 10) << 8);
-                        SetMaskValue(0xff00, minutesuperlongpushtime, 43);
-                        // Records the text as the last accepted value, so a later rejected entry
-                        // reverts to it.
-                        valuesuperlongpushtime = TbSuperLongPushTime.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The value is scaled to tenths and placed in the high byte; only the high
+                            // byte of register 43 changes. Example: 12.3 becomes 123, and 123 << 8 =
+                            // 0x7B00. Convert.ToInt64 rounds to the nearest integer.
+                            minutesuperlongpushtime = (UInt16)(Convert.ToInt64(Convert.ToDouble(TbSuperLongPushTime.Text) * 10) << 8);
+                            SetMaskValue(0xff00, minutesuperlongpushtime, 43);
+                            // Records the text as the last accepted value, so a later rejected entry
+                            // reverts to it.
+                            valuesuperlongpushtime = TbSuperLongPushTime.Text;
+                        }
                     }
                     else
                     {
@@ -66,14 +67,15 @@ namespace Caldelio
                 {
                     if ((Convert.ToDouble(TbTimeSchedStep.Text) <= 255) && (Convert.ToDouble(TbTimeSchedStep.Text) >= 0))
                     {
-                        Monitor.Enter(this);
-                        // Whole units go into the high byte of register 38. Example: 15 gives
-                        // 0x0F00. A fractional entry is rounded first, so 12.5 becomes 12
-                        // (round-half-to-even).
-                        mintmesch = (UInt16)(Convert.ToInt64(Convert.ToDouble(TbTimeSchedStep.Text)) << 8);
-                        SetMaskValue(0xff00, mintmesch, 38);
-                        valuestepminutes = TbTimeSchedStep.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // Whole units go into the high byte of register 38. Example: 15 gives
+                            // 0x0F00. A fractional entry is rounded first, so 12.5 becomes 12
+                            // (round-half-to-even).
+                            mintmesch = (UInt16)(Convert.ToInt64(Convert.ToDouble(TbTimeSchedStep.Text)) << 8);
+                            SetMaskValue(0xff00, mintmesch, 38);
+                            valuestepminutes = TbTimeSchedStep.Text;
+                        }
                     }
                     else
                     {
@@ -105,12 +107,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(TbSuperLongPushTime.Text) <= 25.5) && (Convert.ToDouble(TbSuperLongPushTime.Text) >= 0.0))
                 {
-                    Monitor.Enter(this);
-                    //---line---
-                    minutesuperlongpushtime = (UInt16)(Convert.ToInt64(Convert.ToDouble(TbSuperLongPushTime.Text) * 10) << 8);
-                    SetMaskValue(0xff00, minutesuperlongpushtime, 43);
-                    valuesuperlongpushtime = TbSuperLongPushTime.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        //---line---
+                        minutesuperlongpushtime = (UInt16)(Convert.ToInt64(Convert.ToDouble(TbSuperLongPushTime.Text) * 10) << 8);
+                        SetMaskValue(0xff00, minutesuperlongpushtime, 43);
+                        valuesuperlongpushtime = TbSuperLongPushTime.Text;
+                    }
                 }
                 else
                 {
@@ -139,12 +142,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(TbTimeSchedStep.Text) <= 255) && (Convert.ToDouble(TbTimeSchedStep.Text) >= 0))
                 {
-                    Monitor.Enter(this);
-                    //---line---
-                    mintmesch = (UInt16)(Convert.ToInt64(Convert.ToDouble(TbTimeSchedStep.Text)) << 8);
-                    SetMaskValue(0xff00, mintmesch, 38);
-                    valuestepminutes = TbTimeSchedStep.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        //---line---
+                        mintmesch = (UInt16)(Convert.ToInt64(Convert.ToDouble(TbTimeSchedStep.Text)) << 8);
+                        SetMaskValue(0xff00, mintmesch, 38);
+                        valuestepminutes = TbTimeSchedStep.Text;
+                    }
                 }
                 else
                 {
@@ -175,12 +179,13 @@ namespace Caldelio
                 {
                     if ((Convert.ToDouble(TbPband.Text) <= 6553.5) && (Convert.ToDouble(TbPband.Text) >= 0.0))
                     {
-                        Monitor.Enter(this);
-                        //---line---
-                        pband = Convert.ToInt64(Convert.ToDouble(TbPband.Text) * 10);
-                        SetValue(pband, 26);
-                        valuepband = TbPband.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            //---line---
+                            pband = Convert.ToInt64(Convert.ToDouble(TbPband.Text) * 10);
+                            SetValue(pband, 26);
+                            valuepband = TbPband.Text;
+                        }
                     }
                     else
                     {
@@ -210,12 +215,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(TbPband.Text) <= 6553.5) && (Convert.ToDouble(TbPband.Text) >= 0.0))
                 {
-                    Monitor.Enter(this);
-                    //---line---
-                    pband = Convert.ToInt64(Convert.ToDouble(TbPband.Text) * 10);
-                    SetValue(pband, 26);
-                    valuepband = TbPband.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        //---line---
+                        pband = Convert.ToInt64(Convert.ToDouble(TbPband.Text) * 10);
+                        SetValue(pband, 26);
+                        valuepband = TbPband.Text;
+                    }
                 }
                 else
                 {
@@ -246,12 +252,13 @@ namespace Caldelio
                 {
                     if ((Convert.ToDouble(TbIconst.Text) <= 65535) && (Convert.ToDouble(TbIconst.Text) >= 0))
                     {
-                        Monitor.Enter(this);
-                        //---line---
-                        iconst = Convert.ToInt64(Convert.ToDouble(TbIconst.Text));
-                        SetValue(iconst, 27);
-                        valueiconst = TbIconst.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            //---line---
+                            iconst = Convert.ToInt64(Convert.ToDouble(TbIconst.Text));
+                            SetValue(iconst, 27);
+                            valueiconst = TbIconst.Text;
+                        }
                     }
                     else
                     {
@@ -281,12 +288,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(TbIconst.Text) <= 65535) && (Convert.ToDouble(TbIconst.Text) >= 0))
                 {
-                    Monitor.Enter(this);
-                    //---line---
-                    iconst = Convert.ToInt64(Convert.ToDouble(TbIconst.Text));
-                    SetValue(iconst, 27);
-                    valueiconst = TbIconst.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        //---line---
+                        iconst = Convert.ToInt64(Convert.ToDouble(TbIconst.Text));
+                        SetValue(iconst, 27);
+                        valueiconst = TbIconst.Text;
+                    }
                 }
                 else
                 {
@@ -1069,12 +1077,13 @@ namespace Caldelio
                     // The lower bound is exclusive, so -200 itself is rejected.
                     if ((Convert.ToDouble(textBox24.Text) <= 199.99) && (Convert.ToDouble(textBox24.Text) > -200))
                     {
-                        Monitor.Enter(this);
-                        //---line---
-                        outside_temp_actual = Convert.ToInt64(Convert.ToDouble(textBox24.Text) * 100);
-                        SetValue(outside_temp_actual, 21);
-                        valueouttemp = textBox24.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            //---line---
+                            outside_temp_actual = Convert.ToInt64(Convert.ToDouble(textBox24.Text) * 100);
+                            SetValue(outside_temp_actual, 21);
+                            valueouttemp = textBox24.Text;
+                        }
                     }
                     else
                     {

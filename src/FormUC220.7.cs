@@ -176,17 +176,18 @@ namespace Caldelio
 
         private void SetRelayValue(long mask)
         {
-            Monitor.Enter(this);
-            CreateAndRegisterVariables(6);
-            mDriver.UpdateItem(mStatusItem);
-            RuntimeValueAttributes attributes;
-            long wrValue1 = mStatus.GetInt64(ValueSelection.OriginalValue, out attributes, ValueTransformation.FromIntegerScaling);
-            // Flips the masked bits of register 6 and keeps the others.
-            if ((wrValue1 & mask) > 0) wrValue1 &= ~mask; else wrValue1 |= mask;
+            lock (this)
+            {
+                CreateAndRegisterVariables(6);
+                mDriver.UpdateItem(mStatusItem);
+                RuntimeValueAttributes attributes;
+                long wrValue1 = mStatus.GetInt64(ValueSelection.OriginalValue, out attributes, ValueTransformation.FromIntegerScaling);
+                // Flips the masked bits of register 6 and keeps the others.
+                if ((wrValue1 & mask) > 0) wrValue1 &= ~mask; else wrValue1 |= mask;
 
-            mStatus.SetInt64Value(ValueSelection.RequestedValue, wrValue1, attributes, ValueTransformation.FromIntegerScaling);
-            mDriver.WriteItem(mStatusItem);
-            Monitor.Exit(this);
+                mStatus.SetInt64Value(ValueSelection.RequestedValue, wrValue1, attributes, ValueTransformation.FromIntegerScaling);
+                mDriver.WriteItem(mStatusItem);
+            }
         }
 
         private void SetMaskValue(long mask, ushort setvalue, int adresa)
@@ -204,17 +205,18 @@ namespace Caldelio
 
         private void SetValue(long hodnota, int adresa)
         {
-            Monitor.Enter(this);
-            CreateAndRegisterVariables(adresa);
-            mDriver.UpdateItem(mStatusItem);
-            RuntimeValueAttributes attributes;
-            // The read supplies the attributes for the write.
-            long wrValue1 = mStatus.GetInt64(ValueSelection.OriginalValue, out attributes, ValueTransformation.FromIntegerScaling);
-            wrValue1 = hodnota;
+            lock (this)
+            {
+                CreateAndRegisterVariables(adresa);
+                mDriver.UpdateItem(mStatusItem);
+                RuntimeValueAttributes attributes;
+                // The read supplies the attributes for the write.
+                long wrValue1 = mStatus.GetInt64(ValueSelection.OriginalValue, out attributes, ValueTransformation.FromIntegerScaling);
+                wrValue1 = hodnota;
 
-            mStatus.SetInt64Value(ValueSelection.RequestedValue, wrValue1, attributes, ValueTransformation.FromIntegerScaling);
-            mDriver.WriteItem(mStatusItem);
-            Monitor.Exit(this);
+                mStatus.SetInt64Value(ValueSelection.RequestedValue, wrValue1, attributes, ValueTransformation.FromIntegerScaling);
+                mDriver.WriteItem(mStatusItem);
+            }
         }
     }
 }

@@ -30,16 +30,17 @@ namespace Caldelio
                     // Holding the form's lock makes the conversion, the write and the update of
                     // the saved text one step for any other code that also locks on this form
                     // instance.
-                    System.Threading.Monitor.Enter(this);
-                    // The temperature is sent as signed hundredths: 21.5 becomes 2150 and -5.25
-                    // becomes -525. Digits past the second decimal are rounded by Convert.ToInt64
-                    // (to nearest, ties to even), not truncated.
-                    u = Convert.ToInt64(Convert.ToDouble(TbMinUserSettingsTemp.Text) * 100);
-                    SetValue(u, 34);
-                    // The accepted text becomes the new fallback, so a later invalid entry reverts
-                    // to this value rather than to the one present when focus arrived.
-                    valuemindndtemp = TbMinUserSettingsTemp.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        // The temperature is sent as signed hundredths: 21.5 becomes 2150 and -5.25
+                        // becomes -525. Digits past the second decimal are rounded by Convert.ToInt64
+                        // (to nearest, ties to even), not truncated.
+                        u = Convert.ToInt64(Convert.ToDouble(TbMinUserSettingsTemp.Text) * 100);
+                        SetValue(u, 34);
+                        // The accepted text becomes the new fallback, so a later invalid entry reverts
+                        // to this value rather than to the one present when focus arrived.
+                        valuemindndtemp = TbMinUserSettingsTemp.Text;
+                    }
                 }
             }
             catch (Exception)
@@ -92,13 +93,14 @@ namespace Caldelio
                     }
                     else
                     {
-                        System.Threading.Monitor.Enter(this);
-                        u = Convert.ToInt64(Convert.ToDouble(TbMaxUserSettingsTemp.Text) * 100);
-                        // The maximum goes to register 35 in the same signed-hundredths form as
-                        // the minimum in register 34.
-                        SetValue(u, 35);
-                        valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
-                        System.Threading.Monitor.Exit(this);
+                        lock (this)
+                        {
+                            u = Convert.ToInt64(Convert.ToDouble(TbMaxUserSettingsTemp.Text) * 100);
+                            // The maximum goes to register 35 in the same signed-hundredths form as
+                            // the minimum in register 34.
+                            SetValue(u, 35);
+                            valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
+                        }
                     }
                 }
             }
@@ -138,11 +140,12 @@ namespace Caldelio
                 }
                 else
                 {
-                    System.Threading.Monitor.Enter(this);
-                    u = Convert.ToInt64(Convert.ToDouble(TbMaxUserSettingsTemp.Text) * 100);
-                    SetValue(u, 35);
-                    valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        u = Convert.ToInt64(Convert.ToDouble(TbMaxUserSettingsTemp.Text) * 100);
+                        SetValue(u, 35);
+                        valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
+                    }
                 }
             }
             catch (Exception)
@@ -191,13 +194,14 @@ namespace Caldelio
                     }
                     else
                     {
-                        System.Threading.Monitor.Enter(this);
-                        u = Convert.ToInt64(Convert.ToDouble(TbTempSensCorr.Text) * 100);
-                        // The sensor correction uses register 36 with the same scaling and range
-                        // as the temperature limits: -1.5 becomes -150.
-                        SetValue(u, 36);
-                        valuetempsensorcorr = TbTempSensCorr.Text;
-                        System.Threading.Monitor.Exit(this);
+                        lock (this)
+                        {
+                            u = Convert.ToInt64(Convert.ToDouble(TbTempSensCorr.Text) * 100);
+                            // The sensor correction uses register 36 with the same scaling and range
+                            // as the temperature limits: -1.5 becomes -150.
+                            SetValue(u, 36);
+                            valuetempsensorcorr = TbTempSensCorr.Text;
+                        }
                     }
                 }
             }
@@ -235,11 +239,12 @@ namespace Caldelio
                 }
                 else
                 {
-                    System.Threading.Monitor.Enter(this);
-                    u = Convert.ToInt64(Convert.ToDouble(TbTempSensCorr.Text) * 100);
-                    SetValue(u, 36);
-                    valuetempsensorcorr = TbTempSensCorr.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        u = Convert.ToInt64(Convert.ToDouble(TbTempSensCorr.Text) * 100);
+                        SetValue(u, 36);
+                        valuetempsensorcorr = TbTempSensCorr.Text;
+                    }
                 }
             }
             catch (Exception)
@@ -283,15 +288,16 @@ namespace Caldelio
                     // hundredths; 0.5 becomes 50.
                     if ((Convert.ToDouble(TbTempStep.Text) <= 2.55) & (Convert.ToDouble(TbTempStep.Text) >= 0))
                     {
-                        System.Threading.Monitor.Enter(this);
-                        // The range check keeps the product within 0..255, so the cast to ushort
-                        // keeps the full value. 2.55 * 100 evaluates slightly under 255 in binary
-                        // floating point, and the rounding in Convert.ToInt64 still gives 255.
-                        u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbTempStep.Text) * 100));
-                        // The 0xff mask changes only the low byte of register 38.
-                        SetMaskValue(0xff, u, 38);
-                        valuesteptemp = TbTempStep.Text;
-                        System.Threading.Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The range check keeps the product within 0..255, so the cast to ushort
+                            // keeps the full value. 2.55 * 100 evaluates slightly under 255 in binary
+                            // floating point, and the rounding in Convert.ToInt64 still gives 255.
+                            u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbTempStep.Text) * 100));
+                            // The 0xff mask changes only the low byte of register 38.
+                            SetMaskValue(0xff, u, 38);
+                            valuesteptemp = TbTempStep.Text;
+                        }
                     }
                     else
                     {
@@ -331,11 +337,12 @@ namespace Caldelio
                 // Same range and scaling as the Return path, applied again on every focus loss.
                 if ((Convert.ToDouble(TbTempStep.Text) <= 2.55) & (Convert.ToDouble(TbTempStep.Text) >= 0))
                 {
-                    System.Threading.Monitor.Enter(this);
-                    u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbTempStep.Text) * 100));
-                    SetMaskValue(0xff, u, 38);
-                    valuesteptemp = TbTempStep.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbTempStep.Text) * 100));
+                        SetMaskValue(0xff, u, 38);
+                        valuesteptemp = TbTempStep.Text;
+                    }
                 }
                 else
                 {
@@ -387,13 +394,14 @@ namespace Caldelio
                     // stored in register 10 unchanged.
                     SetMaskValue(0x02, 0x02, 9);
                     textBox38.Text = "100";
-                    System.Threading.Monitor.Enter(this);
-                    ushort u = (ushort)(Convert.ToInt64(Convert.ToDouble(textBox38.Text)));
-                    // Writes 100 into the low byte of register 10 only, leaving the cooling value
-                    // in the high byte as it was.
-                    SetMaskValue(0xff, u, 10);
-                    valuemanualheatout = textBox38.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        ushort u = (ushort)(Convert.ToInt64(Convert.ToDouble(textBox38.Text)));
+                        // Writes 100 into the low byte of register 10 only, leaving the cooling value
+                        // in the high byte as it was.
+                        SetMaskValue(0xff, u, 10);
+                        valuemanualheatout = textBox38.Text;
+                    }
                 }
                 else
                 {
@@ -419,14 +427,15 @@ namespace Caldelio
                     // forced to 100. Unchecking only clears the bit.
                     SetMaskValue(0x04, 0x04, 9);
                     TbManualovercool.Text = "100";
-                    System.Threading.Monitor.Enter(this);
-                    // Same packing as the cooling text box: the forced 100 becomes 25600 in the
-                    // high byte of register 10, and the heating byte below it is kept by the
-                    // 0xff00 mask.
-                    ushort u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbManualovercool.Text)) * 256);
-                    SetMaskValue(0xff00, u, 10);
-                    valuemanualcoolout = TbManualovercool.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        // Same packing as the cooling text box: the forced 100 becomes 25600 in the
+                        // high byte of register 10, and the heating byte below it is kept by the
+                        // 0xff00 mask.
+                        ushort u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbManualovercool.Text)) * 256);
+                        SetMaskValue(0xff00, u, 10);
+                        valuemanualcoolout = TbManualovercool.Text;
+                    }
                 }
                 else
                 {
@@ -455,14 +464,15 @@ namespace Caldelio
                     // rejected. 0, 42.6 and 100 pass.
                     if ((Convert.ToDouble(textBox38.Text) <= 100) ^ (Convert.ToDouble(textBox38.Text) <= -0.1))
                     {
-                        System.Threading.Monitor.Enter(this);
-                        // The value is rounded to a whole percent by Convert.ToInt64, so 42.6 is
-                        // written as 43. Only the low byte of register 10 changes, through the
-                        // 0xff mask.
-                        u = (ushort)(Convert.ToInt64(Convert.ToDouble(textBox38.Text)));
-                        SetMaskValue(0xff, u, 10);
-                        valuemanualheatout = textBox38.Text;
-                        System.Threading.Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The value is rounded to a whole percent by Convert.ToInt64, so 42.6 is
+                            // written as 43. Only the low byte of register 10 changes, through the
+                            // 0xff mask.
+                            u = (ushort)(Convert.ToInt64(Convert.ToDouble(textBox38.Text)));
+                            SetMaskValue(0xff, u, 10);
+                            valuemanualheatout = textBox38.Text;
+                        }
                     }
                     else
                     {
@@ -500,11 +510,12 @@ namespace Caldelio
                 // Same window as the Return path: above -0.1 up to 100.
                 if ((Convert.ToDouble(textBox38.Text) <= 100) ^ (Convert.ToDouble(textBox38.Text) <= -0.1))
                 {
-                    System.Threading.Monitor.Enter(this);
-                    u = (ushort)(Convert.ToInt64(Convert.ToDouble(textBox38.Text)));
-                    SetMaskValue(0xff, u, 10);
-                    valuemanualheatout = textBox38.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        u = (ushort)(Convert.ToInt64(Convert.ToDouble(textBox38.Text)));
+                        SetMaskValue(0xff, u, 10);
+                        valuemanualheatout = textBox38.Text;
+                    }
                 }
                 else
                 {
@@ -554,14 +565,15 @@ namespace Caldelio
                     // number, restores the saved text.
                     if ((Convert.ToDouble(TbManualovercool.Text) <= 100) ^ (Convert.ToDouble(TbManualovercool.Text) <= -0.1))
                     {
-                        System.Threading.Monitor.Enter(this);
-                        // The cooling percentage goes into the high byte of register 10, whose low
-                        // byte holds the manual heating value. 100 becomes 100 * 256 = 25600
-                        // (0x6400), and the 0xff00 mask leaves the heating byte untouched.
-                        u = (ushort)((Convert.ToInt64(Convert.ToDouble(TbManualovercool.Text))) * 256);
-                        SetMaskValue(0xff00, u, 10);
-                        valuemanualcoolout = TbManualovercool.Text;
-                        System.Threading.Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The cooling percentage goes into the high byte of register 10, whose low
+                            // byte holds the manual heating value. 100 becomes 100 * 256 = 25600
+                            // (0x6400), and the 0xff00 mask leaves the heating byte untouched.
+                            u = (ushort)((Convert.ToInt64(Convert.ToDouble(TbManualovercool.Text))) * 256);
+                            SetMaskValue(0xff00, u, 10);
+                            valuemanualcoolout = TbManualovercool.Text;
+                        }
                     }
                     else
                     {
@@ -601,11 +613,12 @@ namespace Caldelio
                 // Same window as the Return path: above -0.1 up to 100, written to the high byte.
                 if ((Convert.ToDouble(TbManualovercool.Text) <= 100) ^ (Convert.ToDouble(TbManualovercool.Text) <= -0.1))
                 {
-                    System.Threading.Monitor.Enter(this);
-                    u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbManualovercool.Text)) * 256);
-                    SetMaskValue(0xff00, u, 10);
-                    valuemanualcoolout = TbManualovercool.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbManualovercool.Text)) * 256);
+                        SetMaskValue(0xff00, u, 10);
+                        valuemanualcoolout = TbManualovercool.Text;
+                    }
                 }
                 else
                 {
@@ -1068,11 +1081,12 @@ namespace Caldelio
                     // write to the low byte of register 41; 12 becomes 120.
                     if ((Convert.ToDouble(TbShowTime.Text) <= 25.5) & (Convert.ToDouble(TbShowTime.Text) >= 0))
                     {
-                        System.Threading.Monitor.Enter(this);
-                        u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbShowTime.Text) * 10));
-                        SetMaskValue(0xff, u, 41);
-                        valueshowtime = TbShowTime.Text;
-                        System.Threading.Monitor.Exit(this);
+                        lock (this)
+                        {
+                            u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbShowTime.Text) * 10));
+                            SetMaskValue(0xff, u, 41);
+                            valueshowtime = TbShowTime.Text;
+                        }
                     }
                     else
                     {
@@ -1110,11 +1124,12 @@ namespace Caldelio
                 // Same check and scaling as the Return path, repeated on every focus loss.
                 if ((Convert.ToDouble(TbShowTime.Text) <= 25.5) & (Convert.ToDouble(TbShowTime.Text) >= 0))
                 {
-                    System.Threading.Monitor.Enter(this);
-                    u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbShowTime.Text) * 10));
-                    SetMaskValue(0xff, u, 41);
-                    valueshowtime = TbShowTime.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbShowTime.Text) * 10));
+                        SetMaskValue(0xff, u, 41);
+                        valueshowtime = TbShowTime.Text;
+                    }
                 }
                 else
                 {
@@ -1155,14 +1170,15 @@ namespace Caldelio
                     // zero never reaches the write.
                     if ((Convert.ToDouble(TbEditReturnTime.Text) <= 255) ^ (Convert.ToDouble(TbEditReturnTime.Text) <= 0))
                     {
-                        System.Threading.Monitor.Enter(this);
-                        // The whole number is placed in the high byte of register 41, and the
-                        // 0xff00 mask keeps the low byte used by the show time. 30 becomes 7680
-                        // (0x1E00), and 255 becomes 65280, which still fits a ushort.
-                        u = (ushort)((Convert.ToInt64(Convert.ToDouble(TbEditReturnTime.Text))) * 256);
-                        SetMaskValue(0xff00, u, 41);
-                        valueeditreturntime = TbEditReturnTime.Text;
-                        System.Threading.Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The whole number is placed in the high byte of register 41, and the
+                            // 0xff00 mask keeps the low byte used by the show time. 30 becomes 7680
+                            // (0x1E00), and 255 becomes 65280, which still fits a ushort.
+                            u = (ushort)((Convert.ToInt64(Convert.ToDouble(TbEditReturnTime.Text))) * 256);
+                            SetMaskValue(0xff00, u, 41);
+                            valueeditreturntime = TbEditReturnTime.Text;
+                        }
                     }
                     else
                     {
@@ -1202,11 +1218,12 @@ namespace Caldelio
                 // register 41.
                 if ((Convert.ToDouble(TbEditReturnTime.Text) <= 255) ^ (Convert.ToDouble(TbEditReturnTime.Text) <= 0))
                 {
-                    System.Threading.Monitor.Enter(this);
-                    u = (ushort)((Convert.ToInt64(Convert.ToDouble(TbEditReturnTime.Text))) * 256);
-                    SetMaskValue(0xff00, u, 41);
-                    valueeditreturntime = TbEditReturnTime.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        u = (ushort)((Convert.ToInt64(Convert.ToDouble(TbEditReturnTime.Text))) * 256);
+                        SetMaskValue(0xff00, u, 41);
+                        valueeditreturntime = TbEditReturnTime.Text;
+                    }
                 }
                 else
                 {
@@ -1246,11 +1263,12 @@ namespace Caldelio
                     // 25.5 becomes 255, so the value stays within the low byte of register 43.
                     if ((Convert.ToDouble(TbLongPushTime.Text) <= 25.5) & (Convert.ToDouble(TbLongPushTime.Text) >= 0))
                     {
-                        System.Threading.Monitor.Enter(this);
-                        u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbLongPushTime.Text) * 10));
-                        SetMaskValue(0xff, u, 43);
-                        valuelongpushtime = TbLongPushTime.Text;
-                        System.Threading.Monitor.Exit(this);
+                        lock (this)
+                        {
+                            u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbLongPushTime.Text) * 10));
+                            SetMaskValue(0xff, u, 43);
+                            valuelongpushtime = TbLongPushTime.Text;
+                        }
                     }
                     else
                     {
@@ -1288,11 +1306,12 @@ namespace Caldelio
                 // loss.
                 if ((Convert.ToDouble(TbLongPushTime.Text) <= 25.5) & (Convert.ToDouble(TbLongPushTime.Text) >= 0))
                 {
-                    System.Threading.Monitor.Enter(this);
-                    u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbLongPushTime.Text) * 10));
-                    SetMaskValue(0xff, u, 43);
-                    valuelongpushtime = TbLongPushTime.Text;
-                    System.Threading.Monitor.Exit(this);
+                    lock (this)
+                    {
+                        u = (ushort)(Convert.ToInt64(Convert.ToDouble(TbLongPushTime.Text) * 10));
+                        SetMaskValue(0xff, u, 43);
+                        valuelongpushtime = TbLongPushTime.Text;
+                    }
                 }
                 else
                 {
