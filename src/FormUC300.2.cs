@@ -25,29 +25,29 @@ namespace Caldelio
         private void SetValue(long hodnota, int adresa)
         {
             // The lock is taken on the form and held across register creation, read and write, so
-            // one Enter/Exit pair covers the whole exchange. There is no try/finally, so if any
-            // call between them throws, the lock is never released.
-            Monitor.Enter(this);
+            // one lock covers the whole exchange, and it is released if any call throws.
+            lock (this)
+            {
 
 
-            CreateAndRegisterVariables(adresa);
-            // The refresh must follow CreateAndRegisterVariables so that the attributes read below
-            // belong to the register just registered.
-            mDriver.UpdateItem(mStatusItem);
+                CreateAndRegisterVariables(adresa);
+                // The refresh must follow CreateAndRegisterVariables so that the attributes read below
+                // belong to the register just registered.
+                mDriver.UpdateItem(mStatusItem);
 
-            RuntimeValueAttributes attr;
+                RuntimeValueAttributes attr;
 
-            // The value read here is overwritten at once; the read only supplies the runtime
-            // attributes that SetInt64Value writes back with the new value.
-            Int64 dd = mStatus.GetInt64(ValueSelection.High, out attr, ValueTransformation.PreserveRawValues);
-            dd = hodnota;
-            mStatus.SetInt64Value(ValueSelection.HighLow, dd, attr, ValueTransformation.PreserveRawValues);
-            mDriver.WriteItem(mStatusItem);
-
-
+                // The value read here is overwritten at once; the read only supplies the runtime
+                // attributes that SetInt64Value writes back with the new value.
+                Int64 dd = mStatus.GetInt64(ValueSelection.High, out attr, ValueTransformation.PreserveRawValues);
+                dd = hodnota;
+                mStatus.SetInt64Value(ValueSelection.HighLow, dd, attr, ValueTransformation.PreserveRawValues);
+                mDriver.WriteItem(mStatusItem);
 
 
-            Monitor.Exit(this);
+
+
+            }
 
         }
         /// <summary>

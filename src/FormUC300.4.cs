@@ -25,17 +25,18 @@ namespace Caldelio
                     {
                         // The register write and the remembered text are updated together while
                         // holding the form's lock.
-                        Monitor.Enter(this);
-                        // Stored in hundredths as a whole register value: 12.5 becomes 1250 and
-                        // -1.25 becomes -125. Convert.ToInt64 rounds to the nearest integer, with
-                        // ties going to the even one.
-                        value = Convert.ToInt64(Convert.ToDouble(this.TbOutTempSensCorr.Text) * 100);//long
-                        /***going to writing***/
-                        this.SetValue(value, 37);
-                        // Remember the accepted text so that a later invalid entry can fall back
-                        // to it.
-                        this.valueouttempsensorcorr = this.TbOutTempSensCorr.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // Stored in hundredths as a whole register value: 12.5 becomes 1250 and
+                            // -1.25 becomes -125. Convert.ToInt64 rounds to the nearest integer, with
+                            // ties going to the even one.
+                            value = Convert.ToInt64(Convert.ToDouble(this.TbOutTempSensCorr.Text) * 100);//long
+                            /***going to writing***/
+                            this.SetValue(value, 37);
+                            // Remember the accepted text so that a later invalid entry can fall back
+                            // to it.
+                            this.valueouttempsensorcorr = this.TbOutTempSensCorr.Text;
+                        }
                     }
                     else
                     {
@@ -74,12 +75,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.TbOutTempSensCorr.Text) <= 199.99) ^ (Convert.ToDouble(this.TbOutTempSensCorr.Text) <= (-200)))
                 {
-                    Monitor.Enter(this);
-                    value = Convert.ToInt64(Convert.ToDouble(this.TbOutTempSensCorr.Text) * 100);//long
-                    /***going to writing***/
-                    this.SetValue(value, 37);
-                    this.valueouttempsensorcorr = this.TbOutTempSensCorr.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        value = Convert.ToInt64(Convert.ToDouble(this.TbOutTempSensCorr.Text) * 100);//long
+                        /***going to writing***/
+                        this.SetValue(value, 37);
+                        this.valueouttempsensorcorr = this.TbOutTempSensCorr.Text;
+                    }
                 }
                 else
                 {
@@ -126,14 +128,15 @@ namespace Caldelio
                     // comparisons always run.
                     if ((Convert.ToDouble(this.TbTempStep.Text) <= 2.55) & (Convert.ToDouble(this.TbTempStep.Text) >= 0))
                         {
-                        Monitor.Enter(this);
-                        // The value is in hundredths, so 2.55 becomes 255, which fills the low
-                        // byte exactly.
-                        value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbTempStep.Text) * 100);//long
-                        /***going to writing***/
-                        this.SetMaskValue(0xFF, value, 38);
-                        this.valuesteptemp = this.TbTempStep.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The value is in hundredths, so 2.55 becomes 255, which fills the low
+                            // byte exactly.
+                            value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbTempStep.Text) * 100);//long
+                            /***going to writing***/
+                            this.SetMaskValue(0xFF, value, 38);
+                            this.valuesteptemp = this.TbTempStep.Text;
+                        }
                     }
                     else
                     {
@@ -170,12 +173,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.TbTempStep.Text) <= 2.55) & (Convert.ToDouble(this.TbTempStep.Text) >= 0))
                 {
-                    Monitor.Enter(this);
-                    value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbTempStep.Text) * 100);//long
-                    /***going to writing***/
-                    this.SetMaskValue(0xFF, value, 38);
-                    this.valuesteptemp = this.TbTempStep.Text;
-                     Monitor.Exit(this);
+                    lock (this)
+                    {
+                        value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbTempStep.Text) * 100);//long
+                        /***going to writing***/
+                        this.SetMaskValue(0xFF, value, 38);
+                        this.valuesteptemp = this.TbTempStep.Text;
+                    }
                 }
                 else
                 {
@@ -221,12 +225,13 @@ namespace Caldelio
                     // restore value.
                     SetMaskValue(0x02, 2, 9);
                     this.textBox38.Text = "100";
-                    Monitor.Enter(this);
-                    ushort value = (ushort)Convert.ToInt64(Convert.ToDouble(this.textBox38.Text));
-                    /***going to writing***/
-                    this.SetMaskValue(0xFF, value, 10);
-                    this.valuemanualheatout = this.textBox38.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        ushort value = (ushort)Convert.ToInt64(Convert.ToDouble(this.textBox38.Text));
+                        /***going to writing***/
+                        this.SetMaskValue(0xFF, value, 10);
+                        this.valuemanualheatout = this.textBox38.Text;
+                    }
                 }
                 else
                 {
@@ -248,14 +253,15 @@ namespace Caldelio
                     // 100.5 fail.
                     if ((Convert.ToDouble(this.textBox38.Text) <= 100) ^ (Convert.ToDouble(this.textBox38.Text) <= (-0.1)))
                     {
-                        Monitor.Enter(this);
-                        // No scaling is applied, so whole percent goes into the low byte of
-                        // register 10. For example, 55.6 is written as 56.
-                        value = (ushort)Convert.ToInt64(Convert.ToDouble(this.textBox38.Text));
-                        /***going to writing***/
-                        this.SetMaskValue(0xFF, value, 10);
-                        this.valuemanualheatout = this.textBox38.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // No scaling is applied, so whole percent goes into the low byte of
+                            // register 10. For example, 55.6 is written as 56.
+                            value = (ushort)Convert.ToInt64(Convert.ToDouble(this.textBox38.Text));
+                            /***going to writing***/
+                            this.SetMaskValue(0xFF, value, 10);
+                            this.valuemanualheatout = this.textBox38.Text;
+                        }
                     }
                     else
                     {
@@ -292,12 +298,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.textBox38.Text) <= 100) ^ (Convert.ToDouble(this.textBox38.Text) <= (-0.1)))
                 {
-                    Monitor.Enter(this);
-                    value = (ushort)Convert.ToInt64(Convert.ToDouble(this.textBox38.Text));
-                    /***going to writing***/
-                    this.SetMaskValue(0xFF, value, 10);
-                    this.valuemanualheatout = this.textBox38.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        value = (ushort)Convert.ToInt64(Convert.ToDouble(this.textBox38.Text));
+                        /***going to writing***/
+                        this.SetMaskValue(0xFF, value, 10);
+                        this.valuemanualheatout = this.textBox38.Text;
+                    }
                 }
                 else
                 {
@@ -609,13 +616,14 @@ namespace Caldelio
                     // masked into the low byte of register 41.
                     if ((Convert.ToDouble(this.TbShowTime.Text) <= 25.5) & (Convert.ToDouble(this.TbShowTime.Text) >= 0))
                     {
-                        Monitor.Enter(this);
-                        // The value is in tenths, so 12.3 becomes 123.
-                        value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbShowTime.Text) * 10);//long
-                        /***going to writing***/
-                        this.SetMaskValue(0xFF, value, 41);
-                        this.valuesettempcorr = this.TbShowTime.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The value is in tenths, so 12.3 becomes 123.
+                            value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbShowTime.Text) * 10);//long
+                            /***going to writing***/
+                            this.SetMaskValue(0xFF, value, 41);
+                            this.valuesettempcorr = this.TbShowTime.Text;
+                        }
                     }
                     else
                     {
@@ -652,12 +660,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.TbShowTime.Text) <= 25.5) & (Convert.ToDouble(this.TbShowTime.Text) >= 0))
                 {
-                    Monitor.Enter(this);
-                    value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbShowTime.Text) * 10);//long
-                    /***going to writing***/
-                    this.SetMaskValue(0xFF, value, 41);
-                    this.valueshowtime = this.TbShowTime.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbShowTime.Text) * 10);//long
+                        /***going to writing***/
+                        this.SetMaskValue(0xFF, value, 41);
+                        this.valueshowtime = this.TbShowTime.Text;
+                    }
                 }
                 else
                 {
@@ -697,14 +706,15 @@ namespace Caldelio
                     // fields.
                     if ((Convert.ToDouble(this.TbEditReturnTime.Text) <= 255) ^ (Convert.ToDouble(this.TbEditReturnTime.Text) <= 0))
                     {
-                        Monitor.Enter(this);
-                        // Whole units are shifted into the high byte. For example, 10 becomes
-                        // 0x0A00, and 255 becomes 0xFF00.
-                        value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbEditReturnTime.Text)) << 8);
-                        /***going to writing***/
-                        this.SetMaskValue(0xFF00, value, 41);
-                        this.valueeditreturntime = this.TbEditReturnTime.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // Whole units are shifted into the high byte. For example, 10 becomes
+                            // 0x0A00, and 255 becomes 0xFF00.
+                            value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbEditReturnTime.Text)) << 8);
+                            /***going to writing***/
+                            this.SetMaskValue(0xFF00, value, 41);
+                            this.valueeditreturntime = this.TbEditReturnTime.Text;
+                        }
                     }
                     else
                     {
@@ -741,12 +751,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.TbEditReturnTime.Text) <= 255) ^ (Convert.ToDouble(this.TbEditReturnTime.Text) <= 0))
                 {
-                    Monitor.Enter(this);
-                    value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbEditReturnTime.Text)) << 8);
-                    /***going to writing***/
-                    this.SetMaskValue(0xFF00, value, 41);
-                    this.valuesettempcorr = this.TbEditReturnTime.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbEditReturnTime.Text)) << 8);
+                        /***going to writing***/
+                        this.SetMaskValue(0xFF00, value, 41);
+                        this.valuesettempcorr = this.TbEditReturnTime.Text;
+                    }
                 }
                 else
                 {
@@ -786,12 +797,13 @@ namespace Caldelio
                     // becomes 255, which is the largest value the low byte holds.
                     if ((Convert.ToDouble(this.TbLongPushTime.Text) <= 25.5) & (Convert.ToDouble(this.TbLongPushTime.Text) >= 0))
                     {
-                        Monitor.Enter(this);
-                        value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbLongPushTime.Text) * 10);//long
-                        /***going to writing***/
-                        this.SetMaskValue(0xFF, value, 43);
-                        this.valuelongpushtime = this.TbLongPushTime.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbLongPushTime.Text) * 10);//long
+                            /***going to writing***/
+                            this.SetMaskValue(0xFF, value, 43);
+                            this.valuelongpushtime = this.TbLongPushTime.Text;
+                        }
                     }
                     else
                     {
@@ -828,12 +840,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.TbLongPushTime.Text) <= 25.5) & (Convert.ToDouble(this.TbLongPushTime.Text) >= 0))
                 {
-                    Monitor.Enter(this);
-                    value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbLongPushTime.Text) * 10);//long
-                    /***going to writing***/
-                    this.SetMaskValue(0xFF, value, 43);
-                    this.valuesettempcorr = this.TbLongPushTime.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        value = (ushort)Convert.ToInt64(Convert.ToDouble(this.TbLongPushTime.Text) * 10);//long
+                        /***going to writing***/
+                        this.SetMaskValue(0xFF, value, 43);
+                        this.valuesettempcorr = this.TbLongPushTime.Text;
+                    }
                 }
                 else
                 {
@@ -871,14 +884,15 @@ namespace Caldelio
                 {
                     if ((Convert.ToDouble(this.TbSuperLongPushTime.Text) <= 25.5) & (Convert.ToDouble(this.TbSuperLongPushTime.Text) >= 0))
                     {
-                        Monitor.Enter(this);
-                        // The value is in tenths and then shifted into the high byte. For example,
-                        // 1.5 becomes 15, which becomes 0x0F00.
-                        value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbSuperLongPushTime.Text) * 10) << 8);
-                        /***going to writing***/
-                        this.SetMaskValue(0xFF00, value, 43);
-                        this.valuesuperlongpushtime = this.TbSuperLongPushTime.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The value is in tenths and then shifted into the high byte. For example,
+                            // 1.5 becomes 15, which becomes 0x0F00.
+                            value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbSuperLongPushTime.Text) * 10) << 8);
+                            /***going to writing***/
+                            this.SetMaskValue(0xFF00, value, 43);
+                            this.valuesuperlongpushtime = this.TbSuperLongPushTime.Text;
+                        }
                     }
                     else
                     {
@@ -918,14 +932,15 @@ namespace Caldelio
                     // The range is 0 to 255 inclusive, in whole units with no scaling.
                     if ((Convert.ToDouble(this.TbTimeSchedStep.Text) <= 255) & (Convert.ToDouble(this.TbTimeSchedStep.Text) >= 0))
                     {
-                        Monitor.Enter(this);
-                        // The value is shifted into the high byte of register 38. For example, 15
-                        // becomes 0x0F00.
-                        value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbTimeSchedStep.Text)) << 8);
-                        /***going to writing***/
-                        this.SetMaskValue(0xFF00, value, 38);
-                        this.valuestepminutes = this.TbTimeSchedStep.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The value is shifted into the high byte of register 38. For example, 15
+                            // becomes 0x0F00.
+                            value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbTimeSchedStep.Text)) << 8);
+                            /***going to writing***/
+                            this.SetMaskValue(0xFF00, value, 38);
+                            this.valuestepminutes = this.TbTimeSchedStep.Text;
+                        }
                     }
                     else
                     {
@@ -962,12 +977,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.TbSuperLongPushTime.Text) <= 25.5) & (Convert.ToDouble(this.TbSuperLongPushTime.Text) >= 0))
                 {
-                    Monitor.Enter(this);
-                    value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbSuperLongPushTime.Text) * 10) << 8);
-                    /***going to writing***/
-                    this.SetMaskValue(0xFF00, value, 43);
-                    this.valuesuperlongpushtime = this.TbSuperLongPushTime.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbSuperLongPushTime.Text) * 10) << 8);
+                        /***going to writing***/
+                        this.SetMaskValue(0xFF00, value, 43);
+                        this.valuesuperlongpushtime = this.TbSuperLongPushTime.Text;
+                    }
                 }
                 else
                 {
@@ -1003,12 +1019,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.TbTimeSchedStep.Text) <= 255) & (Convert.ToDouble(this.TbTimeSchedStep.Text) >= 0))
                 {
-                    Monitor.Enter(this);
-                    value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbTimeSchedStep.Text)) << 8);
-                    /***going to writing***/
-                    this.SetMaskValue(0xFF00, value, 38);
-                    this.valuestepminutes = this.TbTimeSchedStep.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        value = (ushort)(Convert.ToInt64(Convert.ToDouble(this.TbTimeSchedStep.Text)) << 8);
+                        /***going to writing***/
+                        this.SetMaskValue(0xFF00, value, 38);
+                        this.valuestepminutes = this.TbTimeSchedStep.Text;
+                    }
                 }
                 else
                 {
@@ -1048,14 +1065,15 @@ namespace Caldelio
                     // becomes 65535.
                     if ((Convert.ToDouble(this.TbPband.Text) <= 6553.5) & (Convert.ToDouble(this.TbPband.Text) >= 0))
                     {
-                        Monitor.Enter(this);
-                        // Tenths are written as a full value to register 26. For example, 2.5
-                        // becomes 25.
-                        value = Convert.ToInt64(Convert.ToDouble(this.TbPband.Text) *10);
-                        /***going to writing***/
-                        this.SetValue(value, 26);
-                        this.valuepband = this.TbPband.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // Tenths are written as a full value to register 26. For example, 2.5
+                            // becomes 25.
+                            value = Convert.ToInt64(Convert.ToDouble(this.TbPband.Text) *10);
+                            /***going to writing***/
+                            this.SetValue(value, 26);
+                            this.valuepband = this.TbPband.Text;
+                        }
                     }
                     else
                     {
@@ -1092,12 +1110,13 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.TbPband.Text) <= 6553.5) & (Convert.ToDouble(this.TbPband.Text) >= 0))
                 {
-                    Monitor.Enter(this);
-                    value = Convert.ToInt64(Convert.ToDouble(this.TbPband.Text) * 10);
-                    /***going to writing***/
-                    this.SetValue(value, 26);
-                    this.valuepband = this.TbPband.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        value = Convert.ToInt64(Convert.ToDouble(this.TbPband.Text) * 10);
+                        /***going to writing***/
+                        this.SetValue(value, 26);
+                        this.valuepband = this.TbPband.Text;
+                    }
                 }
                 else
                 {
@@ -1136,14 +1155,15 @@ namespace Caldelio
                     // The range is 0 to 65535 inclusive, with no scaling.
                     if ((Convert.ToDouble(this.TbIconst.Text) <= 65535) & (Convert.ToDouble(this.TbIconst.Text) >= 0))
                     {
-                        Monitor.Enter(this);
-                        // Fractions are rounded to the nearest integer before the value is written
-                        // to register 27. For example, 100.6 becomes 101.
-                        value = Convert.ToInt64(Convert.ToDouble(this.TbIconst.Text));
-                        /***going to writing***/
-                        this.SetValue(value, 27);
-                        this.valueiconst = this.TbIconst.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // Fractions are rounded to the nearest integer before the value is written
+                            // to register 27. For example, 100.6 becomes 101.
+                            value = Convert.ToInt64(Convert.ToDouble(this.TbIconst.Text));
+                            /***going to writing***/
+                            this.SetValue(value, 27);
+                            this.valueiconst = this.TbIconst.Text;
+                        }
                     }
                     else
                     {

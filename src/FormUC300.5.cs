@@ -18,15 +18,16 @@ namespace Caldelio
                 // is handled by the catch below.
                 if ((Convert.ToDouble(this.TbIconst.Text) <= 65535.0) ^ (Convert.ToDouble(this.TbIconst.Text) <= 0.0))
                 {
-                    Monitor.Enter(this);
-                    // The value is rounded to a whole number and written to register 0x1b. For
-                    // example, "1200.6" is written as 1201.
-                    long newValue = Convert.ToInt64(Convert.ToDouble(this.TbIconst.Text));
-                    SetValue(newValue, 0x1b);
-                    // Stores the accepted text so that a later rejected entry can be restored to
-                    // it.
-                    this.valueiconst = this.TbIconst.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        // The value is rounded to a whole number and written to register 0x1b. For
+                        // example, "1200.6" is written as 1201.
+                        long newValue = Convert.ToInt64(Convert.ToDouble(this.TbIconst.Text));
+                        SetValue(newValue, 0x1b);
+                        // Stores the accepted text so that a later rejected entry can be restored to
+                        // it.
+                        this.valueiconst = this.TbIconst.Text;
+                    }
                 }
                 else
                 {
@@ -181,34 +182,43 @@ namespace Caldelio
         private void button14_Click(object sender, EventArgs e)
         {
             this.ReadingTimer.Enabled = false;
+            try
+            {
             // Sets bit 0 of register 2 before the address and baud rate are written.
             this.SetMaskValue(1L, 1, 2);
-            Monitor.Enter(this);
-            this.CreateAndRegisterVariables(3);
-            this.mDriver.UpdateItem(this.mStatusItem);
             RuntimeValueAttributes runtimeValueAttributes;
-            long num = this.mStatus.GetInt64(ValueSelection.OriginalValue, out runtimeValueAttributes, ValueTransformation.None);
-            // Register 3 holds the baud rate code in the high byte and the address in the low
-            // byte. For example, 9600 baud, which is code 13, with address 5 gives 0x0D05.
-            num = (this.br << 8) + Convert.ToInt16(this.CbNewAddress.Text);
-            ((CommunicationVariable) this.mStatus).SetInt64Value(ValueSelection.RequestedValue, num, runtimeValueAttributes, ValueTransformation.None);
-            this.mDriver.WriteItem(this.mStatusItem);
-            Monitor.Exit(this);
+            long num;
+            lock (this)
+            {
+                this.CreateAndRegisterVariables(3);
+                this.mDriver.UpdateItem(this.mStatusItem);
+                num = this.mStatus.GetInt64(ValueSelection.OriginalValue, out runtimeValueAttributes, ValueTransformation.None);
+                // Register 3 holds the baud rate code in the high byte and the address in the low
+                // byte. For example, 9600 baud, which is code 13, with address 5 gives 0x0D05.
+                num = (this.br << 8) + Convert.ToInt16(this.CbNewAddress.Text);
+                ((CommunicationVariable) this.mStatus).SetInt64Value(ValueSelection.RequestedValue, num, runtimeValueAttributes, ValueTransformation.None);
+                this.mDriver.WriteItem(this.mStatusItem);
+            }
             // The lock is released during the pause, and polling stays off until the end.
             Thread.Sleep(500);
-            Monitor.Enter(this);
-            this.CreateAndRegisterVariables(15);
-            this.mDriver.UpdateItem(this.mStatusItem);
-            // Register 15 is read and written back with the value unchanged.
-            num = this.mStatus.GetInt64(ValueSelection.OriginalValue, out runtimeValueAttributes, ValueTransformation.None);
-            ((CommunicationVariable) this.mStatus).SetInt64Value(ValueSelection.RequestedValue, num, runtimeValueAttributes, ValueTransformation.None);
-            this.mDriver.WriteItem(this.mStatusItem);
-            Monitor.Exit(this);
+            lock (this)
+            {
+                this.CreateAndRegisterVariables(15);
+                this.mDriver.UpdateItem(this.mStatusItem);
+                // Register 15 is read and written back with the value unchanged.
+                num = this.mStatus.GetInt64(ValueSelection.OriginalValue, out runtimeValueAttributes, ValueTransformation.None);
+                ((CommunicationVariable) this.mStatus).SetInt64Value(ValueSelection.RequestedValue, num, runtimeValueAttributes, ValueTransformation.None);
+                this.mDriver.WriteItem(this.mStatusItem);
+            }
             string text = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
             string caption = "Writing to EEPROM finished";
             MessageBoxButtons buttons = MessageBoxButtons.OK;
             DialogResult result = MessageBox.Show(text, caption, buttons);
-            this.ReadingTimer.Enabled = true;
+            }
+            finally
+            {
+                this.ReadingTimer.Enabled = true;
+            }
         }
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
@@ -669,13 +679,14 @@ namespace Caldelio
                     // limits this field accepts.
                     if ((Convert.ToDouble(this.textBox24.Text) <= 199.99) ^ (Convert.ToDouble(this.textBox24.Text) <= -200.0))
                     {
-                        Monitor.Enter(this);
-                        // The temperature goes to register 0x15 in hundredths. For example,
-                        // "12.34" becomes 1234 and "-5.5" becomes -550.
-                        long newValue = Convert.ToInt64(Convert.ToDouble(this.textBox24.Text) * 100.0);
-                        SetValue(newValue, 0x15);
-                        this.valueouttemp = this.textBox24.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The temperature goes to register 0x15 in hundredths. For example,
+                            // "12.34" becomes 1234 and "-5.5" becomes -550.
+                            long newValue = Convert.ToInt64(Convert.ToDouble(this.textBox24.Text) * 100.0);
+                            SetValue(newValue, 0x15);
+                            this.valueouttemp = this.textBox24.Text;
+                        }
                     }
                     else
                     {
@@ -713,11 +724,12 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.textBox24.Text) <= 199.99) ^ (Convert.ToDouble(this.textBox24.Text) <= -200.0))
                 {
-                    Monitor.Enter(this);
-                    long newValue = Convert.ToInt64(Convert.ToDouble(this.textBox24.Text) * 100.0);
-                    SetValue(newValue, 0x15);
-                    this.valueouttemp = this.textBox24.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        long newValue = Convert.ToInt64(Convert.ToDouble(this.textBox24.Text) * 100.0);
+                        SetValue(newValue, 0x15);
+                        this.valueouttemp = this.textBox24.Text;
+                    }
                 }
                 else
                 {
@@ -755,13 +767,14 @@ namespace Caldelio
                     // register.
                     if ((Convert.ToDouble(this.TbChangeOverPeriod.Text) <= 255.0) & (Convert.ToDouble(this.TbChangeOverPeriod.Text) >= 1.0))
                     {
-                        Monitor.Enter(this);
-                        // The period goes into the high byte of register 0x2a, and the 0xff00 mask
-                        // leaves the low byte alone. For example, 30 becomes 0x1E00.
-                        ushort argValue = (ushort) (Convert.ToInt64(Convert.ToDouble(this.TbChangeOverPeriod.Text)) << 8);
-                        SetMaskValue(0xff00L, argValue, 0x2a);
-                        this.valuestepminutes = this.TbChangeOverPeriod.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The period goes into the high byte of register 0x2a, and the 0xff00 mask
+                            // leaves the low byte alone. For example, 30 becomes 0x1E00.
+                            ushort argValue = (ushort) (Convert.ToInt64(Convert.ToDouble(this.TbChangeOverPeriod.Text)) << 8);
+                            SetMaskValue(0xff00L, argValue, 0x2a);
+                            this.valuestepminutes = this.TbChangeOverPeriod.Text;
+                        }
                     }
                     else
                     {
@@ -789,11 +802,12 @@ namespace Caldelio
             {
                 if ((Convert.ToDouble(this.TbChangeOverPeriod.Text) <= 255.0) & (Convert.ToDouble(this.TbChangeOverPeriod.Text) >= 1.0))
                 {
-                    Monitor.Enter(this);
-                    ushort argValue = (ushort) (Convert.ToInt64(Convert.ToDouble(this.TbChangeOverPeriod.Text)) << 8);
-                    SetMaskValue(0xff00L, argValue, 0x2a);
-                    this.valuestepminutes = this.TbChangeOverPeriod.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        ushort argValue = (ushort) (Convert.ToInt64(Convert.ToDouble(this.TbChangeOverPeriod.Text)) << 8);
+                        SetMaskValue(0xff00L, argValue, 0x2a);
+                        this.valuestepminutes = this.TbChangeOverPeriod.Text;
+                    }
                 }
                 else
                 {
@@ -832,15 +846,16 @@ namespace Caldelio
         {
             this.ReadingTimer.Enabled = false;
             this.SetMaskValue(1L, 1, 2);
-            Monitor.Enter(this);
-            this.CreateAndRegisterVariables(3);
-            this.mDriver.UpdateItem(this.mStatusItem);
-            RuntimeValueAttributes runtimeValueAttributes;
-            long num = this.mStatus.GetInt64(ValueSelection.OriginalValue, out runtimeValueAttributes, ValueTransformation.None);
-            num = (this.br << 8) + Convert.ToInt16(this.CbNewAddress.Text);
-            ((CommunicationVariable) this.mStatus).SetInt64Value(ValueSelection.RequestedValue, num, runtimeValueAttributes, ValueTransformation.None);
-            this.mDriver.WriteItem(this.mStatusItem);
-            Monitor.Exit(this);
+            lock (this)
+            {
+                this.CreateAndRegisterVariables(3);
+                this.mDriver.UpdateItem(this.mStatusItem);
+                RuntimeValueAttributes runtimeValueAttributes;
+                long num = this.mStatus.GetInt64(ValueSelection.OriginalValue, out runtimeValueAttributes, ValueTransformation.None);
+                num = (this.br << 8) + Convert.ToInt16(this.CbNewAddress.Text);
+                ((CommunicationVariable) this.mStatus).SetInt64Value(ValueSelection.RequestedValue, num, runtimeValueAttributes, ValueTransformation.None);
+                this.mDriver.WriteItem(this.mStatusItem);
+            }
             string text = "Writing to EEPROM finished. To apply new address and baudrate, reboot the controller.";
             string caption = "Writing to EEPROM finished";
             MessageBoxButtons buttons = MessageBoxButtons.OK;

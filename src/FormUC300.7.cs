@@ -273,16 +273,17 @@ namespace Caldelio
                     // -199.99 is accepted.
                     if ((Convert.ToDouble(textBox2.Text) <= 199) ^ (Convert.ToDouble(textBox2.Text) <= -200))
                     {
-                        Monitor.Enter(this);
-                        // The register holds hundredths. For example, 21.5 is sent as 2150 to
-                        // register 30. Convert.ToInt64 rounds any third decimal, so 21.555 becomes
-                        // 2156.
-                        long temp = Convert.ToInt64(Convert.ToDouble(textBox2.Text) * 100);
-                        SetValue(temp, 30);
-                        // This keeps the accepted text, so a later rejected entry restores it
-                        // instead of the invalid value.
-                        valuemaxexternaltemp = textBox2.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            // The register holds hundredths. For example, 21.5 is sent as 2150 to
+                            // register 30. Convert.ToInt64 rounds any third decimal, so 21.555 becomes
+                            // 2156.
+                            long temp = Convert.ToInt64(Convert.ToDouble(textBox2.Text) * 100);
+                            SetValue(temp, 30);
+                            // This keeps the accepted text, so a later rejected entry restores it
+                            // instead of the invalid value.
+                            valuemaxexternaltemp = textBox2.Text;
+                        }
                     }
                     else
                     {
@@ -322,11 +323,12 @@ namespace Caldelio
                 // box also commits the value to register 30.
                 if((Convert.ToDouble(textBox2.Text)<=199)^(Convert.ToDouble(textBox2.Text) <= -200))
                     {
-                    Monitor.Enter(this);
-                    long temp = Convert.ToInt64(Convert.ToDouble(textBox2.Text) * 100);
-                    SetValue(temp, 30);
-                    valuemaxexternaltemp = textBox2.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        long temp = Convert.ToInt64(Convert.ToDouble(textBox2.Text) * 100);
+                        SetValue(temp, 30);
+                        valuemaxexternaltemp = textBox2.Text;
+                    }
                     }
                 else
                 {
@@ -362,11 +364,12 @@ namespace Caldelio
                     // to register 31.
                     if ((Convert.ToDouble(textBox1.Text) <= 199) ^ (Convert.ToDouble(textBox1.Text) <= -200))
                     {
-                        Monitor.Enter(this);
-                        long temp = Convert.ToInt64(Convert.ToDouble(textBox1.Text) * 100);
-                        SetValue(temp, 31);
-                        valuemaxtracingexternaltemp = textBox1.Text;
-                        Monitor.Exit(this);
+                        lock (this)
+                        {
+                            long temp = Convert.ToInt64(Convert.ToDouble(textBox1.Text) * 100);
+                            SetValue(temp, 31);
+                            valuemaxtracingexternaltemp = textBox1.Text;
+                        }
                     }
                     else
                     {
@@ -405,11 +408,12 @@ namespace Caldelio
                 // handler.
                 if ((Convert.ToDouble(textBox1.Text) <= 199) ^ (Convert.ToDouble(textBox1.Text) <= -200))
                 {
-                    Monitor.Enter(this);
-                    long temp = Convert.ToInt64(Convert.ToDouble(textBox1.Text) * 100);
-                    SetValue(temp, 31);
-                    valuemaxtracingexternaltemp = textBox1.Text;
-                    Monitor.Exit(this);
+                    lock (this)
+                    {
+                        long temp = Convert.ToInt64(Convert.ToDouble(textBox1.Text) * 100);
+                        SetValue(temp, 31);
+                        valuemaxtracingexternaltemp = textBox1.Text;
+                    }
                 }
                 else
                 {
