@@ -379,9 +379,9 @@ namespace Caldelio
             // This read is kept only for the attributes SetInt64Value needs; the value itself is
             // replaced on the next line.
             Int64 statusLSB = mStatus.GetInt64(ValueSelection.Current, out attributes);
-            // Packs two two-digit fields as BCD nibbles, and the last digit gets +1. Example:
-            // textBox48 = 23, textBox47 = 45 gives 0x2000 + 0x300 + 0x40 + 6 = 0x2346.
-            statusLSB = ((Convert.ToInt16(textBox48.Text) / 10) << 12) + ((Convert.ToInt16(textBox48.Text) % 10) << 8) + ((Convert.ToInt16(textBox47.Text) / 10) << 4) + (Convert.ToInt16(textBox47.Text) % 10 + 1);
+            // Packs two two-digit fields as BCD nibbles. Example: textBox48 = 23, textBox47 = 45
+            // gives 0x2000 + 0x300 + 0x40 + 5 = 0x2345.
+            statusLSB = ((Convert.ToInt16(textBox48.Text) / 10) << 12) + ((Convert.ToInt16(textBox48.Text) % 10) << 8) + ((Convert.ToInt16(textBox47.Text) / 10) << 4) + (Convert.ToInt16(textBox47.Text) % 10);
             
             mStatus.SetInt64Value(ValueSelection.New, statusLSB, attributes);
             mDriver.WriteItem(mStatusItem);
