@@ -106,9 +106,8 @@ namespace Caldelio
             RuntimeValueAttributes runtimeValueAttributes;
             long num = this.mStatus.GetInt64(ValueSelection.OriginalValue, out runtimeValueAttributes, ValueTransformation.None);
             // Register 0x30 packs textBox48 as two BCD digits into the high byte and textBox47
-            // into the low byte, and 1 is added to the last digit. For example, 14 and 35 give
-            // 0x1400 + 0x0300 + 0x0030 + 6 = 0x1436.
-            num = ((Convert.ToInt16(this.textBox48.Text) / 10) << 12) + ((Convert.ToInt16(this.textBox48.Text) % 10) << 8) + ((Convert.ToInt16(this.textBox47.Text) / 10) << 4) + ((Convert.ToInt16(this.textBox47.Text) % 10) + 1);
+            // into the low byte. For example, 14 and 35 give 0x1400 + 0x0300 + 0x0030 + 5 = 0x1435.
+            num = ((Convert.ToInt16(this.textBox48.Text) / 10) << 12) + ((Convert.ToInt16(this.textBox48.Text) % 10) << 8) + ((Convert.ToInt16(this.textBox47.Text) / 10) << 4) + (Convert.ToInt16(this.textBox47.Text) % 10);
             ((CommunicationVariable) this.mStatus).SetInt64Value(ValueSelection.RequestedValue, num, runtimeValueAttributes, ValueTransformation.None);
             this.mDriver.WriteItem(this.mStatusItem);
             this.iniceprom();
