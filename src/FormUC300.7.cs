@@ -97,7 +97,11 @@ namespace Caldelio
                 toolStripProgressBar1.Value = 0;
                 toolStripProgressBar1.Visible = false;
                 // Reading was turned off at the start so the timer does not poll while registers
-                // are read. It is turned back on only when the dialog was confirmed.
+                // are read. It is turned back on here, or at once if the dialog is cancelled.
+                ReadingTimer.Enabled = true;
+            }
+            else
+            {
                 ReadingTimer.Enabled = true;
             }
         }
@@ -117,13 +121,16 @@ namespace Caldelio
                 // Lines are expected in the "index;value;..." form written by the create handler.
                 char[] znak = { ';' };
                 string[] registr;
+                bool failed = false;
                 for (int i = 0; i < 137; i++)
                 {
                     try
                     {
-                        // At end of file ReadLine returns null and Split throws. The catch then
-                        // ends the loop, so files shorter than 137 lines stop there.
-                        registr = RW.ReadLine().Split(znak);
+                        // At end of file ReadLine returns null and the loop ends, so files
+                        // shorter than 137 lines stop there.
+                        string line = RW.ReadLine();
+                        if (line == null) break;
+                        registr = line.Split(znak);
                         // The register index is taken from the file, not from i, so lines may come
                         // in any order.
                         CreateAndRegisterVariables(Convert.ToInt32(registr[0]));
@@ -140,14 +147,14 @@ namespace Caldelio
                     catch
                     {
                         // Any bad line, whether a parse error or a failed write, stops the whole
-                        // load. Registers already written keep their new values.
+                        // load and is reported. Registers already written keep their new values.
+                        failed = true;
                         i = 137;
                     }                    
                 }
-                // The completion message is shown even when the loop stopped early.
                 String myString, mystring2;
-                myString = "Writing finished! Restart this window!";
-                mystring2 = "Writing finished";
+                myString = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+                mystring2 = failed ? "Writing error" : "Writing finished";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 DialogResult result;
                 result = MessageBox.Show(myString, mystring2, buttons);
