@@ -84,5 +84,45 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        [Fact]
+        public void AShowTimeAbove25_5IsRefusedAndLeavesTheEditReturnTime()
+        {
+            using (Sim sim = new Sim("5:772"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Sim.Register(41, 0x1E00);
+                FormUC220 f = Sim.Open(() => new FormUC220(channel));
+                Assert.Equal("Show time", Ui.MessageBoxOf(() => Enter(f, "TbShowTime", "30", "textBox55_KeyDown")));
+                Assert.Equal(0x1E00, Sim.Register(41));
+                Enter(f, "TbShowTime", "12", "textBox55_KeyDown");
+                Assert.Equal(0x1E78, Sim.Register(41));
+                f.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void ParityNoneClearsTheParityBitsAndReadsBackAsNone()
+        {
+            using (Sim sim = new Sim("5:772"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Sim.Register(4, 0x02);  // no parity, two stop bits
+                FormUC220 f = Sim.Open(() => new FormUC220(channel));
+                TabControl tabs = Ui.Get<TabControl>(f, "tabControl1");
+                tabs.SelectedIndex = 6;
+                ComboBox parity = Ui.Get<ComboBox>(f, "comboBox4");
+                Assert.Equal("None", parity.Text);
+                parity.SelectedItem = "Even";
+                parity.SelectedItem = "None";
+                tabs.SelectedIndex = 0;
+                tabs.SelectedIndex = 6;
+                Assert.Equal("None", parity.Text);
+                Assert.Equal("Two", Ui.Get<ComboBox>(f, "comboBox5").Text);
+                f.Close();
+                channel.Close();
+            }
+        }
     }
 }
