@@ -97,5 +97,127 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        static int Resumes(string channel, string station)
+        {
+            int n = 0;
+            foreach (string[,] entry in FormMain.FormResume)
+                if (entry[0, 0] == channel && entry[0, 1] == station) n++;
+            return n;
+        }
+
+        static FormUC300 OpenWithBlocks(FormTransferChannel channel, int station)
+        {
+            DataGridView blocks = Ui.Get<DataGridView>(channel, "DgFormBlocks");
+            blocks.Rows.Add(station, 1, 1);
+            blocks.Rows.Add(station, 49, 4);
+            FormUC300 f = Sim.Open(() => { FormTransferChannel.adress = station; return new FormUC300(channel); });
+            Ui.Get<Timer>(channel, "ReadingTimer").Enabled = true;
+            return f;
+        }
+
+        [Fact]
+        public void TheClockIsWrittenAsEnteredAndShownBack()
+        {
+            using (Sim sim = new Sim("5:770"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                FormUC300 f = OpenWithBlocks(channel, 5);
+                string[] boxes = { "textBox49", "textBox48", "textBox47", "textBox46", "textBox45", "textBox44" };
+                string[] values = { "7", "12", "59", "24", "12", "25" };
+                for (int i = 0; i < boxes.Length; i++) Ui.Get<TextBox>(f, boxes[i]).Text = values[i];
+                Ui.Get<ComboBox>(f, "comboBox14").Text = "Wednesday";
+                Ui.Call(f, "button13_Click", f, EventArgs.Empty);
+                Assert.True(Ui.Pump(() => Ui.Get<TextBox>(f, "TbTime").Text == "7:12:59"), Ui.Get<TextBox>(f, "TbTime").Text);
+                f.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void CancellingTheRegisterExportKeepsTheWindowReading()
+        {
+            using (Sim sim = new Sim("5:770"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                FormUC300 f = OpenWithBlocks(channel, 5);
+                Timer cancel = new Timer() { Interval = 300 };
+                cancel.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.GetType().FullName.Contains("DialogForm"))
+                            foreach (Control c in form.Controls)
+                                if (c is Button && c.Text == "Cancel") { cancel.Stop(); ((Button)c).PerformClick(); return; }
+                };
+                cancel.Start();
+                Ui.Call(f, "createRegisterFileToolStripMenuItem_Click", f, EventArgs.Empty);
+                cancel.Stop();
+                Sim.Register(48, 0x0537);
+                Sim.Register(49, 0x0307);
+                Assert.True(Ui.Pump(() => Ui.Get<TextBox>(f, "TbTime").Text == "7:05:37"));
+                f.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void AShowTimeAbove25_5IsRefusedAndLeavesTheEditReturnTime()
+        {
+            using (Sim sim = new Sim("5:770"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Sim.Register(41, 0x1E00);
+                FormUC300 f = Sim.Open(() => new FormUC300(channel));
+                Ui.Get<TextBox>(f, "TbShowTime").Text = "30";
+                Assert.Equal("Show time", Ui.MessageBoxOf(() => Ui.Call(f, "textBox55_KeyDown", f, new KeyEventArgs(Keys.Return))));
+                Assert.Equal(0x1E00, Sim.Register(41));
+                f.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void ParityNoneClearsTheParityBitsAndReadsBackAsNone()
+        {
+            using (Sim sim = new Sim("5:770"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Sim.Register(4, 0x02);  // no parity, two stop bits
+                FormUC300 f = Sim.Open(() => new FormUC300(channel));
+                TabControl tabs = Ui.Get<TabControl>(f, "tabControl1");
+                tabs.SelectedIndex = 6;
+                ComboBox parity = Ui.Get<ComboBox>(f, "comboBox4");
+                Assert.Equal("None", parity.Text);
+                parity.SelectedItem = "Even";
+                parity.SelectedItem = "None";
+                tabs.SelectedIndex = 0;
+                tabs.SelectedIndex = 6;
+                Assert.Equal("None", parity.Text);
+                Assert.Equal("Two", Ui.Get<ComboBox>(f, "comboBox5").Text);
+                f.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
+        public void TwoWindowsOnTwoChannelsEachReadAndReleaseTheirOwn()
+        {
+            using (Sim sim = new Sim("5:770", "6:770"))
+            {
+                FormTransferChannel one = sim.Channel(1);
+                FormTransferChannel two = sim.Channel(2);
+                Sim.Register(48, 0x0537);
+                Sim.Register(49, 0x0307);
+                int before = Resumes("1", "5");
+                FormUC300 first = OpenWithBlocks(one, 5);
+                FormUC300 second = Sim.Open(() => { FormTransferChannel.kanal = 2; FormTransferChannel.adress = 6; return new FormUC300(two); });
+                Assert.True(Ui.Pump(() => Ui.Get<TextBox>(first, "TbTime").Text == "7:05:37"));
+                first.Close();
+                Assert.Equal(before, Resumes("1", "5"));
+                second.Close();
+                one.Close();
+                two.Close();
+            }
+        }
     }
 }
