@@ -122,6 +122,7 @@ namespace Caldelio
 
         private readonly Dictionary<int, Int64CommunicationVariable> mRegisteredVariables = new Dictionary<int, Int64CommunicationVariable>();
         private readonly Dictionary<int, UpdaterItem> mRegisteredItems = new Dictionary<int, UpdaterItem>();
+        private readonly Dictionary<long, Tuple<Int64CommunicationVariable, UpdaterItem, Int64CommunicationVariable[]>> mRegisteredBlocks = new Dictionary<long, Tuple<Int64CommunicationVariable, UpdaterItem, Int64CommunicationVariable[]>>();
 
         public FormUI(FormTransferChannel frmTransfer)
         {
@@ -172,6 +173,15 @@ namespace Caldelio
 
         private void CreateAndRegisterVariables100(int startadress, int length)
         {
+            long key = ((long)Convert.ToByte(adresamoduluUI) << 32) | ((long)(startadress & 0xFFFF) << 16) | (long)(length & 0xFFFF);
+            Tuple<Int64CommunicationVariable, UpdaterItem, Int64CommunicationVariable[]> cached;
+            if (mRegisteredBlocks.TryGetValue(key, out cached))
+            {
+                this.mStatus = cached.Item1;
+                this.mStatusItem = cached.Item2;
+                m100Variables = cached.Item3;
+                return;
+            }
       
             m100Variables = new Int64CommunicationVariable[length];
             UpdaterItemsList items = new UpdaterItemsList();
@@ -211,6 +221,7 @@ namespace Caldelio
             }
 
             this.mDriver.RegisterData(items);
+            mRegisteredBlocks[key] = Tuple.Create(this.mStatus, this.mStatusItem, m100Variables);
         }
 
         private void SetValue(long hodnota, int registr)
