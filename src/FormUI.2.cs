@@ -227,7 +227,8 @@ namespace Caldelio
         private void SetValue(long hodnota, int registr)
         {
             System.Threading.Monitor.Enter(this);
-
+            try
+            {
             CreateAndRegisterVariables(registr);
             mDriver.UpdateItem(mStatusItem);
 
@@ -241,8 +242,11 @@ namespace Caldelio
 
             mStatus.SetInt64Value(ValueSelection.Scratch, vysledek, ptribut, ValueTransformation.Scaled);
             mDriver.WriteItem(mStatusItem);
-
-            System.Threading.Monitor.Exit(this);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
 
         }
 
@@ -471,7 +475,8 @@ ValueTransformation.Scaled);
         private void SetMaskValue(long mask, int adress)
         {
             System.Threading.Monitor.Enter(this);
-
+            try
+            {
             CreateAndRegisterVariables(adress);
             mDriver.UpdateItem(mStatusItem);
 
@@ -486,8 +491,11 @@ ValueTransformation.Scaled);
 
             mStatus.SetInt64Value(ValueSelection.Scratch, vysledek, ptribut, ValueTransformation.Scaled);
             mDriver.WriteItem(mStatusItem);
-
-            System.Threading.Monitor.Exit(this);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
         }      
 
         /// <summary>
