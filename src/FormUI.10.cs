@@ -10,8 +10,8 @@ namespace Caldelio
 		{
 			try
 			{
-				// Only the upper bound of 2 is tested here.
-				if (Convert.ToDouble(this.textBox55.Text) <= 2.0)
+				// Only 0 to 2 passes here.
+				if (Convert.ToDouble(this.textBox55.Text) <= 2.0 ^ Convert.ToDouble(this.textBox55.Text) < 0.0)
 				{
 					// The lock covers the read, pack and write, so both boxes are read together
 					// for one register value.
@@ -44,7 +44,7 @@ namespace Caldelio
 			{
 				if (e.KeyCode == Keys.Return)
 				{
-					if (Convert.ToDouble(this.textBox62.Text) <= 2.0)
+					if (Convert.ToDouble(this.textBox62.Text) <= 2.0 ^ Convert.ToDouble(this.textBox62.Text) < 0.0)
 					{
 						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.textBox62.Text));
@@ -76,7 +76,7 @@ namespace Caldelio
 			{
 				if (e.KeyCode == Keys.Return)
 				{
-					if (Convert.ToDouble(this.textBox61.Text) <= 2.0)
+					if (Convert.ToDouble(this.textBox61.Text) <= 2.0 ^ Convert.ToDouble(this.textBox61.Text) < 0.0)
 					{
 						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.textBox62.Text));
@@ -104,7 +104,7 @@ namespace Caldelio
 		{
 			try
 			{
-				if (Convert.ToDouble(this.textBox62.Text) <= 2.0)
+				if (Convert.ToDouble(this.textBox62.Text) <= 2.0 ^ Convert.ToDouble(this.textBox62.Text) < 0.0)
 				{
 					Monitor.Enter(this);
 					short num = (short)Convert.ToInt64(Convert.ToDouble(this.textBox62.Text));
@@ -131,7 +131,7 @@ namespace Caldelio
 		{
 			try
 			{
-				if (Convert.ToDouble(this.textBox61.Text) <= 2.0)
+				if (Convert.ToDouble(this.textBox61.Text) <= 2.0 ^ Convert.ToDouble(this.textBox61.Text) < 0.0)
 				{
 					Monitor.Enter(this);
 					short num = (short)Convert.ToInt64(Convert.ToDouble(this.textBox62.Text));
@@ -552,7 +552,7 @@ namespace Caldelio
 			{
 				if (e.KeyCode == Keys.Return)
 				{
-					if (Convert.ToDouble(this.TbShowPlacesRemote2.Text) <= 2.0)
+					if (Convert.ToDouble(this.TbShowPlacesRemote2.Text) <= 2.0 ^ Convert.ToDouble(this.TbShowPlacesRemote2.Text) < 0.0)
 					{
 						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.TbShowPlacesRemote2.Text));
@@ -585,7 +585,7 @@ namespace Caldelio
 			{
 				if (e.KeyCode == Keys.Return)
 				{
-					if (Convert.ToDouble(this.TbSetPlacesRemote2.Text) <= 2.0)
+					if (Convert.ToDouble(this.TbSetPlacesRemote2.Text) <= 2.0 ^ Convert.ToDouble(this.TbSetPlacesRemote2.Text) < 0.0)
 					{
 						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.TbShowPlacesRemote2.Text));
@@ -758,7 +758,7 @@ namespace Caldelio
 			{
 				if (e.KeyCode == Keys.Return)
 				{
-					if (Convert.ToDouble(this.TbSetPlacesRemote3.Text) <= 2.0)
+					if (Convert.ToDouble(this.TbSetPlacesRemote3.Text) <= 2.0 ^ Convert.ToDouble(this.TbSetPlacesRemote3.Text) < 0.0)
 					{
 						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.TbShowPlacesRemote3.Text));
@@ -790,7 +790,7 @@ namespace Caldelio
 			{
 				if (e.KeyCode == Keys.Return)
 				{
-					if (Convert.ToDouble(this.TbShowPlacesRemote3.Text) <= 2.0)
+					if (Convert.ToDouble(this.TbShowPlacesRemote3.Text) <= 2.0 ^ Convert.ToDouble(this.TbShowPlacesRemote3.Text) < 0.0)
 					{
 						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.TbShowPlacesRemote3.Text));

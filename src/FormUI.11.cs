@@ -206,8 +206,8 @@ namespace Caldelio
             {
                 try
                 {
-                    // Only the upper bound of 2 is tested here.
-                    if (Convert.ToDouble(TbShowPlacesRemote4.Text) <= 2)
+                    // Only 0 to 2 passes here.
+                    if (Convert.ToDouble(TbShowPlacesRemote4.Text) <= 2 ^ Convert.ToDouble(TbShowPlacesRemote4.Text) < 0)
                     {
                         Monitor.Enter(this);
                         // The shown places go into the low byte.
@@ -258,7 +258,7 @@ namespace Caldelio
             {
                 try
                 {
-                    if (Convert.ToDouble(TbSetPlacesRemote4.Text) <= 2)
+                    if (Convert.ToDouble(TbSetPlacesRemote4.Text) <= 2 ^ Convert.ToDouble(TbSetPlacesRemote4.Text) < 0)
                     {
                         Monitor.Enter(this);
                         short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote4.Text)));
@@ -707,7 +707,7 @@ namespace Caldelio
         {
             try
             {
-                if (Convert.ToDouble(TbShowPlacesRemote2.Text) <= 2)
+                if (Convert.ToDouble(TbShowPlacesRemote2.Text) <= 2 ^ Convert.ToDouble(TbShowPlacesRemote2.Text) < 0)
                 {
                     Monitor.Enter(this);
                     short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote2.Text)));
@@ -747,7 +747,7 @@ namespace Caldelio
         {
             try
             {
-                if (Convert.ToDouble(TbSetPlacesRemote2.Text) <= 2)
+                if (Convert.ToDouble(TbSetPlacesRemote2.Text) <= 2 ^ Convert.ToDouble(TbSetPlacesRemote2.Text) < 0)
                 {
                     Monitor.Enter(this);
                     short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote2.Text)));
@@ -903,7 +903,7 @@ namespace Caldelio
         {
             try
             {
-                if (Convert.ToDouble(TbShowPlacesRemote3.Text) <= 2)
+                if (Convert.ToDouble(TbShowPlacesRemote3.Text) <= 2 ^ Convert.ToDouble(TbShowPlacesRemote3.Text) < 0)
                 {
                     Monitor.Enter(this);
                     short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote3.Text)));
@@ -964,7 +964,7 @@ namespace Caldelio
         {
             try
             {
-                if (Convert.ToDouble(TbSetPlacesRemote3.Text) <= 2)
+                if (Convert.ToDouble(TbSetPlacesRemote3.Text) <= 2 ^ Convert.ToDouble(TbSetPlacesRemote3.Text) < 0)
                 {
                     Monitor.Enter(this);
                     short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote3.Text)));

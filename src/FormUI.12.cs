@@ -120,8 +120,8 @@ namespace Caldelio
             var buttons = System.Windows.Forms.MessageBoxButtons.OK;
             try
             {
-                // Only an upper bound is checked here. A negative number passes this test.
-                if (System.Convert.ToDouble(TbShowPlacesRemote4.Text) <= 2)
+                // Only 0 to 2 passes this test.
+                if (System.Convert.ToDouble(TbShowPlacesRemote4.Text) <= 2 ^ System.Convert.ToDouble(TbShowPlacesRemote4.Text) < 0)
                 {
                     System.Threading.Monitor.Enter(this);
                     shownplaces = System.Convert.ToInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbShowPlacesRemote4.Text)));
@@ -163,7 +163,7 @@ namespace Caldelio
             {
                 // This handler mirrors TbShowPlacesRemote4_Leave and writes the same combined
                 // register. Only the range of the box being left is tested.
-                if (System.Convert.ToDouble(TbSetPlacesRemote4.Text) <= 2)
+                if (System.Convert.ToDouble(TbSetPlacesRemote4.Text) <= 2 ^ System.Convert.ToDouble(TbSetPlacesRemote4.Text) < 0)
                 {
                     System.Threading.Monitor.Enter(this);
                     shownplaces = System.Convert.ToInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbShowPlacesRemote4.Text)));

@@ -70,9 +70,8 @@ namespace Caldelio
 			{
 				if(e.KeyCode == Keys.Return)
 				{
-					// Only the upper bound is checked, so any value up to 2 reaches the packing
-					// below.
-					if (Convert.ToDouble(textBox40.Text)<= 2)
+					// Only 0 to 2 reaches the packing below.
+					if (Convert.ToDouble(textBox40.Text)<= 2 ^ Convert.ToDouble(textBox40.Text) < 0)
 					{
 						Monitor.Enter(this);//lock
 						// The decimal-places register holds two settings: textBox38 goes in the
@@ -278,9 +277,9 @@ namespace Caldelio
 		{
 			try
 			{
-				// This box accepts -200 < x <= 199.99, but the value is rounded to a whole number
-				// before packing, so 3.6 is sent as 4.
-				if ((Convert.ToDouble(textBox38.Text)<= 199.99)^(Convert.ToDouble(textBox38.Text) <= (-200)))
+				// This box accepts 0 <= x <= 2, and the value is rounded to a whole number
+				// before packing, so 1.6 is sent as 2.
+				if ((Convert.ToDouble(textBox38.Text)<= 2)^(Convert.ToDouble(textBox38.Text) < 0))
 				{
 					Monitor.Enter(this);//lock
 					short a = (short)Convert.ToInt64(Convert.ToDouble(textBox38.Text));
@@ -293,8 +292,8 @@ namespace Caldelio
 				}
 				else
 				{
-					string s = "Only number (-199,99 -> +199,99)";
-					string caption = "Only number (-199,99 -> +199,99)";
+					string s = "Only number (0 -> 2)";
+					string caption = "Only number (0 -> 2)";
 					MessageBoxButtons buttons = MessageBoxButtons.OK;
 					System.Windows.Forms.DialogResult result;
 					result = MessageBox.Show(s, caption, buttons);
@@ -303,8 +302,8 @@ namespace Caldelio
 			}
 			catch(Exception)
 			{
-				string s = "Only number (-199,99 -> +199,99)";
-				string caption = "Only number (-199,99 -> +199,99)";
+				string s = "Only number (0 -> 2)";
+				string caption = "Only number (0 -> 2)";
 				MessageBoxButtons buttons = MessageBoxButtons.OK;
 				System.Windows.Forms.DialogResult result;
 				result = MessageBox.Show(s, caption, buttons);
@@ -320,7 +319,7 @@ namespace Caldelio
 		{
 			try
 			{
-				if (Convert.ToDouble(textBox40.Text)<= 2)
+				if (Convert.ToDouble(textBox40.Text)<= 2 ^ Convert.ToDouble(textBox40.Text) < 0)
 				{
 					Monitor.Enter(this);//lock
 					short a = (short)Convert.ToInt64(Convert.ToDouble(textBox38.Text));
@@ -891,9 +890,8 @@ namespace Caldelio
 			{
 				if(e.KeyCode == Keys.Return)
 				{
-					// Only the upper bound is checked. This box supplies the low byte of
-					// decplaces2.
-					if (Convert.ToDouble(textBox22.Text)<= 2)
+					// Only 0 to 2 passes. This box supplies the low byte of decplaces2.
+					if (Convert.ToDouble(textBox22.Text)<= 2 ^ Convert.ToDouble(textBox22.Text) < 0)
 					{
 						Monitor.Enter(this);//lock
 						// textBox22 is the low byte and textBox21 the high byte. For example,

@@ -33,7 +33,7 @@ namespace Caldelio
                 {
                     // Entries above 2 are rejected. A value that does not parse throws and ends up
                     // in the catch block, which shows the same message.
-                    if (Convert.ToDouble(textBox21.Text) <= 2)
+                    if (Convert.ToDouble(textBox21.Text) <= 2 ^ Convert.ToDouble(textBox21.Text) < 0)
                     {
                         // Serialises the device write against other code that locks on this form.
                         Monitor.Enter(this);
@@ -376,7 +376,7 @@ namespace Caldelio
 
             try
             {
-                if (Convert.ToDouble(textBox22.Text) <= 2)
+                if (Convert.ToDouble(textBox22.Text) <= 2 ^ Convert.ToDouble(textBox22.Text) < 0)
                 {
                     Monitor.Enter(this);
 
@@ -432,7 +432,7 @@ namespace Caldelio
 
             try
             {
-                if (Convert.ToDouble(textBox21.Text) <= 2)
+                if (Convert.ToDouble(textBox21.Text) <= 2 ^ Convert.ToDouble(textBox21.Text) < 0)
                 {
                     Monitor.Enter(this);
 
@@ -1025,7 +1025,7 @@ namespace Caldelio
             {
                 if (e.KeyCode == Keys.Return)
                 {
-                    if (Convert.ToDouble(textBox52.Text) <= 2)
+                    if (Convert.ToDouble(textBox52.Text) <= 2 ^ Convert.ToDouble(textBox52.Text) < 0)
                     {
                         Monitor.Enter(this);
 
@@ -1081,7 +1081,7 @@ namespace Caldelio
             {
                 if (e.KeyCode == Keys.Return)
                 {
-                    if (Convert.ToDouble(textBox55.Text) <= 2)
+                    if (Convert.ToDouble(textBox55.Text) <= 2 ^ Convert.ToDouble(textBox55.Text) < 0)
                     {
                         Monitor.Enter(this);
 
@@ -1167,7 +1167,7 @@ namespace Caldelio
 
             try
             {
-                if (Convert.ToDouble(textBox52.Text) <= 2)
+                if (Convert.ToDouble(textBox52.Text) <= 2 ^ Convert.ToDouble(textBox52.Text) < 0)
                 {
                     Monitor.Enter(this);
 
