@@ -60,5 +60,94 @@ namespace Caldelio.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void TheClockIsSetInBcdAsTheWindowReadsItBack()
+        {
+            using (Sim sim = new Sim("5:512"))
+            {
+                FormUI form = Open(sim.Channel(1));
+                Ui.Get<TextBox>(form, "TbTimeHours").Text = "14";
+                Ui.Get<TextBox>(form, "TbTimeMinutes").Text = "30";
+                Ui.Get<TextBox>(form, "TbTimeSeconds").Text = "59";
+                Ui.Get<ComboBox>(form, "TbTimeStringDay").Text = "Wednesday";
+                Ui.Get<TextBox>(form, "TbTimeDay").Text = "25";
+                Ui.Get<TextBox>(form, "TbTimeMonth").Text = "12";
+                Ui.Get<TextBox>(form, "TbTimeYear").Text = "2024";
+                Ui.Call(form, "button13_Click", form, System.EventArgs.Empty);
+                Assert.Equal(0x3059, Sim.Register(76));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AWaitingTimeIsTakenOnlyAsFarAsItsByteHoldsIt()
+        {
+            using (Sim sim = new Sim("5:512"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                Sim.Register(0xCB, 0x3C05);
+                FormUI form = Open(ch);
+                TextBox box = Ui.Get<TextBox>(form, "TbSBWaitingTimeUpDown");
+                box.Text = "30";
+                Assert.Equal("Only number (6 -> 25,5)", Ui.MessageBoxOf(() => Ui.Call(form, "TbSBWaitingTimeUpDown_KeyDown", box, new KeyEventArgs(Keys.Return))));
+                Assert.Equal(0x3C05, Sim.Register(0xCB));
+                box.Text = "25.5";
+                Ui.Call(form, "TbSBWaitingTimeUpDown_KeyDown", box, new KeyEventArgs(Keys.Return));
+                Assert.Equal(0xFF05, Sim.Register(0xCB));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void TheStepBoxChecksItsOwnValueAndKeepsTheLowByte()
+        {
+            using (Sim sim = new Sim("5:512"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                Sim.Register(56, 0x0032);
+                FormUI form = Open(ch);
+                Ui.Get<TextBox>(form, "textBox25").Text = "45.00";
+                TextBox box = Ui.Get<TextBox>(form, "textBox29");
+                box.Text = "3";
+                Assert.Equal("Only number (0 -> 2,55)", Ui.MessageBoxOf(() => Ui.Call(form, "textBox29_KeyDown", box, new KeyEventArgs(Keys.Return))));
+                Assert.Equal(0x0032, Sim.Register(56));
+                box.Text = "2.55";
+                Ui.Call(form, "textBox29_KeyDown", box, new KeyEventArgs(Keys.Return));
+                Assert.Equal(0xFF32, Sim.Register(56));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void DecimalPlacesAboveTwoAreRefused()
+        {
+            using (Sim sim = new Sim("5:512"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                Sim.Register(48, 0x0102);
+                FormUI form = Open(ch);
+                Ui.Get<TextBox>(form, "textBox40").Text = "1";
+                TextBox box = Ui.Get<TextBox>(form, "textBox38");
+                box.Text = "150";
+                Assert.Equal("Only number (0 -> 2)", Ui.MessageBoxOf(() => Ui.Call(form, "textBox38_KeyDown", box, new KeyEventArgs(Keys.Return))));
+                Assert.Equal(0x0102, Sim.Register(48));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ThePatternResetLeavesNoPatternSelected()
+        {
+            using (Sim sim = new Sim("5:512"))
+            {
+                FormUI form = Open(sim.Channel(1));
+                Ui.Get<RadioButton>(form, "RbModesUserPaternSet1").Checked = true;
+                Assert.Equal(1, Sim.Register(21) & 0xFF);
+                Ui.Call(form, "BtModesUserPatternReset_Click", form, System.EventArgs.Empty);
+                Assert.Equal(0, Sim.Register(21) & 0xFF);
+                form.Close();
+            }
+        }
     }
 }
