@@ -658,7 +658,7 @@ namespace Galsavel
             {
                 try
                 {
-                    if (Convert.ToInt16(CBofflineactiontime.Text) > 255 ^ Convert.ToInt16(CBofflineactiontime.Text) == 0)
+                    if (Convert.ToInt16(CBofflineactiontime.Text) > 255 ^ Convert.ToInt16(CBofflineactiontime.Text) < 1)
                     {
                         System.Windows.Forms.MessageBoxButtons button = MessageBoxButtons.OK;
                         DialogResult result;
@@ -691,7 +691,7 @@ namespace Galsavel
             {
                 try
                 {
-                    if (Convert.ToInt16(CBofflineactiontime.Text) > 255 ^ Convert.ToInt16(CBofflineactiontime.Text) == 0)
+                    if (Convert.ToInt16(CBofflineactiontime.Text) > 255 ^ Convert.ToInt16(CBofflineactiontime.Text) < 1)
                     {
                         System.Windows.Forms.MessageBoxButtons button = MessageBoxButtons.OK;
                         DialogResult result;
