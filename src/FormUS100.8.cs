@@ -47,9 +47,7 @@ namespace Caldelio
             {
                 this.adress = adress;
                 this.register = register;
-                // The block list is taken from the form's static kanal, not from the channel
-                // argument.
-                foreach (long[,] lab in Galsavel.FormMain.Blocks[FormUS100.kanal])
+                foreach (long[,] lab in Galsavel.FormMain.Blocks[channel])
                     if (lab[0, 0] == System.Convert.ToInt64(adress))
                         if (lab[0, 1] <= register &
                             register <= lab[0, 2] + lab[0, 1])

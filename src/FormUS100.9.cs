@@ -28,7 +28,7 @@ namespace Caldelio
             valuemindndtemp, valuemaxdndtemp, valuetempsensorcorr, valueouttempsensorcorr, valuesteptemp,
             valuemanualheatout, valueouttemp;
 
-        static int kanal;
+        int kanal;
         static int channel1;
         FormTransferChannel frmTransfer;
 
