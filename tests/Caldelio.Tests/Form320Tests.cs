@@ -45,5 +45,22 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        [Fact]
+        public void NegativeOfflineActionTimeIsRefusedAndOneWritten()
+        {
+            using (Sim sim = new Sim("5:50"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Sim.Register(7, 30);
+                Form320 f = Sim.Open(() => new Form320(channel));
+                ComboBox time = Ui.Get<ComboBox>(f, "CBofflineactiontime");
+                Assert.Equal("Warning", Ui.MessageBoxOf(() => time.Text = "-5"));
+                Assert.Equal("1", time.Text);
+                Assert.Equal(1, Sim.Register(7));
+                f.Close();
+                channel.Close();
+            }
+        }
     }
 }
