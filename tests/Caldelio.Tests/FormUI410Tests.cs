@@ -75,5 +75,27 @@ namespace Caldelio.Tests
                 ch.Close();
             }
         }
+
+        [Fact]
+        public void TwoWindowsOnTwoChannelsEachShowTheirOwnOutputs()
+        {
+            for (int c = 1; c <= 2; c++)
+            {
+                FormMain.Blocks[c] = new ArrayList();
+                long[,] block = new long[3, 5];
+                block[0, 0] = 5; block[0, 1] = 10; block[0, 2] = 4;
+                block[1, 0] = 2 - c;   // SSR on only on channel 1
+                FormMain.Blocks[c].Add(block);
+            }
+            FormTransferChannel.kanal = 1;
+            FormUI410 first = new FormUI410(null);
+            FormTransferChannel.kanal = 2;
+            FormUI410 second = new FormUI410(null);
+            Ui.Set(first, "adresamoduluUI410", 5);
+            Ui.Call(first, "ReadingTimer_Tick", first, EventArgs.Empty);
+            Assert.Equal(Color.LightGreen, Ui.Get<Button>(first, "BtSSR").BackColor);
+            first.Dispose();
+            second.Dispose();
+        }
     }
 }
