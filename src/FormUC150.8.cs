@@ -79,8 +79,7 @@ namespace Caldelio
 
 
 
-				// The lookup uses the static FormUC150.kanal, not the channel argument.
-				foreach (long[,] PoleTable in Galsavel.FormMain.Blocks[Caldelio.FormUC150.kanal])
+				foreach (long[,] PoleTable in Galsavel.FormMain.Blocks[channel])
 				{
 
 					if (PoleTable[0, 0] == System.Convert.ToInt64(adress))

@@ -339,9 +339,9 @@ namespace Caldelio
     
      /// <summary>
      /// Static, so one value is shared by every FormUC150 instance. If two of these forms are open
-     /// at once, they read and overwrite the same kanal, uptime and channel1.
+     /// at once, they read and overwrite the same uptime and channel1; kanal belongs to each window.
      /// </summary>
-     private static int kanal = 0;
+     private int kanal = 0;
      private static int uptime = 0;
      private static int channel1 = 0;
 
