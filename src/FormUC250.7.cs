@@ -52,7 +52,7 @@ namespace Caldelio
             {
                 this.adress = adress;
                 this.register = register;
-                foreach (long[,] block in Galsavel.FormMain.Blocks[FormUC250.kanal])
+                foreach (long[,] block in Galsavel.FormMain.Blocks[channel])
                 {
                     if (block[0, 0] == Convert.ToInt64(adress))
                     {

@@ -364,17 +364,16 @@ namespace Caldelio
 		#region Public variables frmScheduler
 		
 		/// <summary>
-		/// Static, so one value is shared by every open FormUC250 window; opening a second window
-		/// overwrites what the first one set.
+		/// Per window, so each open FormUC250 window keeps the channel it was opened on.
 		/// </summary>
-		private static int kanal;
+		private int kanal;
 		
 		
 		#endregion
 		
 		#region
 		/// <summary>
-		/// uptime, channel1 and value are static as well and are shared across all instances of the
+		/// uptime, channel1 and value are static and are shared across all instances of the
 		/// form rather than kept per window.
 		/// </summary>
 		private static int uptime;		
