@@ -26,7 +26,7 @@ namespace Galsavel
         private Caldelio.FormTransferChannel frmTransfer;
         private SerialPort CalibratorPort;
 
-        private static int kanal;
+        private int kanal;
         private int adresamoduluIO;
         public static int br;
         public static int playrozsah;
