@@ -621,9 +621,9 @@ namespace Caldelio
                    this.adress = adress;
                    this.register = register;
 
-                   // Looks in Blocks[FormMaxiMulti.kanal], not in the channel argument, and leaves
-                   // the stored channel unchanged. Without a match, the previous values stay.
-                   foreach (long[,] o in Galsavel.FormMain.Blocks[FormMaxiMulti.kanal])
+                   // Looks in Blocks of the channel argument and leaves the stored channel unchanged.
+                   // Without a match, the previous values stay.
+                   foreach (long[,] o in Galsavel.FormMain.Blocks[channel])
                    {
                        if (o[0, 0] == Convert.ToInt64(adress))
                        {

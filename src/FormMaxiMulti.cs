@@ -824,10 +824,9 @@ namespace Caldelio
         //-------------------------------------------------------------------/
         private int adresamoduluMaxiMulti;
         /// <summary>
-        /// Because this is static, one value is shared by every FormMaxiMulti instance and by any
-        /// other class. A second open form, or a write from elsewhere, changes it for all of them.
+        /// Per instance, so each FormMaxiMulti window keeps the channel it was opened on.
         /// </summary>
-        public static int kanal;
+        public int kanal;
         /// <summary>
         /// This bool defaults to false, so anything gated on it stays off until it is set to true.
         /// </summary>
