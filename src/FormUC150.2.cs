@@ -244,6 +244,8 @@ namespace Caldelio
 			// The write helpers hold the lock on this form so that the register-read-write
 			// sequence is not interleaved. SetMaskValue does not take the lock.
 			Monitor.Enter(this);
+			try
+			{
 			CreateAndRegisterVariables(6);
 			mDriver.UpdateItem(mStatusItem);
 			RuntimeValueAttributes runtimeValueAttributes;
@@ -255,7 +257,11 @@ namespace Caldelio
 
 			mStatus.SetInt64Value(ValueSelection.RequestedValue, wrValue1, runtimeValueAttributes, ValueTransformation.FromIntegerScaling);
 			mDriver.WriteItem(mStatusItem);
+			}
+			finally
+			{
 			Monitor.Exit(this);
+			}
 		}
 		private void SetMaskValue(long mask, ushort setvalue, int adresa)
 		{
@@ -276,6 +282,8 @@ namespace Caldelio
 		private void SetValue(long hodnota, int adresa)
 		{
 			Monitor.Enter(this);
+			try
+			{
 			CreateAndRegisterVariables(adresa);
 			mDriver.UpdateItem(mStatusItem);
 			RuntimeValueAttributes runtimeValueAttributes;
@@ -286,7 +294,11 @@ namespace Caldelio
 
 			mStatus.SetInt64Value(ValueSelection.RequestedValue, wrValue1, runtimeValueAttributes, ValueTransformation.FromIntegerScaling);
 			mDriver.WriteItem(mStatusItem);
+			}
+			finally
+			{
 			Monitor.Exit(this);
+			}
 		}
 		private void timer1_Tick(System.Object sender, System.EventArgs e)
 		{
