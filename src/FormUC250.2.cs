@@ -773,6 +773,8 @@ namespace Caldelio
 		                if (Convert.ToDouble(TbSetTempCorrection.Text) <= Convert.ToDouble(valuemaxreltempcorr) ^ Convert.ToDouble(TbSetTempCorrection.Text) < Convert.ToDouble(valueminreltempcorr))
 		                {
 		                    System.Threading.Monitor.Enter(this);
+		                    try
+		                    {
 		                    // The text is parsed with the current culture, so the decimal
 		                    // separator must match it (the messages show a comma). The value is
 		                    // sent in hundredths. For example, 1,5 becomes 150. Convert.ToInt64
@@ -783,7 +785,11 @@ namespace Caldelio
 		                    // The accepted text becomes the new revert value, so a later rejected
 		                    // entry falls back to this one.
 		                    valuesettempcorr = (TbSetTempCorrection.Text);
+		                    }
+		                    finally
+		                    {
 		                    System.Threading.Monitor.Exit(this);
+		                    }
 		                }
 		                else
 		                {
@@ -822,10 +828,16 @@ namespace Caldelio
 		            if (Convert.ToDouble(TbSetTempCorrection.Text) <= Convert.ToDouble(valuemaxreltempcorr) ^ Convert.ToDouble(TbSetTempCorrection.Text) < Convert.ToDouble(valueminreltempcorr))
 		            {
 		                System.Threading.Monitor.Enter(this);
+		                try
+		                {
 		                long hodnota = Convert.ToInt64((Convert.ToDouble(TbSetTempCorrection.Text)) * 100);
 		                SetValue(hodnota, 11); 
 		                valuesettempcorr = (TbSetTempCorrection.Text);
+		                }
+		                finally
+		                {
 		                System.Threading.Monitor.Exit(this);
+		                }
 		            }
 		            else
 		            {
@@ -865,12 +877,18 @@ namespace Caldelio
 		                if (Convert.ToDouble(TbSetDayHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDayHeatingTemp.Text) <= -200)
 		                {
 		                    System.Threading.Monitor.Enter(this);
+		                    try
+		                    {
 		                    // Setpoints are written in hundredths. For example, 21,5 becomes 2150
 		                    // and goes to register 14.
 		                    long hodnota = Convert.ToInt64((Convert.ToDouble(TbSetDayHeatingTemp.Text)) * 100);
 		                    SetValue(hodnota, 14);
 		                    valuesetdayheating = (TbSetDayHeatingTemp.Text);
+		                    }
+		                    finally
+		                    {
 		                    System.Threading.Monitor.Exit(this);
+		                    }
 		                }
 		                else
 		                {
@@ -902,10 +920,16 @@ namespace Caldelio
 		            if (Convert.ToDouble(TbSetDayHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDayHeatingTemp.Text) <= -200)
 		            {
 		                System.Threading.Monitor.Enter(this);
+		                try
+		                {
 		                long hodnota = Convert.ToInt64((Convert.ToDouble(TbSetDayHeatingTemp.Text)) * 100);
 		                SetValue(hodnota, 14);
 		                valuesetdayheating = (TbSetDayHeatingTemp.Text);
+		                }
+		                finally
+		                {
 		                System.Threading.Monitor.Exit(this);
+		                }
 		            }
 		            else
 		            {
@@ -944,12 +968,18 @@ namespace Caldelio
 		                if (Convert.ToDouble(TbSetNightHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightHeatingTemp.Text) <= -200)
 		                {
 		                    System.Threading.Monitor.Enter(this);
+		                    try
+		                    {
 		                    // Same scaling as the day setpoint, written to register 15. For
 		                    // example, 18,25 becomes 1825.
 		                    long hodnota = Convert.ToInt64((Convert.ToDouble(TbSetNightHeatingTemp.Text)) * 100);
 		                    SetValue(hodnota, 15);
 		                    valuesetnightheating = (TbSetNightHeatingTemp.Text);
+		                    }
+		                    finally
+		                    {
 		                    System.Threading.Monitor.Exit(this);
+		                    }
 		                }
 		                else
 		                {
@@ -980,10 +1010,16 @@ namespace Caldelio
 		            if (Convert.ToDouble(TbSetNightHeatingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightHeatingTemp.Text) <= -200)
 		            {
 		                System.Threading.Monitor.Enter(this);
+		                try
+		                {
 		                long hodnota = Convert.ToInt64((Convert.ToDouble(TbSetNightHeatingTemp.Text)) * 100);
 		                SetValue(hodnota, 15);
 		                valuesetnightheating = (TbSetNightHeatingTemp.Text);
+		                }
+		                finally
+		                {
 		                System.Threading.Monitor.Exit(this);
+		                }
 		            }
 		            else
 		            {

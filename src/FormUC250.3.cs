@@ -136,11 +136,17 @@ namespace Caldelio
                     if(Convert.ToDouble(SetDayCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(SetDayCoolingTemp.Text) <= -200)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // Sent in hundredths, e.g. 24 becomes 2400.
                         Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(SetDayCoolingTemp.Text) * 100);
                         SetValue(temperatur1,17);
                         valuesetdaycooling = SetDayCoolingTemp.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -173,10 +179,16 @@ namespace Caldelio
                 if (Convert.ToDouble(SetDayCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(SetDayCoolingTemp.Text) <= -200)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(SetDayCoolingTemp.Text) * 100);
                     SetValue(temperatur1, 17);
                     valuesetdaycooling = SetDayCoolingTemp.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -218,11 +230,17 @@ namespace Caldelio
                     if (Convert.ToDouble(TbSetNightCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightCoolingTemp.Text) <= -200)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // Sent in hundredths, e.g. 26.75 becomes 2675.
                         Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbSetNightCoolingTemp.Text) * 100);
                         SetValue(temperatur1,18);
                         valuesetnightcooling = TbSetNightCoolingTemp.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -255,10 +273,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbSetNightCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetNightCoolingTemp.Text) <= -200)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbSetNightCoolingTemp.Text) * 100);
                     SetValue(temperatur1, 18);
                     valuesetnightcooling = TbSetNightCoolingTemp.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -300,10 +324,16 @@ namespace Caldelio
                     if (Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= -200)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionCoolingTemp.Text) * 100);
                         SetValue(temperatur1,19);
                         valuesetdepresscooling = TbSetDepressionCoolingTemp.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -336,10 +366,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= 199.99 ^ Convert.ToDouble(TbSetDepressionCoolingTemp.Text) <= -200)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbSetDepressionCoolingTemp.Text) * 100);
                     SetValue(temperatur1, 19);
                     valuesetdepresscooling = TbSetDepressionCoolingTemp.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -383,13 +419,19 @@ namespace Caldelio
                     if (Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= 00 ^ Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= -200)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // Multiplies by -100 so the negative entry is sent as a positive count of
                         // hundredths, e.g. -1.5 becomes 150 and 0 becomes 0.
                         Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbMinRelativeTempCorrection.Text) * -100);
                         // Register 32 receives the magnitude, not the signed value.
                         SetValue(temperatur1,32);
                         valueminreltempcorr = TbMinRelativeTempCorrection.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -422,11 +464,17 @@ namespace Caldelio
                 if (Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= 00 ^ Convert.ToDouble(TbMinRelativeTempCorrection.Text) <= -200)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     // Sends -2.25 as 225, the same as the Return path.
                     Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbMinRelativeTempCorrection.Text)*-100);
                     SetValue(temperatur1, 32);
                     valueminreltempcorr = TbMinRelativeTempCorrection.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -469,11 +517,17 @@ namespace Caldelio
                     if (Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 199.99 ^ Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 00)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // Scales normally, with no sign flip, e.g. 1.5 becomes 150.
                         Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbMaxRelativeTempCorrection.Text) * 100);
                         SetValue(temperatur1,33);
                         valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -507,10 +561,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 199.99 ^ Convert.ToDouble(TbMaxRelativeTempCorrection.Text) <= 00)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbMaxRelativeTempCorrection.Text) * 100);
                     SetValue(temperatur1, 33);
                     valuemaxreltempcorr = TbMaxRelativeTempCorrection.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -553,10 +613,16 @@ namespace Caldelio
                     if (Convert.ToDouble(TbMinUserSettingsTemp.Text) <= 199.99 ^ Convert.ToDouble(TbMinUserSettingsTemp.Text) <= -200)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbMinUserSettingsTemp.Text) * 100);
                         SetValue(temperatur1,34);
                         valuemindndtemp = TbMinUserSettingsTemp.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
 
                     }
                     else
@@ -590,10 +656,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbMinUserSettingsTemp.Text) <= 199.99 ^ Convert.ToDouble(TbMinUserSettingsTemp.Text) <= -200)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbMinUserSettingsTemp.Text) * 100);
                     SetValue(temperatur1,34);
                     valuemindndtemp = TbMinUserSettingsTemp.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
 
                 }
                 else
@@ -637,10 +709,16 @@ namespace Caldelio
                     if (Convert.ToDouble(TbMaxUserSettingsTemp.Text) <= 199.99 ^ Convert.ToDouble(TbMaxUserSettingsTemp.Text) <= -200)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbMaxUserSettingsTemp.Text) * 100);
                         SetValue(temperatur1,35);
                         valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
 
                     }
                     else
@@ -674,10 +752,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbMaxUserSettingsTemp.Text) <= 199.99 ^ Convert.ToDouble(TbMaxUserSettingsTemp.Text) <= -200)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbMaxUserSettingsTemp.Text) * 100);
                     SetValue(temperatur1,35);
                     valuemaxdndtemp = TbMaxUserSettingsTemp.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
 
                 }
                 else
@@ -721,11 +805,17 @@ namespace Caldelio
                     if (Convert.ToDouble(TbTempSensCorr.Text) <= 199.99 ^ Convert.ToDouble(TbTempSensCorr.Text) <= -200)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // For example, -0.8 is sent as -80.
                         Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbTempSensCorr.Text) * 100);
                         SetValue(temperatur1,36);
                         valuetempsensorcorr = TbTempSensCorr.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -758,10 +848,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbTempSensCorr.Text) <= 199.99 ^ Convert.ToDouble(TbTempSensCorr.Text) <= -200)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     Int64 temperatur1 = Convert.ToInt64(Convert.ToDouble(TbTempSensCorr.Text) * 100);
                     SetValue(temperatur1, 36);
                     valuetempsensorcorr = TbTempSensCorr.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -804,6 +900,8 @@ namespace Caldelio
                     if (Convert.ToDouble(TbTempStep.Text) <= 2.55 & Convert.ToDouble(TbTempStep.Text) >= 0)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // Hundredths fit in a byte, e.g. 2.55 becomes 255 and 0.5 becomes 50. The
                         // range check keeps the UInt16 cast from wrapping.
                         UInt16 temperatur1 = (UInt16)Convert.ToInt64(Convert.ToDouble(TbTempStep.Text) * 100);
@@ -811,7 +909,11 @@ namespace Caldelio
                         // is targeted.
                         SetMaskValue(0xff, temperatur1, 38);
                         valuesteptemp = TbTempStep.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -844,11 +946,17 @@ namespace Caldelio
                 if (Convert.ToDouble(TbTempStep.Text) <= 2.55 & Convert.ToDouble(TbTempStep.Text) >= 0)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     // For example, 1.25 becomes 125.
                     UInt16 temperatur1 = (UInt16)Convert.ToInt64(Convert.ToDouble(TbTempStep.Text) * 100);
                     SetMaskValue(0xff, temperatur1, 38);
                     valuesteptemp = TbTempStep.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {

@@ -28,13 +28,19 @@ namespace Caldelio
                     //Nastaveni a zobrazeni vystupu manual cool output pri checked
                     TbManualoverCool.Text = "100";
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     // With the box forced to 100, the full-cool value goes into the high byte of
                     // register 10. The shift by 8 keeps the low byte, which holds the heat output,
                     // untouched: 100 becomes 0x6400.
                     byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbManualoverCool.Text)));
                     SetMaskValue(0xFF00, (ushort)(Val << 8), 10);
                     valuemanualcoolout = TbManualoverCool.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -56,6 +62,8 @@ namespace Caldelio
                     if (Convert.ToDouble(TbManualoverHeat.Text) <= 100 ^ Convert.ToDouble(TbManualoverHeat.Text) <= -0.1D)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // Convert.ToInt64 rounds half to even, so 2.5 becomes 2 and 3.5 becomes 4.
                         // Convert.ToByte throws OverflowException outside 0..255, and the catch
                         // below then shows the message instead.
@@ -66,7 +74,11 @@ namespace Caldelio
                         // The accepted text becomes the value to restore if a later entry is
                         // rejected.
                         valuemanualheatout = TbManualoverHeat.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -99,10 +111,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbManualoverHeat.Text) <= 100 ^ Convert.ToDouble(TbManualoverHeat.Text) <= -0.1D)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbManualoverHeat.Text)));
                     SetMaskValue(0xFF, Val, 10);
                     valuemanualheatout = TbManualoverHeat.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -140,12 +158,18 @@ namespace Caldelio
                     if (Convert.ToDouble(TbManualoverCool.Text) <= 100 ^ Convert.ToDouble(TbManualoverCool.Text) <= -0.1D)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbManualoverCool.Text)));
                         // Cool output is the high byte of register 10. For example, 75 is shifted
                         // to 0x4B00 and written under mask 0xFF00.
                         SetMaskValue(0xFF00, (ushort)(Val << 8), 10);
                         valuemanualcoolout = TbManualoverCool.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -176,10 +200,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbManualoverCool.Text) <= 100 ^ Convert.ToDouble(TbManualoverCool.Text) <= -0.1D)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbManualoverCool.Text)));
                     SetMaskValue(0xFF00, (ushort)(Val << 8), 10);
                     valuemanualcoolout = TbManualoverCool.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -566,6 +596,8 @@ namespace Caldelio
                     if (Convert.ToDouble(TbShowTime.Text) <= 25.5 & Convert.ToDouble(TbShowTime.Text) >= 0)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // Show time is scaled by ten before it is written to the low byte of
                         // register 41. For example, 12.3 becomes 123, so one unit on the device is
                         // a tenth of the entered number.
@@ -574,7 +606,11 @@ namespace Caldelio
                         // On Enter the accepted text is kept in valuesettempcorr, and the restore
                         // on rejection below reads the same field.
                         valuesettempcorr = TbShowTime.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -603,12 +639,18 @@ namespace Caldelio
                 if (Convert.ToDouble(TbShowTime.Text) <= 25.5 & Convert.ToDouble(TbShowTime.Text) >= 0)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     ushort Val = (ushort)Convert.ToInt64(Convert.ToDouble(TbShowTime.Text) * 10);
                     SetMaskValue(0xFF, Val, 41);
                     // On focus loss the accepted text is kept in valueshowtime, and the rejection
                     // path restores from that field.
                     valueshowtime = TbShowTime.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -640,12 +682,18 @@ namespace Caldelio
                     if (Convert.ToDouble(TbEditReturnTime.Text) <= 255 ^ Convert.ToDouble(TbEditReturnTime.Text) <= 0)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // The value is not scaled; it goes into the high byte of register 41. For
                         // example, 30 becomes 0x1E00 under mask 0xFF00.
                         byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbEditReturnTime.Text)));
                         SetMaskValue(0xFF00, (ushort)(Val << 8), 41);
                         valueeditreturntime = TbEditReturnTime.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -676,10 +724,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbEditReturnTime.Text) <= 255 ^ Convert.ToDouble(TbEditReturnTime.Text) <= 0)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbEditReturnTime.Text)));
                     SetMaskValue(0xFF00, (ushort)(Val << 8), 41);
                     valueeditreturntime = TbEditReturnTime.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -711,13 +765,19 @@ namespace Caldelio
                     if (Convert.ToDouble(TbLongPushTime.Text) <= 25.5 & Convert.ToDouble(TbLongPushTime.Text) >= 0)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // The value is scaled by ten and then rounded half to even, so 2.5 becomes
                         // 25 and 1.25 becomes 12. The result goes into the low byte of register
                         // 43.
                         byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbLongPushTime.Text) * 10));
                         SetMaskValue(0xFF, Val, 43);
                         valuelongpushtime = TbLongPushTime.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -746,10 +806,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbLongPushTime.Text) <= 25.5 & Convert.ToDouble(TbLongPushTime.Text) >= 0)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbLongPushTime.Text) * 10));
                     SetMaskValue(0xFF, Val, 43);
                     valuelongpushtime = TbLongPushTime.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -779,12 +845,18 @@ namespace Caldelio
                     if (Convert.ToDouble(TbSuperLongPushTime.Text) <= 25.5 & Convert.ToDouble(TbSuperLongPushTime.Text) >= 0)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbSuperLongPushTime.Text) * 10));
                         // Super long push time uses the same tenths scaling but goes into the high
                         // byte of register 43. For example, 4.0 becomes 40, which is 0x2800.
                         SetMaskValue(0xFF00, (ushort)(Val << 8), 43);
                         valuesuperlongpushtime = TbSuperLongPushTime.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -817,10 +889,16 @@ namespace Caldelio
                     if (Convert.ToDouble(TbTimeSchedStep.Text) <= 255 & Convert.ToDouble(TbTimeSchedStep.Text) >= 0)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbTimeSchedStep.Text)));
                         SetMaskValue(0xFF00, (ushort)(Val << 8), 38);
                         valuestepminutes = TbTimeSchedStep.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -849,10 +927,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbSuperLongPushTime.Text) <= 25.5 & Convert.ToDouble(TbSuperLongPushTime.Text) >= 0)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbSuperLongPushTime.Text) * 10));
                     SetMaskValue(0xFF00, (ushort)(Val << 8), 43);
                     valuesuperlongpushtime = TbSuperLongPushTime.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -880,10 +964,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbTimeSchedStep.Text) <= 255 & Convert.ToDouble(TbTimeSchedStep.Text) >= 0)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     byte Val = Convert.ToByte(Convert.ToInt64(Convert.ToDouble(TbTimeSchedStep.Text)));
                     SetMaskValue(0xFF00, (ushort)(Val << 8), 38);
                     valuestepminutes = TbTimeSchedStep.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -915,13 +1005,19 @@ namespace Caldelio
                     if (Convert.ToDouble(TbPband.Text) <= 6553.5 & Convert.ToDouble(TbPband.Text) >= 0)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         // The P band is written as tenths of the entered value over the whole of
                         // register 26 through SetValue, with no mask. For example, 12.5 becomes
                         // 125.
                         Int64 Val = Convert.ToInt64(Convert.ToDouble(TbPband.Text) * 10);
                         SetValue(Val, 26);
                         valuepband = TbPband.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -950,10 +1046,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbPband.Text) <= 6553.5 & Convert.ToDouble(TbPband.Text) >= 0)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     Int64 Val = Convert.ToInt64(Convert.ToDouble(TbPband.Text) * 10);
                     SetValue(Val, 26);
                     valuepband = TbPband.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {
@@ -983,10 +1085,16 @@ namespace Caldelio
                     if (Convert.ToDouble(TbIconst.Text) <= 65535 & Convert.ToDouble(TbIconst.Text) >= 0)
                     {
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
                         Int64 Val = Convert.ToInt64(Convert.ToDouble(TbIconst.Text));
                         SetValue(Val, 27);
                         valueiconst = TbIconst.Text;
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     else
                     {
@@ -1017,10 +1125,16 @@ namespace Caldelio
                 if (Convert.ToDouble(TbIconst.Text) <= 65535 ^ Convert.ToDouble(TbIconst.Text) <= 0)
                 {
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
                     Int64 Val = Convert.ToInt64(Convert.ToDouble(TbIconst.Text));
                     SetValue(Val, 27);
                     valueiconst = TbIconst.Text;
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 else
                 {

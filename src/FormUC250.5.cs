@@ -492,6 +492,8 @@ namespace Caldelio
                     {
                         //zacatek kriticke sekce
                         System.Threading.Monitor.Enter(this);
+                        try
+                        {
 
                         // The controller takes hundredths of a degree, so 21.5 is sent as 2150.
                         // Convert.ToInt64 rounds any fraction finer than that.
@@ -502,7 +504,11 @@ namespace Caldelio
                         valueouttemp = TbOutsideTemp.Text;
 
                         //konec kriticke sekce
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(this);
+                        }
                     }
                     //pokud je mimo rozmezi
                     else
@@ -547,13 +553,19 @@ namespace Caldelio
                 {
                     //zacatek kriticke sekce
                     System.Threading.Monitor.Enter(this);
+                    try
+                    {
 
                     Int64 value = (Convert.ToInt64(Convert.ToDouble(TbOutsideTemp.Text) * 100));
                     SetValue(value, 21);
                     valueouttemp = TbOutsideTemp.Text;
 
                     //konec kriticke sekce
+                    }
+                    finally
+                    {
                     System.Threading.Monitor.Exit(this);
+                    }
                 }
                 //pokud je mimo rozmezi
                 else

@@ -306,6 +306,8 @@ namespace Caldelio
         {
             // SetRelayValue and SetValue both lock on this form. SetMaskValue takes no lock.
             Monitor.Enter(this);
+            try
+            {
 
             CreateAndRegisterVariables(6);
             mDriver.UpdateItem(mStatusItem);
@@ -324,7 +326,11 @@ namespace Caldelio
             mStatus.SetInt64Value(ValueSelection.PublicValue, value, attrs, ValueTransformation.TransformToHWFormat);
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             Monitor.Exit(this);
+            }
         }
 
         private void SetMaskValue(Int64 mask, UInt16 setvalue, Int32 adresa)
@@ -347,6 +353,8 @@ namespace Caldelio
         private void SetValue(Int64 hodnota, Int32 adresa)
         {
             Monitor.Enter(this);
+            try
+            {
 
             CreateAndRegisterVariables(adresa);
             mDriver.UpdateItem(mStatusItem);
@@ -358,7 +366,11 @@ namespace Caldelio
             mStatus.SetInt64Value(ValueSelection.PublicValue, value, attrs, ValueTransformation.TransformToHWFormat);
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             Monitor.Exit(this);
+            }
         }
 
         private void timer1_Tick(object sender, EventArgs e)
