@@ -75,6 +75,8 @@ namespace Caldelio
             // The lock on this form serialises the read-modify-write of mStatus, which is shared
             // by all setters. Exit is not reached if the driver throws.
             System.Threading.Monitor.Enter(this);
+            try
+            {
 
             // The current register value is read first, so the write changes only the masked bits
             // and keeps the others as the device holds them.
@@ -97,7 +99,11 @@ namespace Caldelio
             mStatus.SetInt64Value(ValueSelection.Requested, value, attributes); ;
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             System.Threading.Monitor.Exit(this);
+            }
         }
         private void SetMaskValue(long mask, ushort setvalue, int adresa) // nastavenie hodnoty
         {
@@ -119,6 +125,8 @@ namespace Caldelio
         private void SetValue(long hodnota, int adresa) // nastavenie hodnoty
         {
             System.Threading.Monitor.Enter(this);
+            try
+            {
 
             CreateAndRegisterVariables(adresa);
             mDriver.UpdateItem(mStatusItem);
@@ -134,7 +142,11 @@ namespace Caldelio
             mStatus.SetInt64Value(ValueSelection.Requested, value, attributes); ;
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             System.Threading.Monitor.Exit(this);
+            }
         }
         private void timer1_Tick(object sender, EventArgs e)
         {
