@@ -129,6 +129,8 @@ namespace Caldelio
             // keeps a select, read and write from interleaving. Monitor is re-entrant, so callers
             // that already hold the lock do not block.
             System.Threading.Monitor.Enter(this);
+            try
+            {
             CreateAndRegisterVariables(adress);
             mDriver.UpdateItem(mStatusItem);
             RuntimeValueAttributes attributes;
@@ -138,7 +140,11 @@ namespace Caldelio
             zapis = zapis | value;
             ((CommunicationVariable)mStatus).SetInt64Value(ValueSelection.Request, zapis, attributes, ValueTransformation.Raw);
             mDriver.WriteItem(mStatusItem);
+            }
+            finally
+            {
             System.Threading.Monitor.Exit(this);
+            }
         }
         
         private void ChbHumidity_CheckedChanged(object sender, System.EventArgs e)
@@ -270,6 +276,8 @@ namespace Caldelio
         private void SetValue(Int64 hodnota, int registr)
         {
             System.Threading.Monitor.Enter(this);
+            try
+            {
             CreateAndRegisterVariables(registr);
             mDriver.UpdateItem(mStatusItem);
             RuntimeValueAttributes attributes;
@@ -277,7 +285,11 @@ namespace Caldelio
             zapis = hodnota;
             ((CommunicationVariable)mStatus).SetInt64Value(ValueSelection.Request, zapis, attributes, ValueTransformation.Raw);
             mDriver.WriteItem(mStatusItem);
+            }
+            finally
+            {
             System.Threading.Monitor.Exit(this);
+            }
         }
         
         private void TbCorrTemp_Leave(object sender, System.EventArgs e)

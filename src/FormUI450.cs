@@ -576,6 +576,8 @@ namespace Caldelio
         private void SetRelayValue(long mask)
         {
             Monitor.Enter(this);
+            try
+            {
 
             // ting informace o modulu
             // ting kanal 1
@@ -611,7 +613,11 @@ namespace Caldelio
             // Write variable to device
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             Monitor.Exit(this);
+            }
         }
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
