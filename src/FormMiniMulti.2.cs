@@ -160,6 +160,8 @@ namespace Caldelio
         private void SetMaskValue(long mask, ushort setvalue, int adress)
         {
             Monitor.Enter(this);
+            try
+            {
            
             CreateAndRegisterVariables(adress);    // zapis do registru                                          
 
@@ -181,7 +183,11 @@ namespace Caldelio
 
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             Monitor.Exit(this);            
+            }
         }
 
         /// <summary>
@@ -289,6 +295,8 @@ namespace Caldelio
         private void SetRelayValue(long mask)
         {
             Monitor.Enter(this);
+            try
+            {
 
             CreateAndRegisterVariables(rele);    // zapis do registru                                          
 
@@ -310,7 +318,11 @@ namespace Caldelio
 
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             Monitor.Exit(this);            
+            }
         }
         /// <summary>
         /// The relay offline states, wait time, latched-input levels, relay start-up states and
