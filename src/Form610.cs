@@ -1266,6 +1266,8 @@ namespace Caldelio
 		private void SetMaskValue(long mask, ushort setvalue, int adress)
 		{
 			System.Threading.Monitor.Enter(this);
+			try
+			{
 			CreateAndRegisterVariables100(adress, 1);
 
 			mDriver.UpdateItem(mStatusItem);
@@ -1279,7 +1281,11 @@ namespace Caldelio
 			// same address as m100Variables[0].
 			mStatus.SetInt64Value(ValueSelection.MODIFIED, status, attrs, ValueTransformation.NONE);
 			mDriver.WriteItem(mStatusItem);
+			}
+			finally
+			{
 			System.Threading.Monitor.Exit(this);
+			}
 		}
 
 		private void CbSetAO1_KeyDown(object sender, KeyEventArgs e)
