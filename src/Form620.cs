@@ -1101,6 +1101,8 @@ namespace Caldelio
             // Monitor.Enter is reentrant on the same thread, so callers that already hold the lock
             // on this form can call this method.
             Monitor.Enter(this);
+            try
+            {
             CreateAndRegisterVariables100(adress, 1);
             mDriver.UpdateItem(mStatusItem);
 
@@ -1110,7 +1112,11 @@ namespace Caldelio
             lgTagValue |= setvalue;
             mStatus.SetInt64Value(ValueSelection.Calculated, lgTagValue, qualityStats, ValueTransformation.Linear);
             mDriver.WriteItem(mStatusItem);
+            }
+            finally
+            {
             Monitor.Exit(this);
+            }
         }
         #endregion
 
