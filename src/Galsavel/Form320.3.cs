@@ -81,6 +81,8 @@ namespace Galsavel
         private void SetMaskValue(long mask, UInt16 setvalue, int adress)
         {
             Monitor.Enter(this);
+            try
+            {
             y = adress;
             CreateAndRegisterVariables();
             mDriver.UpdateItem(mStatusItem);
@@ -89,7 +91,11 @@ namespace Galsavel
             cursor = (cursor & ~mask) | setvalue;
             mStatus.SetInt64Value(ValueSelection.New, cursor, attributes, ValueTransformation.NoTransformation);
             mDriver.WriteItem(mStatusItem);
+            }
+            finally
+            {
             Monitor.Exit(this);
+            }
         }
 
         /// <summary>
