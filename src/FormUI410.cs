@@ -195,6 +195,8 @@ namespace Caldelio
 		{
 			
 			System.Threading.Monitor.Enter(this);
+			try
+			{
 			y = adress;
 			CreateAndRegisterVariables();
 			mDriver.UpdateItem(mStatusItem);
@@ -204,7 +206,11 @@ namespace Caldelio
 			value = (value & (~mask)) | setvalue;
 			mStatus.SetInt64Value(ValueSelection.Secondary, value, o, ValueTransformation.Raw);
 			mDriver.WriteItem(mStatusItem);
+			}
+			finally
+			{
 			System.Threading.Monitor.Exit(this);
+			}
 		}
 
 		#endregion
@@ -689,6 +695,8 @@ namespace Caldelio
 		private void SetRelayValue(long mask)
 		{
 			System.Threading.Monitor.Enter(this);
+			try
+			{
 
 			y = 9;
 			CreateAndRegisterVariables();
@@ -700,7 +708,11 @@ namespace Caldelio
 			mStatus.SetInt64Value(ValueSelection.Secondary, value, o, ValueTransformation.Raw);
 			mDriver.WriteItem(mStatusItem);
 
+			}
+			finally
+			{
 			System.Threading.Monitor.Exit(this);
+			}
 		}
 
 		#endregion
