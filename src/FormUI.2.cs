@@ -150,6 +150,8 @@ namespace Caldelio
         private void SetrozsahValue1(long mask, int registr)
         {
             System.Threading.Monitor.Enter(this);
+            try
+            {
 
             CreateAndRegisterVariables(registr);
             mDriver.UpdateItem(mStatusItem);
@@ -167,7 +169,11 @@ namespace Caldelio
             mStatus.SetInt64Value(ValueSelection.Scratch, vysledek, ptribut, ValueTransformation.Scaled);
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             System.Threading.Monitor.Exit(this);
+            }
 
         }
 
@@ -253,6 +259,8 @@ namespace Caldelio
         private void SetValuetoeeprom(int registr)
         {
             System.Threading.Monitor.Enter(this);
+            try
+            {
 
             // Sets bit 0 of register 2 (statusLSB) through SetMaskValue before the target register
             // is written back. Monitor is re-entrant, so the nested Enter on this from
@@ -272,7 +280,11 @@ namespace Caldelio
             mStatus.SetInt64Value(ValueSelection.Scratch, vysledek, ptribut, ValueTransformation.Scaled);
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             System.Threading.Monitor.Exit(this);
+            }
 
         }
 
@@ -547,6 +559,8 @@ ValueTransformation.Scaled);
         private void SetRelayValue(long mask)
         {
             System.Threading.Monitor.Enter(this);
+            try
+            {
 
             CreateAndRegisterVariables(relay);
             mDriver.UpdateItem(mStatusItem);
@@ -569,7 +583,11 @@ ValueTransformation.Scaled);
             mStatus.SetInt64Value(ValueSelection.Scratch, vysledek, ptribut, ValueTransformation.Scaled);
             mDriver.WriteItem(mStatusItem);
 
+            }
+            finally
+            {
             System.Threading.Monitor.Exit(this);
+            }
 
         }
 
