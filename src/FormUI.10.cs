@@ -231,7 +231,7 @@ namespace Caldelio
 				{
 					this.m = 0;
 					uint num = 4u;
-					this.SetMaskValue(0L, (int)num);
+					this.SetMaskValue(17L, (int)num);
 				}
 				if (this.comboBox29.Text == "Even")
 				{

@@ -33,9 +33,8 @@ namespace Caldelio
 			{
 				comboBox29.Text = "Mark";
 			}
-			// "None" applies only when the whole low byte is zero. Any stray bit outside 1 and 16
-			// leaves the earlier choice, or the box's previous text.
-			if ((value & 255) == 0)
+			// "None" applies when neither bit 1 nor bit 16 is set.
+			if ((value & 17) == 0)
 			{
 				comboBox29.Text = "None";
 			}
