@@ -286,8 +286,7 @@ namespace Caldelio
             RuntimeValueAttributes attributesRead = RuntimeValueAttributes.AttrDefault;
             long num = ((CommunicationVariable) this.m100Variables[0]).GetInt64(ValueSelection.VALUE_CURRENT, out attributesRead, ValueTransformation.TRANSFORM_RAW);
             // Parity checks run in order and the last match wins. With 0x11 both bits are set and
-            // "Mark" is shown. When the low byte is non-zero but neither bit 0 nor bit 4 is set,
-            // the parity text is left unchanged.
+            // "Mark" is shown. When neither bit 0 nor bit 4 is set, "None" is shown.
             if ((num & 1L) > 0L)
             {
                 this.comboBox4.Text = "Even";
@@ -296,7 +295,7 @@ namespace Caldelio
             {
                 this.comboBox4.Text = "Mark";
             }
-            if ((num & 0xffL) == 0L)
+            if ((num & 0x11L) == 0L)
             {
                 this.comboBox4.Text = "None";
             }
