@@ -472,10 +472,10 @@ namespace Caldelio
             long value;
             value = m100Variables[0].GetInt64(ValueSelection.Raw, out attributes);
             // The checks run in order and later matches overwrite earlier ones. Bit 0x10 wins over
-            // 0x01, and a zero low byte always shows None.
+            // 0x01, and None is shown when neither 0x01 nor 0x10 is set.
             if ((value & 0x0001) > 0) this.comboBox4.Text = "Even";
             if ((value & 0x0010) > 0) this.comboBox4.Text = "Mark";
-            if ((value & 0x00FF) == 0) this.comboBox4.Text = "None";
+            if ((value & 0x0011) == 0) this.comboBox4.Text = "None";
 
             // Stop bits depend on bit 0x02 alone: set means Two, clear means One.
             if ((value & 0x0002) > 0) this.comboBox5.Text = "Two";
