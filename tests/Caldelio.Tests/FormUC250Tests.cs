@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using Galsavel;
@@ -127,6 +128,30 @@ namespace Caldelio.Tests
                 f.Close();
                 channel.Close();
             }
+        }
+
+        [Fact]
+        public void TwoWindowsOnTwoChannelsEachShowTheirOwnClock()
+        {
+            for (int c = 1; c <= 2; c++)
+            {
+                FormMain.Blocks[c] = new ArrayList();
+                long[,] block = new long[3, 61];
+                block[0, 0] = 5; block[0, 1] = 0; block[0, 2] = 60;
+                block[1, 1] = 1;
+                block[1, 49] = 0x3509;
+                block[1, 50] = 0x0300 + 0x10 * c;  // 10 h on channel 1, 20 h on channel 2
+                FormMain.Blocks[c].Add(block);
+            }
+            FormTransferChannel.kanal = 1;
+            FormUC250 first = new FormUC250(null);
+            FormTransferChannel.kanal = 2;
+            FormUC250 second = new FormUC250(null);
+            Ui.Set(first, "adresamoduluUC250", 5);
+            Ui.Call(first, "timer1_Tick", first, EventArgs.Empty);
+            Assert.Equal("10:35:09", Ui.Get<TextBox>(first, "textBox52").Text);
+            first.Dispose();
+            second.Dispose();
         }
     }
 }
