@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using Galsavel;
 using Xunit;
 
 namespace Caldelio.Tests
@@ -153,6 +155,29 @@ namespace Caldelio.Tests
                 f.Close();
                 channel.Close();
             }
+        }
+
+        [Fact]
+        public void TwoWindowsOnTwoChannelsEachShowTheirOwnRelays()
+        {
+            for (int c = 1; c <= 2; c++)
+            {
+                FormMain.Blocks[c] = new ArrayList();
+                long[,] block = new long[3, 61];
+                block[0, 0] = 5; block[0, 1] = 0; block[0, 2] = 60;
+                block[1, 1] = 1;
+                block[1, 25] = 2 - c;  // DO17 on on channel 1, off on channel 2
+                FormMain.Blocks[c].Add(block);
+            }
+            FormTransferChannel.kanal = 1;
+            FormMaxiMulti first = new FormMaxiMulti(null);
+            FormTransferChannel.kanal = 2;
+            FormMaxiMulti second = new FormMaxiMulti(null);
+            Ui.Set(first, "adresamoduluMaxiMulti", 5);
+            Ui.Call(first, "ReadingTimer_Tick", first, EventArgs.Empty);
+            Assert.Equal(Color.LightGreen, Ui.Get<Button>(first, "BtDO17").BackColor);
+            first.Dispose();
+            second.Dispose();
         }
     }
 }
