@@ -149,5 +149,26 @@ namespace Caldelio.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void ParityNoneWithTwoStopBitsClearsBothParityBitsAndReadsBack()
+        {
+            using (Sim sim = new Sim("5:512"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                Sim.Register(4, 0x03);  // Even, two stop bits
+                FormUI form = Open(ch);
+                TabControl tabs = Ui.Get<TabControl>(form, "tabControl1");
+                tabs.SelectedIndex = 3;
+                Assert.Equal("Even", Ui.Get<ComboBox>(form, "comboBox29").Text);
+                Ui.Get<ComboBox>(form, "comboBox29").SelectedItem = "None";
+                Assert.Equal(0x02, Sim.Register(4));
+                form.Close();
+                form = Sim.Open(() => new FormUI(ch));
+                Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 3;
+                Assert.Equal("None", Ui.Get<ComboBox>(form, "comboBox29").Text);
+                form.Close();
+            }
+        }
     }
 }
