@@ -68,5 +68,26 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
+
+        [Fact]
+        public void ParityNoneWithTwoStopBitsIsShownAfterEven()
+        {
+            using (Sim sim = new Sim("5:768"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Sim.Register(4, 0x03);  // Even, two stop bits
+                FormFC010 window = Sim.Open(() => new FormFC010(channel));
+                TabControl tabs = Ui.Get<TabControl>(window, "tabControl1");
+                tabs.SelectedIndex = 6;
+                Assert.Equal("Even", Ui.Get<ComboBox>(window, "comboBox4").Text);
+                Sim.Register(4, 0x02);  // None, two stop bits
+                tabs.SelectedIndex = 0;
+                tabs.SelectedIndex = 6;
+                Assert.Equal("None", Ui.Get<ComboBox>(window, "comboBox4").Text);
+                Assert.Equal("Two", Ui.Get<ComboBox>(window, "comboBox5").Text);
+                window.Close();
+                channel.Close();
+            }
+        }
     }
 }
