@@ -747,8 +747,8 @@ namespace Caldelio
                 this.Name = "Form620";
                 this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
                 this.Text = "Form620";
-                this.Load += new System.EventHandler(this.Form610_Load);
-                this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form610_FormClosed);
+                this.Load += new System.EventHandler(this.Form620_Load);
+                this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form620_FormClosed);
                 this.groupBox7.ResumeLayout(false);
                 this.groupBox7.PerformLayout();
                 this.groupBox4.ResumeLayout(false);
@@ -869,7 +869,7 @@ namespace Caldelio
         #endregion
 
         #region Load
-        private void Form610_Load(object sender, System.EventArgs e)
+        private void Form620_Load(object sender, System.EventArgs e)
         {
             Galsavel.FormMain.reading++;
             CreateAndOpenChannelAndDriver();
@@ -1078,7 +1078,7 @@ namespace Caldelio
         #endregion
 
         #region Zavreni okna
-        private void Form610_FormClosed(object sender, FormClosedEventArgs e)
+        private void Form620_FormClosed(object sender, FormClosedEventArgs e)
         {
             // These remove the polling blocks for this address: register 1 with length 1, and
             // registers 7 with length 8.
@@ -1890,7 +1890,7 @@ namespace Caldelio
         /// <summary>
         /// This is the same procedure as calibrationAO1, using output register 7, offset register
         /// 16 and span register 17. The port must already be assigned, which calibrationAO1 does or
-        /// Form610_Load did.
+        /// Form620_Load did.
         /// </summary>
         void calibrationAO2()
         {

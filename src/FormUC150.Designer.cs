@@ -378,10 +378,10 @@ namespace Caldelio
 			this.initializationToolStripMenuItem.Click += this.initializationToolStripMenuItem_Click;
 			this.closeInitializationToolStripMenuItem.Click += this.closeInitializationToolStripMenuItem_Click;
 			this.ReadingTimer.Tick += this.timer1_Tick;
-			this.Load += this.FormFC010_Load;
-			this.FormClosed += this.FormFC010_FormClosed;
-			this.LocationChanged += this.FormFC010_LocationChanged;
-			this.Activated += this.FormFC010_Activated;
+			this.Load += this.FormUC150_Load;
+			this.FormClosed += this.FormUC150_FormClosed;
+			this.LocationChanged += this.FormUC150_LocationChanged;
+			this.Activated += this.FormUC150_Activated;
 			this.ClientSize = new Size(709, 586);
 			this.MainMenuStrip = this.menuStrip1;
 			this.Name = "FormUC150";

@@ -399,7 +399,7 @@ namespace Caldelio
 			ReadingTimer.Enabled = true;
 		}
 		
-		private void FormFC010_LocationChanged(object sender, System.EventArgs e)
+		private void FormUC150_LocationChanged(object sender, System.EventArgs e)
 		{
 			this.Refresh();
 		}
@@ -526,7 +526,7 @@ namespace Caldelio
 			valuestepminutes = TbChangeOverPeriod.Text;
 		}
 
-		private void FormFC010_Activated(object sender, System.EventArgs e)
+		private void FormUC150_Activated(object sender, System.EventArgs e)
 		{
 			if (WindowState == FormWindowState.Minimized )
 			{

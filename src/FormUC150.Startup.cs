@@ -110,7 +110,7 @@ namespace Caldelio
 			Galsavel.FormMain.CONTROLSYSTEM[adresamoduluUC150, 17] = Description17.Text;
 		}
 
-		private void FormFC010_Load(System.Object sender, System.EventArgs e)
+		private void FormUC150_Load(System.Object sender, System.EventArgs e)
 		{
 			adresamoduluUC150 = FormTransferChannel.adress;
 
@@ -227,7 +227,7 @@ namespace Caldelio
 			mDriver.RegisterData(updateItemsList);
 		}
 
-		private void FormFC010_FormClosed(System.Object sender, System.Windows.Forms.FormClosedEventArgs e)
+		private void FormUC150_FormClosed(System.Object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
 			// Removes the register blocks this form used: 1-8, 12-14, 21-25 and 49-52, as start
 			// and count. These ranges must be widened if the timer starts reading other registers.

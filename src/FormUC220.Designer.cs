@@ -406,10 +406,10 @@ namespace Caldelio
 			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.statusStrip1, this.menuStrip1, this.panelInit, this.tabControl1, this.panelMain });
 			this.MainMenuStrip = this.menuStrip1;
 			this.Name = "FormUC220";
-			this.Load += new System.EventHandler(this.FormFC010_Load);
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormFC010_FormClosed);
-			this.LocationChanged += new System.EventHandler(this.FormFC010_LocationChanged);
-			this.Activated += new System.EventHandler(this.FormFC010_Activated);
+			this.Load += new System.EventHandler(this.FormUC220_Load);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormUC220_FormClosed);
+			this.LocationChanged += new System.EventHandler(this.FormUC220_LocationChanged);
+			this.Activated += new System.EventHandler(this.FormUC220_Activated);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

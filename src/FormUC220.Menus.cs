@@ -57,7 +57,7 @@ namespace Caldelio
 			ReadingTimer.Enabled = true;
 		}
 
-		private void FormFC010_LocationChanged(object sender, System.EventArgs e)
+		private void FormUC220_LocationChanged(object sender, System.EventArgs e)
 		{
 			this.Refresh();
 		}
@@ -78,7 +78,7 @@ namespace Caldelio
 			}
 		}
 
-		private void FormFC010_Activated(object sender, System.EventArgs e)
+		private void FormUC220_Activated(object sender, System.EventArgs e)
 		{
 			if (this.WindowState == FormWindowState.Minimized)
 			{

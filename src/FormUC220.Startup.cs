@@ -74,7 +74,7 @@ namespace Caldelio
             }
         }
 
-        private void FormFC010_Load(object sender, EventArgs e)
+        private void FormUC220_Load(object sender, EventArgs e)
         {
             adresamoduluUC220 = FormTransferChannel.adress;
             comboBox1.Text = Convert.ToString(adresamoduluUC220);
@@ -108,7 +108,7 @@ namespace Caldelio
             LbModul.Text = "UC220";
         }
 
-        private void FormFC010_FormClosed(object sender, FormClosedEventArgs e)
+        private void FormUC220_FormClosed(object sender, FormClosedEventArgs e)
         {
             // The blocks showform added for this module.
             frmTransfer.BlockRemove(adresamoduluUC220, 1, 1);

@@ -589,7 +589,7 @@ namespace Caldelio
 
         }
 
-        private void FormFC010_LocationChanged(object sender, System.EventArgs e)
+        private void FormUC250_LocationChanged(object sender, System.EventArgs e)
         {
             // The form is redrawn after each move.
             this.Refresh();
@@ -645,7 +645,7 @@ namespace Caldelio
             }
         }
 
-        private void FormFC010_Activated(object sender, System.EventArgs e)
+        private void FormUC250_Activated(object sender, System.EventArgs e)
         {
             if (WindowState == FormWindowState.Minimized)
             {

@@ -347,10 +347,10 @@ namespace Caldelio
 			this.initializationToolStripMenuItem.Click += this.initializationToolStripMenuItem_Click;
 			this.closeInitializationToolStripMenuItem.Click += this.closeInitializationToolStripMenuItem_Click;
 			this.ReadingTimer.Tick += this.timer1_Tick;
-			this.Load += this.FormFC010_Load;
-			this.FormClosed += this.FormFC010_FormClosed;
-			this.LocationChanged += this.FormFC010_LocationChanged;
-			this.Activated += this.FormFC010_Activated;
+			this.Load += this.FormUC250_Load;
+			this.FormClosed += this.FormUC250_FormClosed;
+			this.LocationChanged += this.FormUC250_LocationChanged;
+			this.Activated += this.FormUC250_Activated;
 			this.MainMenuStrip = this.menuStrip1;
 			this.Name = "FormUC250";
 			this.Size = new Size(725, 500);

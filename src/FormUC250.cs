@@ -145,7 +145,7 @@ namespace Caldelio
             Galsavel.FormMain.CONTROLSYSTEM[adresamoduluUC250, 17] = Description14.Text;
         }
 
-        private void FormFC010_Load(object sender, EventArgs e)
+        private void FormUC250_Load(object sender, EventArgs e)
         {
             Galsavel.FormMain.reading++;
             adresamoduluUC250 = FormTransferChannel.adress;
@@ -286,7 +286,7 @@ namespace Caldelio
             mDriver.RegisterData(items);
         }
 
-        private void FormFC010_FormClosed(object sender, FormClosedEventArgs e)
+        private void FormUC250_FormClosed(object sender, FormClosedEventArgs e)
         {
             // These ranges cover the registers the timer reads: 1-8, 12-14, 21-25 and 49-52. A
             // register added to the timer needs its block added here.

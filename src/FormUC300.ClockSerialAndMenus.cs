@@ -751,7 +751,7 @@ namespace Caldelio
             this.ReadingTimer.Enabled = true;
         }
 
-        private void FormFC010_LocationChanged(object sender, EventArgs e)
+        private void FormUC300_LocationChanged(object sender, EventArgs e)
         {
             Refresh();
         }
@@ -832,7 +832,7 @@ namespace Caldelio
             this.valuestepminutes = this.TbChangeOverPeriod.Text;
         }
 
-        private void FormFC010_Activated(object sender, EventArgs e)
+        private void FormUC300_Activated(object sender, EventArgs e)
         {
             // Pumps pending messages when the form is activated while minimized.
             if (base.WindowState == FormWindowState.Minimized)

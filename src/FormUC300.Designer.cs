@@ -387,10 +387,10 @@ namespace Caldelio
             this.comboBox5.SelectedIndexChanged += new System.EventHandler(this.comboBox5_SelectedIndexChanged);
             this.button12.Click += new System.EventHandler(this.button12_Click);
             this.button13.Click += new System.EventHandler(this.button13_Click);
-            this.Load += new System.EventHandler(this.FormFC010_Load);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormFC010_FormClosed);
-            this.LocationChanged += new System.EventHandler(this.FormFC010_LocationChanged);
-            this.Activated += new System.EventHandler(this.FormFC010_Activated);
+            this.Load += new System.EventHandler(this.FormUC300_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormUC300_FormClosed);
+            this.LocationChanged += new System.EventHandler(this.FormUC300_LocationChanged);
+            this.Activated += new System.EventHandler(this.FormUC300_Activated);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

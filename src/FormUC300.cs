@@ -405,7 +405,7 @@ kanal = FormTransferChannel.kanal;
   
 
 
-        private void FormFC010_Load(object sender, System.EventArgs e)
+        private void FormUC300_Load(object sender, System.EventArgs e)
         {
 
             // br still holds its value from before baudratee runs here, so this text is
@@ -632,7 +632,7 @@ kanal = FormTransferChannel.kanal;
 
     
 
-        private void FormFC010_FormClosed(object sender, FormClosedEventArgs e)
+        private void FormUC300_FormClosed(object sender, FormClosedEventArgs e)
         {
 
             // Releases the transfer blocks kept for this unit, as address, start and length pairs,

@@ -671,7 +671,7 @@ public partial class FormUS100 : Form
 
 
 
-    private void FormFC010_LocationChanged(object sender, EventArgs e)
+    private void FormUS100_LocationChanged(object sender, EventArgs e)
     {
         this.Refresh();
     }
@@ -783,7 +783,7 @@ public partial class FormUS100 : Form
 			this.valuestepminutes= this.TbChangeOverPeriod.Text;
     }
 		
-    private void FormFC010_Activated(object sender, EventArgs e)
+    private void FormUS100_Activated(object sender, EventArgs e)
     {
         if (this.WindowState == FormWindowState.Minimized)
 				{

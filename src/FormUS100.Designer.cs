@@ -484,10 +484,10 @@ namespace Caldelio
 			this.initializationToolStripMenuItem.Click += new System.EventHandler(this.initializationToolStripMenuItem_Click);
 			this.closeInitializationToolStripMenuItem.Click += new System.EventHandler(this.closeInitializationToolStripMenuItem_Click);
 			this.closeToolStripMenuItem.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
-			this.Load += new System.EventHandler(this.FormFC010_Load);
-			this.Activated += new System.EventHandler(this.FormFC010_Activated);
-			this.LocationChanged += new System.EventHandler(this.FormFC010_LocationChanged);
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormFC010_FormClosed);
+			this.Load += new System.EventHandler(this.FormUS100_Load);
+			this.Activated += new System.EventHandler(this.FormUS100_Activated);
+			this.LocationChanged += new System.EventHandler(this.FormUS100_LocationChanged);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormUS100_FormClosed);
 			this.MainMenuStrip = this.menuStrip1;
 			this.Name = "FormUS100";
 			this.Size = new System.Drawing.Size(0x2d9, 500);

@@ -88,7 +88,7 @@ namespace Caldelio
             SetMaskValue(1, 1, 2);
         }
 
-        private void FormFC010_Load(object sender, EventArgs e)
+        private void FormUS100_Load(object sender, EventArgs e)
         {
             adresamoduluUS100 = FormTransferChannel.adress;
 

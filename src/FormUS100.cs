@@ -56,7 +56,7 @@ namespace Caldelio
             // recent block.
             mDriver.RegisterData(temporaryListOI1);
         }
-        private void FormFC010_FormClosed(object sender, FormClosedEventArgs e)
+        private void FormUS100_FormClosed(object sender, FormClosedEventArgs e)
         {
             // These blocks of address and count appear to match the registers polled in
             // timer1_Tick. They are released together with the channel entry when the form closes.

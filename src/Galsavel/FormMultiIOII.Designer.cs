@@ -251,8 +251,8 @@ namespace Galsavel
 			this.Controls.Add(this.menuStrip1);
 			this.MainMenuStrip = this.menuStrip1;
 			this.Name = "FormMultiIOII";
-			this.Load += new System.EventHandler(this.FormMultiIO_Load);
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormMultiIO_FormClosed);
+			this.Load += new System.EventHandler(this.FormMultiIOII_Load);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormMultiIOII_FormClosed);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

@@ -21,7 +21,7 @@ namespace Galsavel
         /// or read. The address is taken from the transfer form before it is shown or used in the
         /// title and in the resume entry.
         /// </summary>
-        private void FormMultiIO_Load(object sender, EventArgs e)
+        private void FormMultiIOII_Load(object sender, EventArgs e)
         {
             CreateAndOpenChannelAndDriver();
             adresamoduluIO = Caldelio.FormTransferChannel.adress;
@@ -188,7 +188,7 @@ namespace Galsavel
         /// 17-25 of this address. The removals must match the blocks that were added. The point
         /// description entry for this channel and address is removed as well.
         /// </summary>
-        private void FormMultiIO_FormClosed(object sender, FormClosedEventArgs e)
+        private void FormMultiIOII_FormClosed(object sender, FormClosedEventArgs e)
         {
              s = 0;
              // Close is called on the calibrator port with no null check, so the port must have
