@@ -31,8 +31,8 @@ namespace Caldelio
                 {
                     if (array[0,0] == Convert.ToInt64(adress)) 
                     {
-                        // The upper bound includes first + count, so a register one past the last
-                        // held value also matches here. Both sides of & are always evaluated.
+                        // The upper bound is first + last offset, the last register the block holds.
+                        // Both sides of & are always evaluated.
                         if ((array[0,1] <= register) & (register <= array[0,2] + array[0,1])) 
                         {
                             // Row 0 is the block header: [0,0] is the device address, [0,1] the
