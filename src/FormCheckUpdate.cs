@@ -21,7 +21,6 @@ namespace Caldelio
         private System.Windows.Forms.Button ChangeLogCZ;
         private System.ComponentModel.IContainer components = null;
         private string line;
-        private int programversion;
         private Version currentversion;
         private int i;
         private bool beta;
@@ -121,8 +120,6 @@ namespace Caldelio
             InitializeComponent();
             Assembly assembly = Assembly.Load("Caldelio");
             AssemblyName asm = assembly.GetName();
-            string current_version = Convert.ToString(asm.Version);
-            programversion = Convert.ToInt32(current_version.Replace(".", ""));
             currentversion = asm.Version;
             beta = Beta;
         }

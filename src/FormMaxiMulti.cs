@@ -881,7 +881,7 @@ namespace Caldelio
 
 
         /// <summary>
-        /// This is an instance field, unlike the static kanal, so each open form keeps its own
+        /// This is an instance field, like kanal, so each open form keeps its own
         /// value. It starts at 0.
         /// </summary>
         private int channel1;

@@ -31,7 +31,6 @@ namespace Caldelio
 		{
 			kanal = FormTransferChannel.kanal;
 			channel = kanal;
-			mKanal = kanal;
 			this.frmTransfer = frmTransfer;
 			InitializeComponent();
 			CreateAndOpenChannelAndDriver();
@@ -85,9 +84,8 @@ namespace Caldelio
 		public int y; //Address for reading/writing register to UI410
 		public int br;
 		public int den;
-		public static int kanal;
-		public static int channel;
-		private int mKanal; // channel of this window
+		public int kanal;
+		public int channel;
 		public ushort m;
 		public string cassec;
 		public string casmin;
@@ -277,7 +275,7 @@ namespace Caldelio
 			// 1 the column names, and row 2 the live values, filled by Popis.Update. Popis.Remove
 			// drops it on close.
 			string[,] res=new string [3,5];
-			res[0,0] = mKanal.ToString();
+			res[0,0] = kanal.ToString();
 			res[0, 1] = adresamoduluUI410.ToString();
 			res[0, 2] = "MUI410";
 			res[0, 3] = "4";
@@ -608,7 +606,6 @@ namespace Caldelio
 			System.Threading.Monitor.Enter(this);
 
 
-			int kanal = mKanal;
 			Register Input = new Register(kanal, adresamoduluUI410, 1);
 			Popis Status = new Popis();
 			// A fresh Register starts at 0. It reads 0 both when register 1 is 0 and when no poll
@@ -753,7 +750,7 @@ namespace Caldelio
 			frmTransfer.BlockRemove(adresamoduluUI410, 10, 4);
 			
 			Popis Status = new Popis();
-			Status.Remove(mKanal, adresamoduluUI410);
+			Status.Remove(kanal, adresamoduluUI410);
 		}
 		#endregion
 
