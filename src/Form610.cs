@@ -2226,6 +2226,7 @@ namespace Caldelio
 						registr = 13;
 					}
 				}
+				stremRdr.Close();
 				// The combo boxes are not refreshed here, so the window must be reopened to show
 				// the imported values.
 				string message = "Writing finished! Restart this window!";

@@ -1406,8 +1406,7 @@ namespace Caldelio
                 {
                     Monitor.Enter(this);
                     z = System.Convert.ToInt64((System.Convert.ToDouble(CbSetAO4.Text) * 1024) - 4096);
-                    // Unlike the other three Leave handlers, this one computes z for AO4 without
-                    // calling SetMaskValue.
+                    SetMaskValue(0xffff, System.Convert.ToUInt16(z), 9);
                     AO4 = CbSetAO4.Text;
                     Monitor.Exit(this);
                 }
@@ -1865,8 +1864,9 @@ namespace Caldelio
                 Thread.Sleep(100);
                 zmerenyproud = System.Convert.ToDouble(inputproud.Substring(0, 2) + "," + inputproud.Substring(3, 3) + "\r\n");
                 // The step is 0.2 per µA above 20 mA. For example, 20.150 mA gives 150 * 0.2 = 30,
-                // which is subtracted from the span register.
-                x = System.Convert.ToInt32(((zmerenyproud * 1000 - 20000)) * .2);
+                // which is subtracted from the span register. The step is at least 1, so a reading
+                // of 20.001 or 20.002 mA still moves the register.
+                x = Math.Max(1, System.Convert.ToInt32(((zmerenyproud * 1000 - 20000)) * .2));
                 oldregistr = registr;
                 registr = registr - x;
             }
@@ -1993,7 +1993,7 @@ namespace Caldelio
                 textBox4.AppendText(inputproud + " - " + System.Convert.ToString(registr) + " - " + System.Convert.ToString(oldregistr - registr) + "\r\n");
                 Thread.Sleep(100);
                 zmerenyproud = System.Convert.ToDouble(inputproud.Substring(0, 2) + "," + inputproud.Substring(3, 3) + "\r\n");
-                x = System.Convert.ToInt32(((zmerenyproud * 1000 - 20000)) * .2);
+                x = Math.Max(1, System.Convert.ToInt32(((zmerenyproud * 1000 - 20000)) * .2));
                 oldregistr = registr;
                 registr = registr - x;
             }
@@ -2117,7 +2117,7 @@ namespace Caldelio
                 textBox4.AppendText(inputproud + " - " + System.Convert.ToString(registr) + " - " + System.Convert.ToString(oldregistr - registr) + "\r\n");
                 Thread.Sleep(100);
                 zmerenyproud = System.Convert.ToDouble(inputproud.Substring(0, 2) + "," + inputproud.Substring(3, 3) + "\r\n");
-                x = System.Convert.ToInt32(((zmerenyproud * 1000 - 20000)) * .2);
+                x = Math.Max(1, System.Convert.ToInt32(((zmerenyproud * 1000 - 20000)) * .2));
                 oldregistr = registr;
                 registr = registr - x;
             }
@@ -2241,7 +2241,7 @@ namespace Caldelio
                 textBox4.AppendText(inputproud + " - " + System.Convert.ToString(registr) + " - " + System.Convert.ToString(oldregistr - registr) + "\r\n");
                 Thread.Sleep(100);
                 zmerenyproud = System.Convert.ToDouble(inputproud.Substring(0, 2) + "," + inputproud.Substring(3, 3) + "\r\n");
-                x = System.Convert.ToInt32(((zmerenyproud * 1000 - 20000)) * .2);
+                x = Math.Max(1, System.Convert.ToInt32(((zmerenyproud * 1000 - 20000)) * .2));
                 oldregistr = registr;
                 registr = registr - x;
             }
@@ -2461,6 +2461,7 @@ namespace Caldelio
                         i = 21; 
                     }
                 }
+                reader1.Close();
 
                 string message = "Writing finished! Restart this window!";
                 string caption = "Writing finished";

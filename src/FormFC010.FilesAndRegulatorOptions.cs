@@ -145,6 +145,7 @@ namespace Caldelio
 						i = 137;
 					}															
 				}							
+				sr.Close();
 				// The window must be reopened so its controls reload the values now in the device.
 				string message = "Writing finished! Restart this window!";
 				string caption = "Writing finished";

@@ -404,7 +404,9 @@ namespace Caldelio
                     myWriter.Close();
                 }
                 catch
-                { }
+                {
+                    MessageBox.Show("Saving error!", "Saving error!", MessageBoxButtons.OK);
+                }
             }
             ReadingTimer.Enabled = true;
         }

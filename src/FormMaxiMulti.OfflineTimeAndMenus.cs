@@ -469,6 +469,7 @@ namespace Caldelio
                         i = 52;
                     }
                 }
+                mStreamreader.Close();
                 String message = "Writing finished! Restart this window!";
                 String caption = "Writing finished";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;

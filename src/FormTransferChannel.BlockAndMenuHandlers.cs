@@ -393,6 +393,7 @@ namespace Caldelio
               }
                 catch { break; }
              }
+               file.Close();
                for (int j = 0; j < i; j++)
               {
                 // A run of one station's consecutive register numbers is merged into one block
@@ -421,10 +422,9 @@ namespace Caldelio
 
             if (result == DialogResult.OK)
             {
-                // The lock taken here is not released in this method, so the form stays locked by
-                // the UI thread after a save.
                 Monitor.Enter(this);
-
+                try
+                {
                 System.IO.Stream myStream;
                 myStream = saveFileDialog1.OpenFile();
                 System.IO.StreamWriter file = new System.IO.StreamWriter(myStream);
@@ -451,6 +451,11 @@ namespace Caldelio
                         }
                     }
                     file.Close();
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
                     }
             }
 

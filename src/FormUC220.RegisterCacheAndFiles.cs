@@ -291,6 +291,7 @@ namespace Caldelio
                         reg = 137;
                     }
                 }
+                rs.Close();
 
                 string dummy = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
                 string caption = failed ? "Writing error" : "Writing finished";

@@ -233,6 +233,7 @@ namespace Caldelio
                         i = 137;
                     }
                 }
+                sr.Close();
 
                 string messageBoxText = "Writing finished! Restart this window!";
                 string caption = "Writing finished";

@@ -152,6 +152,7 @@ namespace Caldelio
                         i = 137;
                     }                    
                 }
+                RW.Close();
                 String myString, mystring2;
                 myString = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
                 mystring2 = failed ? "Writing error" : "Writing finished";

@@ -453,6 +453,7 @@ namespace Caldelio
                         i = 256;
                     }
                 }
+                reader.Close();
                 string text = "Writing finished! Restart this window!";
                 string caption = "Writing finished";
                 System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.OK;

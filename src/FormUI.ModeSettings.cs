@@ -123,7 +123,6 @@ namespace Caldelio
                 // Only 0 to 2 passes this test.
                 if (System.Convert.ToDouble(TbShowPlacesRemote4.Text) <= 2 ^ System.Convert.ToDouble(TbShowPlacesRemote4.Text) < 0)
                 {
-                    System.Threading.Monitor.Enter(this);
                     shownplaces = System.Convert.ToInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbShowPlacesRemote4.Text)));
                     // The other places box is read too, because both counts share one register. If
                     // that box holds no number, parsing throws and this box is restored.
@@ -131,6 +130,7 @@ namespace Caldelio
                     // The set places go in the high byte and the shown places in the low byte. For
                     // example, set 2 and shown 1 give 0x0201 = 513.
                     savevalue = System.Convert.ToInt16(setplaces << 8) + System.Convert.ToInt16(shownplaces);
+                    System.Threading.Monitor.Enter(this);
                     SetValue(savevalue, decplaces7);
                     // valueremote2 is also used as the restore value by the remote 4 step and the
                     // TPG step boxes.
@@ -165,11 +165,11 @@ namespace Caldelio
                 // register. Only the range of the box being left is tested.
                 if (System.Convert.ToDouble(TbSetPlacesRemote4.Text) <= 2 ^ System.Convert.ToDouble(TbSetPlacesRemote4.Text) < 0)
                 {
-                    System.Threading.Monitor.Enter(this);
                     shownplaces = System.Convert.ToInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbShowPlacesRemote4.Text)));
                     setplaces = System.Convert.ToInt16(System.Convert.ToInt64(System.Convert.ToDouble(TbSetPlacesRemote4.Text)));
                     // The layout matches the show handler: set places << 8 plus shown places.
                     savevalue = System.Convert.ToInt16(setplaces << 8) + System.Convert.ToInt16(shownplaces);
+                    System.Threading.Monitor.Enter(this);
                     SetValue(savevalue, decplaces7);
                     valueremote2 = TbSetPlacesRemote4.Text;
                     System.Threading.Monitor.Exit(this);
@@ -297,16 +297,16 @@ namespace Caldelio
 
         private void button6_Click_1(object sender, System.EventArgs e)
         {
-            // Zero is written to the high byte, clearing every day/night mode bit, and then the
-            // radio buttons are unchecked.
-            m = 0;
-            SetMaskValue(0xff00, setdaynightmode);
+            // The radio buttons are unchecked first, then zero is written to the high byte, so
+            // no day/night mode bit that an unchecked button writes stays set.
             radioButton7.Checked = false;
             radioButton8.Checked = false;
             radioButton9.Checked = false;
             radioButton10.Checked = false;
             radioButton11.Checked = false;
             radioButton12.Checked = false;
+            m = 0;
+            SetMaskValue(0xff00, setdaynightmode);
         }
 
         /// <summary>
@@ -414,27 +414,27 @@ namespace Caldelio
         private void button7_Click(object sender, System.EventArgs e)
         {
             // Only the low byte is cleared, so the heat/cool bits in the high byte of the same
-            // register are kept.
-            m = 0;
-            SetMaskValue(255, setfanmode);
+            // register are kept. The radio buttons are unchecked before the write.
             RbModesFanSetAuto.Checked = false;
             RbModesFanSetOff.Checked = false;
             RbModesFanSetMan1.Checked = false;
             RbModesFanSetMan2.Checked = false;
             RbModesFanSetMan3.Checked = false;
+            m = 0;
+            SetMaskValue(255, setfanmode);
         }
 
         private void button15_Click(object sender, System.EventArgs e)
         {
             // Heat/cool modes live in the high byte of setfanmode. Clearing with 0xFF00 leaves the
-            // fan bits in the low byte intact.
-            m = 0;
-            SetMaskValue(0xff00, setfanmode);
+            // fan bits in the low byte intact. The radio buttons are unchecked before the write.
             RbModesHeatCoolSetOff.Checked = false;
             RbModesHeatCoolSetHeatonly.Checked = false;
             RbModesHeatCoolSetCoolonly.Checked = false;
             RbModesHeatCoolSetFanonly.Checked = false;
             RbModesHeatCoolSetAuto.Checked = false;
+            m = 0;
+            SetMaskValue(0xff00, setfanmode);
         }
 
         /// <summary>

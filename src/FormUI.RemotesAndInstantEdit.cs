@@ -209,7 +209,6 @@ namespace Caldelio
                     // Only 0 to 2 passes here.
                     if (Convert.ToDouble(TbShowPlacesRemote4.Text) <= 2 ^ Convert.ToDouble(TbShowPlacesRemote4.Text) < 0)
                     {
-                        Monitor.Enter(this);
                         // The shown places go into the low byte.
                         short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote4.Text)));
                         // The set places come from the other box and go into the high byte. If
@@ -219,6 +218,7 @@ namespace Caldelio
                         // For example, set places 1 and shown places 2 pack to 0x0102, which is
                         // 258.
                         long z = (Convert.ToInt16(y << 8) + Convert.ToInt16(x));
+                        Monitor.Enter(this);
                         SetValue(z, decplaces7);
                         valueremote2 = TbShowPlacesRemote4.Text;
 
@@ -260,10 +260,10 @@ namespace Caldelio
                 {
                     if (Convert.ToDouble(TbSetPlacesRemote4.Text) <= 2 ^ Convert.ToDouble(TbSetPlacesRemote4.Text) < 0)
                     {
-                        Monitor.Enter(this);
                         short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote4.Text)));
                         short y = (short)(Convert.ToInt64(Convert.ToDouble(TbSetPlacesRemote4.Text)));
                         long z = (Convert.ToInt16(y << 8) + Convert.ToInt16(x));
+                        Monitor.Enter(this);
                         SetValue(z, decplaces7);
                         valueremote2 = TbSetPlacesRemote4.Text;
 
@@ -709,10 +709,10 @@ namespace Caldelio
             {
                 if (Convert.ToDouble(TbShowPlacesRemote2.Text) <= 2 ^ Convert.ToDouble(TbShowPlacesRemote2.Text) < 0)
                 {
-                    Monitor.Enter(this);
                     short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote2.Text)));
                     short y = (short)(Convert.ToInt64(Convert.ToDouble(TbSetPlacesRemote2.Text)));
                     long z = (Convert.ToInt16(y << 8) + Convert.ToInt16(x));
+                    Monitor.Enter(this);
                     SetValue(z, decplaces5);
                     valueremote2 = TbShowPlacesRemote2.Text;
                     Monitor.Exit(this);
@@ -749,10 +749,10 @@ namespace Caldelio
             {
                 if (Convert.ToDouble(TbSetPlacesRemote2.Text) <= 2 ^ Convert.ToDouble(TbSetPlacesRemote2.Text) < 0)
                 {
-                    Monitor.Enter(this);
                     short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote2.Text)));
                     short y = (short)(Convert.ToInt64(Convert.ToDouble(TbSetPlacesRemote2.Text)));
                     long z = (Convert.ToInt16(y << 8) + Convert.ToInt16(x));
+                    Monitor.Enter(this);
                     SetValue(z, decplaces5);
                     valueremote2 = TbSetPlacesRemote2.Text;
                     Monitor.Exit(this);
@@ -905,10 +905,10 @@ namespace Caldelio
             {
                 if (Convert.ToDouble(TbShowPlacesRemote3.Text) <= 2 ^ Convert.ToDouble(TbShowPlacesRemote3.Text) < 0)
                 {
-                    Monitor.Enter(this);
                     short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote3.Text)));
                     short y = (short)(Convert.ToInt64(Convert.ToDouble(TbSetPlacesRemote3.Text)));
                     long z = (Convert.ToInt16(y << 8) + Convert.ToInt16(x));
+                    Monitor.Enter(this);
                     SetValue(z, decplaces6);
                     valueremote1 = TbShowPlacesRemote3.Text;
 
@@ -966,10 +966,10 @@ namespace Caldelio
             {
                 if (Convert.ToDouble(TbSetPlacesRemote3.Text) <= 2 ^ Convert.ToDouble(TbSetPlacesRemote3.Text) < 0)
                 {
-                    Monitor.Enter(this);
                     short x = (short)(Convert.ToInt64(Convert.ToDouble(TbShowPlacesRemote3.Text)));
                     short y = (short)(Convert.ToInt64(Convert.ToDouble(TbSetPlacesRemote3.Text)));
                     long z = (Convert.ToInt16(y << 8) + Convert.ToInt16(x));
+                    Monitor.Enter(this);
                     SetValue(z, decplaces6);
                     valueremote1 = TbSetPlacesRemote3.Text;
                     Monitor.Exit(this);

@@ -13,14 +13,13 @@ namespace Caldelio
 				// Only 0 to 2 passes here.
 				if (Convert.ToDouble(this.textBox55.Text) <= 2.0 ^ Convert.ToDouble(this.textBox55.Text) < 0.0)
 				{
-					// The lock covers the read, pack and write, so both boxes are read together
-					// for one register value.
-					Monitor.Enter(this);
+					// Both boxes are read for one register value; the lock covers the write.
 					short num = (short)Convert.ToInt64(Convert.ToDouble(this.textBox52.Text));
 					short num2 = (short)Convert.ToInt64(Convert.ToDouble(this.textBox55.Text));
 					// Same packing as the other place registers: textBox55 goes in the high byte
 					// and textBox52 in the low byte, e.g. 2 and 1 -> 513.
 					long num3 = Convert.ToInt16(num2 << 8) + Convert.ToInt16(num);
+					Monitor.Enter(this);
 					this.SetValue(num3, this.decplaces4);
 					this.valueremote1 = this.textBox55.Text;
 					Monitor.Exit(this);
@@ -46,12 +45,12 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(this.textBox62.Text) <= 2.0 ^ Convert.ToDouble(this.textBox62.Text) < 0.0)
 					{
-						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.textBox62.Text));
 						short num2 = (short)Convert.ToInt64(Convert.ToDouble(this.textBox61.Text));
 						// textBox61 supplies the high byte and textBox62 the low byte for
 						// decplaces3, whichever of the two was edited.
 						long num3 = Convert.ToInt16(num2 << 8) + Convert.ToInt16(num);
+						Monitor.Enter(this);
 						this.SetValue(num3, this.decplaces3);
 						this.valueremote1 = this.textBox62.Text;
 						Monitor.Exit(this);
@@ -78,10 +77,10 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(this.textBox61.Text) <= 2.0 ^ Convert.ToDouble(this.textBox61.Text) < 0.0)
 					{
-						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.textBox62.Text));
 						short num2 = (short)Convert.ToInt64(Convert.ToDouble(this.textBox61.Text));
 						long num3 = Convert.ToInt16(num2 << 8) + Convert.ToInt16(num);
+						Monitor.Enter(this);
 						this.SetValue(num3, this.decplaces3);
 						this.valueremote1 = this.textBox61.Text;
 						Monitor.Exit(this);
@@ -106,10 +105,10 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(this.textBox62.Text) <= 2.0 ^ Convert.ToDouble(this.textBox62.Text) < 0.0)
 				{
-					Monitor.Enter(this);
 					short num = (short)Convert.ToInt64(Convert.ToDouble(this.textBox62.Text));
 					short num2 = (short)Convert.ToInt64(Convert.ToDouble(this.textBox61.Text));
 					long num3 = Convert.ToInt16(num2 << 8) + Convert.ToInt16(num);
+					Monitor.Enter(this);
 					this.SetValue(num3, this.decplaces3);
 					this.valueremote1 = this.textBox62.Text;
 					Monitor.Exit(this);
@@ -133,10 +132,10 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(this.textBox61.Text) <= 2.0 ^ Convert.ToDouble(this.textBox61.Text) < 0.0)
 				{
-					Monitor.Enter(this);
 					short num = (short)Convert.ToInt64(Convert.ToDouble(this.textBox62.Text));
 					short num2 = (short)Convert.ToInt64(Convert.ToDouble(this.textBox61.Text));
 					long num3 = Convert.ToInt16(num2 << 8) + Convert.ToInt16(num);
+					Monitor.Enter(this);
 					this.SetValue(num3, this.decplaces3);
 					this.valueremote1 = this.textBox61.Text;
 					Monitor.Exit(this);
@@ -554,13 +553,13 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(this.TbShowPlacesRemote2.Text) <= 2.0 ^ Convert.ToDouble(this.TbShowPlacesRemote2.Text) < 0.0)
 					{
-						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.TbShowPlacesRemote2.Text));
 						short num2 = (short)Convert.ToInt64(Convert.ToDouble(this.TbSetPlacesRemote2.Text));
 						// The set places go in the high byte and the shown places in the low byte,
 						// e.g. set 1 and show 2 -> (1 << 8) + 2 = 258. Both boxes are read, so
 						// editing either one rewrites the whole register.
 						long num3 = Convert.ToInt16(num2 << 8) + Convert.ToInt16(num);
+						Monitor.Enter(this);
 						this.SetValue(num3, this.decplaces5);
 						this.valueremote2 = this.TbShowPlacesRemote2.Text;
 						Monitor.Exit(this);
@@ -587,10 +586,10 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(this.TbSetPlacesRemote2.Text) <= 2.0 ^ Convert.ToDouble(this.TbSetPlacesRemote2.Text) < 0.0)
 					{
-						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.TbShowPlacesRemote2.Text));
 						short num2 = (short)Convert.ToInt64(Convert.ToDouble(this.TbSetPlacesRemote2.Text));
 						long num3 = Convert.ToInt16(num2 << 8) + Convert.ToInt16(num);
+						Monitor.Enter(this);
 						this.SetValue(num3, this.decplaces5);
 						this.valueremote2 = this.TbSetPlacesRemote2.Text;
 						Monitor.Exit(this);
@@ -760,12 +759,12 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(this.TbSetPlacesRemote3.Text) <= 2.0 ^ Convert.ToDouble(this.TbSetPlacesRemote3.Text) < 0.0)
 					{
-						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.TbShowPlacesRemote3.Text));
 						short num2 = (short)Convert.ToInt64(Convert.ToDouble(this.TbSetPlacesRemote3.Text));
 						// Set places in the high byte and shown places in the low byte of
 						// decplaces6, e.g. 2 and 0 -> 512.
 						long num3 = Convert.ToInt16(num2 << 8) + Convert.ToInt16(num);
+						Monitor.Enter(this);
 						this.SetValue(num3, this.decplaces6);
 						this.valueremote1 = this.TbSetPlacesRemote3.Text;
 						Monitor.Exit(this);
@@ -792,10 +791,10 @@ namespace Caldelio
 				{
 					if (Convert.ToDouble(this.TbShowPlacesRemote3.Text) <= 2.0 ^ Convert.ToDouble(this.TbShowPlacesRemote3.Text) < 0.0)
 					{
-						Monitor.Enter(this);
 						short num = (short)Convert.ToInt64(Convert.ToDouble(this.TbShowPlacesRemote3.Text));
 						short num2 = (short)Convert.ToInt64(Convert.ToDouble(this.TbSetPlacesRemote3.Text));
 						long num3 = Convert.ToInt16(num2 << 8) + Convert.ToInt16(num);
+						Monitor.Enter(this);
 						this.SetValue(num3, this.decplaces6);
 						this.valueremote1 = this.TbShowPlacesRemote3.Text;
 						// Sets the input length from the places shown; with 2 places "-199.99"

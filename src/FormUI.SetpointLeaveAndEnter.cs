@@ -35,9 +35,6 @@ namespace Caldelio
                     // in the catch block, which shows the same message.
                     if (Convert.ToDouble(textBox21.Text) <= 2 ^ Convert.ToDouble(textBox21.Text) < 0)
                     {
-                        // Serialises the device write against other code that locks on this form.
-                        Monitor.Enter(this);
-
                         // The mode comes from textBox22 and is always re-read here, so the
                         // register gets the current value of both boxes.
                         mode = (short)Convert.ToInt64(Convert.ToDouble(textBox22.Text));
@@ -47,6 +44,8 @@ namespace Caldelio
                         dec_place = (Convert.ToInt16(basis << 8)) + (Convert.ToInt16(mode));
 
 
+                        // Serialises the device write against other code that locks on this form.
+                        Monitor.Enter(this);
                         SetValue(dec_place, decplaces2);
                         // Stores the accepted text so that a later rejected entry can be restored
                         // to it.
@@ -378,8 +377,6 @@ namespace Caldelio
             {
                 if (Convert.ToDouble(textBox22.Text) <= 2 ^ Convert.ToDouble(textBox22.Text) < 0)
                 {
-                    Monitor.Enter(this);
-
                     mode = (short)Convert.ToInt64(Convert.ToDouble(textBox22.Text));
                     basis = (short)Convert.ToInt64(Convert.ToDouble(textBox21.Text));
 
@@ -387,6 +384,7 @@ namespace Caldelio
                     dec_place = (Convert.ToInt16(basis << 8)) + (Convert.ToInt16(mode));
 
 
+                    Monitor.Enter(this);
                     SetValue(dec_place, decplaces2);
                     valueremote1 =textBox22.Text ;
                     Monitor.Exit(this);
@@ -434,13 +432,12 @@ namespace Caldelio
             {
                 if (Convert.ToDouble(textBox21.Text) <= 2 ^ Convert.ToDouble(textBox21.Text) < 0)
                 {
-                    Monitor.Enter(this);
-
                     mode = (short)Convert.ToInt64(Convert.ToDouble(textBox22.Text));
                     basis = (short)Convert.ToInt64(Convert.ToDouble(textBox21.Text));
                     dec_place = (Convert.ToInt16(basis << 8)) + (Convert.ToInt16(mode));
 
 
+                    Monitor.Enter(this);
                     SetValue(dec_place, decplaces2);
 
                     Monitor.Exit(this);
@@ -1027,13 +1024,12 @@ namespace Caldelio
                 {
                     if (Convert.ToDouble(textBox52.Text) <= 2 ^ Convert.ToDouble(textBox52.Text) < 0)
                     {
-                        Monitor.Enter(this);
-
                         mode = (short)Convert.ToInt64(Convert.ToDouble(textBox52.Text));
                         basis = (short)Convert.ToInt64(Convert.ToDouble(textBox55.Text));
                         dec_place = (Convert.ToInt16(basis << 8)) + (Convert.ToInt16(mode));
 
 
+                        Monitor.Enter(this);
                         SetValue(dec_place, decplaces4);
                         valueremote1 =textBox52.Text ;
                         Monitor.Exit(this);
@@ -1083,13 +1079,12 @@ namespace Caldelio
                 {
                     if (Convert.ToDouble(textBox55.Text) <= 2 ^ Convert.ToDouble(textBox55.Text) < 0)
                     {
-                        Monitor.Enter(this);
-
                         mode = (short)Convert.ToInt64(Convert.ToDouble(textBox52.Text));
                         basis = (short)Convert.ToInt64(Convert.ToDouble(textBox55.Text));
                         dec_place = (Convert.ToInt16(basis << 8)) + (Convert.ToInt16(mode));
 
 
+                        Monitor.Enter(this);
                         SetValue(dec_place, decplaces4);
                         valueremote1 =textBox55.Text ;
 
@@ -1169,13 +1164,12 @@ namespace Caldelio
             {
                 if (Convert.ToDouble(textBox52.Text) <= 2 ^ Convert.ToDouble(textBox52.Text) < 0)
                 {
-                    Monitor.Enter(this);
-
                     mode = (short)Convert.ToInt64(Convert.ToDouble(textBox52.Text));
                     basis = (short)Convert.ToInt64(Convert.ToDouble(textBox55.Text));
                     dec_place = (Convert.ToInt16(basis << 8)) + (Convert.ToInt16(mode));
 
 
+                    Monitor.Enter(this);
                     SetValue(dec_place, decplaces4);
                     valueremote1 =textBox52.Text ;
                     Monitor.Exit(this);

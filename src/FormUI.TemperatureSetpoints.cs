@@ -73,7 +73,6 @@ namespace Caldelio
 					// Only 0 to 2 reaches the packing below.
 					if (Convert.ToDouble(textBox40.Text)<= 2 ^ Convert.ToDouble(textBox40.Text) < 0)
 					{
-						Monitor.Enter(this);//lock
 						// The decimal-places register holds two settings: textBox38 goes in the
 						// low byte and textBox40 in the high byte. Both boxes are read every time,
 						// so a change in either one rewrites the whole register.
@@ -83,6 +82,7 @@ namespace Caldelio
 						// and textBox38 = 1 gives 512 + 1 = 513. If b << 8 falls outside the Int16
 						// range, Convert.ToInt16 throws, and the catch block restores the text.
 						Int64 value = Convert.ToInt16(b << 8) + Convert.ToInt16(a);
+						Monitor.Enter(this);//lock
 						SetValue(value,decplaces1);
 						valueremote1 = textBox40.Text;
 						Monitor.Exit(this);//unlock
@@ -281,11 +281,11 @@ namespace Caldelio
 				// before packing, so 1.6 is sent as 2.
 				if ((Convert.ToDouble(textBox38.Text)<= 2)^(Convert.ToDouble(textBox38.Text) < 0))
 				{
-					Monitor.Enter(this);//lock
 					short a = (short)Convert.ToInt64(Convert.ToDouble(textBox38.Text));
 					short b = (short)Convert.ToInt64(Convert.ToDouble(textBox40.Text));
 					// For example, textBox38 = 3 and textBox40 = 1 gives 256 + 3 = 259.
 					Int64 value = Convert.ToInt16(b << 8) + Convert.ToInt16(a);
+					Monitor.Enter(this);//lock
 					SetValue(value, decplaces1);
 					valueremote1 = textBox38.Text;
 					Monitor.Exit(this);//unlock
@@ -321,10 +321,10 @@ namespace Caldelio
 			{
 				if (Convert.ToDouble(textBox40.Text)<= 2 ^ Convert.ToDouble(textBox40.Text) < 0)
 				{
-					Monitor.Enter(this);//lock
 					short a = (short)Convert.ToInt64(Convert.ToDouble(textBox38.Text));
 					short b = (short)Convert.ToInt64(Convert.ToDouble(textBox40.Text));
 					Int64 value = Convert.ToInt16(b << 8) + Convert.ToInt16(a);
+					Monitor.Enter(this);//lock
 					SetValue(value,decplaces1);
 					valueremote1 = textBox40.Text;
 					Monitor.Exit(this);//unlock
@@ -893,7 +893,6 @@ namespace Caldelio
 					// Only 0 to 2 passes. This box supplies the low byte of decplaces2.
 					if (Convert.ToDouble(textBox22.Text)<= 2 ^ Convert.ToDouble(textBox22.Text) < 0)
 					{
-						Monitor.Enter(this);//lock
 						// textBox22 is the low byte and textBox21 the high byte. For example,
 						// textBox21 = 1 and textBox22 = 2 gives 256 + 2 = 258.
 						short a = (short)Convert.ToInt64(Convert.ToDouble(textBox22.Text));
@@ -901,6 +900,7 @@ namespace Caldelio
 						// this commit fail and restores textBox22.
 						short b = (short)Convert.ToInt64(Convert.ToDouble(textBox21.Text));
 						Int64 value = Convert.ToInt16(b << 8) + Convert.ToInt16(a);
+						Monitor.Enter(this);//lock
 						SetValue(value, decplaces2);
 						valueremote1 = textBox22.Text;
 						Monitor.Exit(this);//unlock

@@ -559,6 +559,7 @@ namespace Caldelio
 					}
 					catch { i = 12; }
 				}
+				sr2.Close();
 
 				string message2 = "Writing finished! Restart this window!";
 				string caption2 = "Writing finished";

@@ -155,6 +155,7 @@ namespace Caldelio
 						iter = 137;
 					}
 				}
+				file.Close();
 				// The form's controls are not refreshed from the written registers, hence the
 				// request to reopen the window.
 				string messageBoxText = "Writing finished! Restart this window!";

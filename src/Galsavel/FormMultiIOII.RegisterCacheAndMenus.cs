@@ -889,9 +889,9 @@ namespace Galsavel
                 char[] separator = { ';' };
                 String[] docasne;
 
-                // Reads at most 23 lines. Any unreadable line, including the end of the file where
-                // ReadLine returns null, stops the loop by setting i to 23.
-                for (int i = 0; i < 23; i++)
+                // Reads at most the 24 lines that the export writes. Any unreadable line, including
+                // the end of the file where ReadLine returns null, stops the loop by setting i to 24.
+                for (int i = 0; i < 24; i++)
                 {
                     try
                     {
@@ -910,9 +910,10 @@ namespace Galsavel
                     }
                     catch
                     {
-                        i = 23;
+                        i = 24;
                     }
                 }
+                sr.Close();
                 string message;
                 string title;
                 MessageBoxButtons buttons;

@@ -82,6 +82,14 @@ namespace Caldelio.Tests
             Assert.Equal("1/7/5", open(five));
             // Opened after a longer list, whose rows from register 9 on are still in USERBLOCK.
             Assert.Equal("1/7/2", open(two));
+            // After the saves another thread can take the window's lock, and the opened list is free.
+            Assert.True(System.Threading.Tasks.Task.Run(() =>
+            {
+                bool taken = System.Threading.Monitor.TryEnter(window);
+                if (taken) System.Threading.Monitor.Exit(window);
+                return taken;
+            }).Result);
+            new FileStream(two, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
             window.Close();
         }
 

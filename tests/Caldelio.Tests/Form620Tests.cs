@@ -30,6 +30,11 @@ namespace Caldelio.Tests
                 Assert.Equal("Only number (0-20)", Ui.MessageBoxOf(() => Ui.Call(f, "CbSetAO3_KeyDown", ao3, new KeyEventArgs(Keys.Return))));
                 Assert.Equal(12288, Sim.Register(8));
                 Assert.Equal((16.0).ToString("F2"), ao3.Text);
+
+                ComboBox ao4 = Ui.Get<ComboBox>(f, "CbSetAO4");
+                ao4.Text = (8.0).ToString("F2");
+                Ui.Call(f, "CbSetAO4_Leave", ao4, EventArgs.Empty);
+                Assert.Equal(4096, Sim.Register(9));
                 f.Close();
                 ch.Close();
             }
@@ -73,6 +78,7 @@ namespace Caldelio.Tests
                 Assert.Equal("Writing finished", MessageBoxesOf(() => Ui.FileDialogOf(file, () => Ui.Call(f, "openSettingFileToolStripMenuItem_Click", f, EventArgs.Empty))));
                 Assert.Equal(1700, Sim.Register(17));
                 Assert.Equal(2000, Sim.Register(20));
+                new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None).Close();
                 f.Close();
                 ch.Close();
             }

@@ -131,6 +131,8 @@ namespace Caldelio.Tests
                 string log = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "init-" + Guid.NewGuid().ToString("N") + ".csv");
                 Ui.FileDialogOf(log, () => Ui.Call(f, "saveAsToolStripMenuItem_Click", f, EventArgs.Empty));
                 Assert.True(System.IO.File.Exists(log));
+                string tooLong = System.IO.Path.Combine(System.IO.Path.GetTempPath(), new string('x', 300) + ".csv");
+                Assert.Equal("Saving error!", Ui.MessageBoxOf(() => Ui.FileDialogOf(tooLong, () => Ui.Call(f, "saveAsToolStripMenuItem_Click", f, EventArgs.Empty))));
                 Sim.Register(23, 0x0002);  // DO2 on, DO1 off
                 Ui.Call(channel, "ReadingTimer_Tick", channel, EventArgs.Empty);
                 Assert.True(Ui.Pump(() => Ui.Get<CheckBox>(f, "CbDO2").Checked && !Ui.Get<CheckBox>(f, "CbDO1").Checked, 3));

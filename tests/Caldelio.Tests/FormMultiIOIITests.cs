@@ -68,5 +68,25 @@ namespace Caldelio.Tests
                 channel.Close();
             }
         }
-    }
+    
+        [Fact]
+        public void ARegisterListSavedAndOpenedWritesBackAll24RegistersAndLeavesTheFileFree()
+        {
+            using (Sim sim = new Sim("5:257"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                FormMultiIOII window = Open(channel);
+                Sim.Register(23, 2300);
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mcio-" + Guid.NewGuid().ToString("N") + ".drl");
+                Ui.MessageBoxOf(() => Ui.FileDialogOf(file, () => Ui.Call(window, "createRegisterFileToolStripMenuItem_Click", window, EventArgs.Empty)));
+                Sim.Register(23, 0);
+                Ui.MessageBoxOf(() => Ui.FileDialogOf(file, () => Ui.Call(window, "openSettingFileToolStripMenuItem_Click", window, EventArgs.Empty)));
+                Assert.Equal(2300, Sim.Register(23));
+                // Throws while the window still holds the file open.
+                new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None).Close();
+                window.Close();
+                channel.Close();
+            }
+        }
+}
 }

@@ -153,5 +153,22 @@ namespace Caldelio.Tests
             first.Dispose();
             second.Dispose();
         }
-    }
+    
+        [Fact]
+        public void ARegisterListIsWrittenToTheModuleAndTheFileIsLeftFree()
+        {
+            using (Sim sim = new Sim("5:849"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                FormUC250 f = Open(channel);
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "uc250-" + Guid.NewGuid().ToString("N") + ".drl");
+                System.IO.File.WriteAllText(file, "30;\t1234;\t//\n");
+                Assert.Equal("Writing finished", Ui.MessageBoxOf(() => Ui.FileDialogOf(file, () => Ui.Call(f, "openSettingFileToolStripMenuItem_Click", f, EventArgs.Empty))));
+                Assert.Equal(1234, Sim.Register(30));
+                new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None).Close();
+                f.Close();
+                channel.Close();
+            }
+        }
+}
 }

@@ -170,5 +170,45 @@ namespace Caldelio.Tests
                 form.Close();
             }
         }
-    }
+    
+        [Fact]
+        public void TheClearButtonsLeaveNoModeSet()
+        {
+            using (Sim sim = new Sim("5:512"))
+            {
+                FormUI form = Open(sim.Channel(1));
+                Ui.Get<RadioButton>(form, "radioButton9").Checked = true;
+                Ui.Get<RadioButton>(form, "RbModesFanSetMan1").Checked = true;
+                Ui.Get<RadioButton>(form, "RbModesHeatCoolSetCoolonly").Checked = true;
+                Assert.Equal(0x0400, Sim.Register(19) & 0xFF00);
+                Assert.Equal(0x0404, Sim.Register(20));
+                Ui.Call(form, "button6_Click_1", form, System.EventArgs.Empty);
+                Ui.Call(form, "button7_Click", form, System.EventArgs.Empty);
+                Ui.Call(form, "button15_Click", form, System.EventArgs.Empty);
+                Assert.Equal(0, Sim.Register(19) & 0xFF00);
+                Assert.Equal(0, Sim.Register(20));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void APlacesBoxWithTheOtherBoxBlankIsRefusedAndLeavesTheWindowUnlocked()
+        {
+            using (Sim sim = new Sim("5:512"))
+            {
+                FormUI form = Open(sim.Channel(1));
+                Ui.Get<TextBox>(form, "textBox52").Text = "";
+                Ui.Get<TextBox>(form, "textBox55").Text = "1";
+                Assert.Equal("Only number (0 -> 2)", Ui.MessageBoxOf(() => Ui.Call(form, "textBox55_Leave", form, System.EventArgs.Empty)));
+                // Another thread can take the window's lock.
+                Assert.True(System.Threading.Tasks.Task.Run(() =>
+                {
+                    bool taken = System.Threading.Monitor.TryEnter(form);
+                    if (taken) System.Threading.Monitor.Exit(form);
+                    return taken;
+                }).Result);
+                form.Close();
+            }
+        }
+}
 }
