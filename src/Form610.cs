@@ -2200,13 +2200,16 @@ namespace Caldelio
 				char[] znak = { ';' };
 				string[] vstup;
 				// Each line gives a register number and a value separated by ';'. The first
-				// unreadable line, or the end of the file, stops the import by forcing registr to
-				// 13. The rows are written in file order, up to 13 of them.
+				// unreadable line stops the import by forcing registr to 13, and the end of the
+				// file stops it too. The rows are written in file order, up to 13 of them.
+				bool failed = false;
 				for (int registr = 0; registr < 13; registr++)
 				{
 					try
 					{
-						vstup = stremRdr.ReadLine().Split(znak);
+						string line = stremRdr.ReadLine();
+						if (line == null) break;
+						vstup = line.Split(znak);
 
 						y = Convert.ToInt32(vstup[0]);
 						CreateAndRegisterVariables100(y, 1);
@@ -2218,19 +2221,20 @@ namespace Caldelio
 						// and then the value from the file replaces it.
 						value = Convert.ToInt64(vstup[1]);
 						mStatus.SetInt64Value(ValueSelection.MODIFIED, value, attrs, ValueTransformation.NONE);
-						mDriver.WriteItem(mStatusItem);
+						if (!mDriver.WriteItem(mStatusItem)) failed = true;
 						this.toolStripProgressBar1.Value = registr;
 					}
 					catch
 					{
+						failed = true;
 						registr = 13;
 					}
 				}
 				stremRdr.Close();
 				// The combo boxes are not refreshed here, so the window must be reopened to show
 				// the imported values.
-				string message = "Writing finished! Restart this window!";
-				string caption = "Writing finished";
+				string message = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+				string caption = failed ? "Writing error" : "Writing finished";
 				MessageBoxButtons buttons = MessageBoxButtons.OK;
 				DialogResult result;
 				result = MessageBox.Show(message, caption, buttons);

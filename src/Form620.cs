@@ -2441,11 +2441,14 @@ namespace Caldelio
                 StreamReader reader1 = new StreamReader(stream);
                 char[] cs = { ';' };
 
+                bool failed = false;
                 for (int i = 0; i < 21; i++)
                 {
                     try
                     {
-                        string[] sss = reader1.ReadLine().Split(cs);
+                        string line = reader1.ReadLine();
+                        if (line == null) break;
+                        string[] sss = line.Split(cs);
                         y = System.Convert.ToInt32(sss[0]);
                         CreateAndRegisterVariables100(y, 1);
                         mDriver.UpdateItem(mStatusItem);
@@ -2453,18 +2456,19 @@ namespace Caldelio
                         long lgTagValue = (long)mStatus.GetInt64(ValueSelection.Value, out qualityStats, ValueTransformation.Linear);
                         lgTagValue = System.Convert.ToInt64(sss[1]);
                         mStatus.SetInt64Value(ValueSelection.Calculated, lgTagValue, qualityStats, ValueTransformation.Linear);
-                        mDriver.WriteItem(mStatusItem);
+                        if (!mDriver.WriteItem(mStatusItem)) failed = true;
                         toolStripProgressBar1.Value = i;
                     }
                     catch 
                     {
+                        failed = true;
                         i = 21; 
                     }
                 }
                 reader1.Close();
 
-                string message = "Writing finished! Restart this window!";
-                string caption = "Writing finished";
+                string message = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+                string caption = failed ? "Writing error" : "Writing finished";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 DialogResult result;
                 result = MessageBox.Show(message, caption, buttons);

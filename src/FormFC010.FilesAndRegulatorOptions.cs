@@ -123,11 +123,14 @@ namespace Caldelio
 				RuntimeValueAttributes attributes;
 				// The file's first column gives the register index, so lines may be in any order;
 				// only the second column is sent as the value.
+				bool failed = false;
 				for(int i=0;i<137;i++)
 				{
 					try
 					{
-					strArr = sr.ReadLine().Split(charSeparators);
+					string line = sr.ReadLine();
+					if (line == null) break;
+					strArr = line.Split(charSeparators);
 					CreateAndRegisterVariables(Convert.ToInt32(strArr[0]));													
 					mDriver.UpdateItem(mStatusItem);							
 					// The current value is read first only to get its attributes, which are passed
@@ -135,20 +138,21 @@ namespace Caldelio
 					long data = mStatus.GetInt64(ValueSelection.NewValue, out attributes);
 					data = Convert.ToInt64(strArr[1]);						
 					mStatus.SetInt64Value(ValueSelection.Source, data, attributes);
-					mDriver.WriteItem(mStatusItem);
+					if (!mDriver.WriteItem(mStatusItem)) failed = true;
 					toolStripProgressBar1.Value = i;
 					}
 					catch
 					{
-						// Any bad or missing line (end of file, non-numeric field) ends the loop,
-						// so registers after that line are not written.
+						// Any bad line (a non-numeric field) ends the loop, so registers after
+						// that line are not written.
+						failed = true;
 						i = 137;
 					}															
 				}							
 				sr.Close();
 				// The window must be reopened so its controls reload the values now in the device.
-				string message = "Writing finished! Restart this window!";
-				string caption = "Writing finished";
+				string message = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+				string caption = failed ? "Writing error" : "Writing finished";
 				MessageBoxButtons buttons = MessageBoxButtons.OK;
 				DialogResult show = MessageBox.Show(message, caption, buttons);	
 				toolStripProgressBar1.Value = 0;

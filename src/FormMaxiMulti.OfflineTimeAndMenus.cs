@@ -445,11 +445,14 @@ namespace Caldelio
 
                 // At most 52 lines are applied, in file order, so the index field (not the line
                 // position) decides the register.
+                bool failed = false;
                 for (int i = 0; i < 52; i++)
                 {
                     try
                     {
-                        parts = mStreamreader.ReadLine().Split(delimiter);
+                        string line = mStreamreader.ReadLine();
+                        if (line == null) break;
+                        parts = line.Split(delimiter);
                         y = Convert.ToInt32(parts[0]);
                         CreateAndRegisterVariables();
                         mDriver.UpdateItem(mStatusItem);
@@ -459,19 +462,20 @@ namespace Caldelio
                         // "5;\t1024;\t//..." writes 1024 to register 5.
                         mask = Convert.ToInt64(parts[1]);
                         mStatus.SetInt64Value(ValueSelection.Requested, mask, attribs);
-                        mDriver.WriteItem(mStatusItem);
+                        if (!mDriver.WriteItem(mStatusItem)) failed = true;
                         toolStripProgressBar1.Value = i;
                     }
                     catch
                     {
-                        // The first unreadable line, including end of file, stops the import.
+                        // The first unreadable line stops the import.
                         // Registers written before it keep their new values.
+                        failed = true;
                         i = 52;
                     }
                 }
                 mStreamreader.Close();
-                String message = "Writing finished! Restart this window!";
-                String caption = "Writing finished";
+                String message = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+                String caption = failed ? "Writing error" : "Writing finished";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 DialogResult myresult;
                 myresult = MessageBox.Show(message, caption, buttons);

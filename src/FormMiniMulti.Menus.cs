@@ -200,11 +200,14 @@ namespace Caldelio
                 char[] separator = new char[] { ';' };
                 // At most 15 lines are applied. The first field is the register index and the
                 // second is the value. Any fields after these, such as the comment, are ignored.
+                bool failed = false;
                 for (int i = 0; i < 15; i++)
                 {
                     try
                     {
-                        string[] strArray = reader.ReadLine().Split(separator);
+                        string line = reader.ReadLine();
+                        if (line == null) break;
+                        string[] strArray = line.Split(separator);
                         this.y = Convert.ToInt32(strArray[0]);
                         this.CreateAndRegisterVariables100(this.y, 1);
                         // The current value is read only to obtain its attributes, which the new
@@ -214,20 +217,21 @@ namespace Caldelio
                         long num2 = this.mStatus.GetInt64(ValueSelection.CURRENT_SIGNAL, out attributes, ValueTransformation.ANALOGUE_ENG_SCALED);
                         num2 = Convert.ToInt64(strArray[1]);
                         this.mStatus.SetInt64Value(ValueSelection.NEW_SIGNAL, num2, attributes, ValueTransformation.ANALOGUE_ENG_SCALED);
-                        this.mDriver.WriteItem(this.mStatusItem);
+                        if (!this.mDriver.WriteItem(this.mStatusItem)) failed = true;
                         this.toolStripProgressBar1.Value = i;
                         continue;
                     }
                     catch
                     {
-                        // Any parse or communication error ends the loop. Lines already written
+                        // Any parse error ends the loop. Lines already written
                         // stay in the module.
+                        failed = true;
                         i = 15;
                         continue;
                     }
                 }
                 reader.Close();
-                MessageBox.Show("Writing finished! Restart this window!", "Writing finished", MessageBoxButtons.OK);
+                MessageBox.Show(failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!", failed ? "Writing error" : "Writing finished", MessageBoxButtons.OK);
                 this.toolStripProgressBar1.Value = 0;
                 this.toolStripProgressBar1.Visible = false;
             }

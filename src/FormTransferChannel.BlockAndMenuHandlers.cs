@@ -27,7 +27,15 @@ namespace Caldelio
         }
         private void maskedTextBox1_Leave(object sender, EventArgs e)
         {
+			try
+			{
 			splitfile = Convert.ToInt32(TbDiscardAfter.Text);
+			}
+			catch
+			{
+				// Text that is not a number puts back the count in use.
+				TbDiscardAfter.Text = splitfile.ToString();
+			}
         }
 
         public void BlockRemove(int adress, int start, int length)
@@ -431,6 +439,10 @@ namespace Caldelio
 
                     for (int i = 0; i < DgUserBlocks.Rows.Count - 1; i++)
                     {
+                      // A row with an empty or non-numeric cell is not a block; it is skipped,
+                      // as the reading timer skips it.
+                      try
+                      {
                         string addresa = DgUserBlocks.Rows[i].Cells[0].Value.ToString();
                         int adresa = Convert.ToInt16(DgUserBlocks.Rows[i].Cells[0].Value);
                         string start = DgUserBlocks.Rows[i].Cells[1].Value.ToString();
@@ -449,6 +461,8 @@ namespace Caldelio
                             Galsavel.FormMain.USERBLOCK[i, 2] = j.ToString();
                             file.WriteLine(Galsavel.FormMain.USERBLOCK[i, 0] + ";" + Galsavel.FormMain.USERBLOCK[i, 1] + ";" + Galsavel.FormMain.USERBLOCK[i, 2] + ";" + Galsavel.FormMain.USERBLOCK[i, 3] + ";" + Galsavel.FormMain.USERBLOCK[i, 4] + ";" + Galsavel.FormMain.USERBLOCK[i, 5] + ";" + Galsavel.FormMain.USERBLOCK[i, 6] + ";" + Galsavel.FormMain.USERBLOCK[i, 7] + ";" + Galsavel.FormMain.USERBLOCK[i, 8] + ";" + Galsavel.FormMain.USERBLOCK[i, 9] + ";" + Galsavel.FormMain.USERBLOCK[i, 10] + ";" + Galsavel.FormMain.USERBLOCK[i, 11]);
                         }
+                      }
+                      catch {}
                     }
                     file.Close();
                 }

@@ -354,11 +354,14 @@ namespace Caldelio
 				// after each semicolon.
 				char[] orez = { ';' };
 
+				bool failed = false;
 				for (int r = 0; r < 137; ++r)
 				{
 					try
 					{
-						string[] ddfLine = sr.ReadLine().Split(orez);
+						string line = sr.ReadLine();
+						if (line == null) break;
+						string[] ddfLine = line.Split(orez);
 
 						CreateAndRegisterVariables(System.Convert.ToInt32(ddfLine[0]));
 						mDriver.UpdateItem(mStatusItem);
@@ -370,21 +373,22 @@ namespace Caldelio
 						a = System.Convert.ToInt64(ddfLine[1]);
 
 						mStatus.SetInt64Value(ValueSelection.Write, a, attributes, ValueTransformation.Full);
-						mDriver.WriteItem(mStatusItem);
+						if (!mDriver.WriteItem(mStatusItem)) failed = true;
 
 						toolStripProgressBar1.Value = r;
 					}
 					catch
 					{
-						// Any bad line or the end of file (a null line) ends the loop, because r
-						// becomes 137. Lines already written stay written.
+						// Any bad line ends the loop, because r becomes 137. Lines already
+						// written stay written.
+						failed = true;
 						r = 137;
 					}
 				}
 				sr.Close();
 				{
-					string messageBoxText1 = "Writing finished! Restart this window!";
-					string caption1 = "Writing finished";
+					string messageBoxText1 = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+					string caption1 = failed ? "Writing error" : "Writing finished";
 					MessageBoxButtons button1 = MessageBoxButtons.OK;
 					DialogResult result = MessageBox.Show(messageBoxText1, caption1, button1);
 					toolStripProgressBar1.Value = 0;

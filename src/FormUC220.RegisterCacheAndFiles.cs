@@ -279,14 +279,14 @@ namespace Caldelio
                         long priposert = mStatus.GetInt64(ValueSelection.Value, out plcserttime, ValueTransformation.Plc);
                         priposert = Convert.ToInt64(b[1]);
                         mStatus.SetInt64Value(ValueSelection.PlcValue, priposert, plcserttime, ValueTransformation.Plc);
-                        mDriver.WriteItem(mStatusItem);
+                        if (!mDriver.WriteItem(mStatusItem)) failed = true;
                         toolStripProgressBar1.Value = reg;
                     }
 
                     catch
                     {
-                        // Any failure, such as a bad line or number, stops the import and is
-                        // reported. Registers written before it keep their new values.
+                        // A bad line or number stops the import and is reported, and so is a failed
+                        // write. Registers written before it keep their new values.
                         failed = true;
                         reg = 137;
                     }

@@ -214,29 +214,33 @@ namespace Caldelio
                 StreamReader sr = new StreamReader(stream);
                 char[] delimiterChars = { ';' };
                 string[] words;
+                bool failed = false;
                 for (int i = 0; i < 137; i++)
                 {
                     try
                     {
-                        words = sr.ReadLine().Split(delimiterChars);
+                        string line = sr.ReadLine();
+                        if (line == null) break;
+                        words = line.Split(delimiterChars);
                         CreateAndRegisterVariables(Convert.ToInt32(words[0]));
                         mDriver.UpdateItem(mStatusItem);
                         RuntimeValueAttributes runtimeValueAttributes;
                         long lValue = mStatus.GetInt64(ValueSelection.Current, out runtimeValueAttributes, ValueTransformation.First);
                         lValue = Convert.ToInt64(words[1]);
                         mStatus.SetInt64Value(ValueSelection.Effective, lValue, runtimeValueAttributes, ValueTransformation.First);
-                        mDriver.WriteItem(mStatusItem);
+                        if (!mDriver.WriteItem(mStatusItem)) failed = true;
                         toolStripProgressBar1.Value = i;
                     }
                     catch
                     {
+                        failed = true;
                         i = 137;
                     }
                 }
                 sr.Close();
 
-                string messageBoxText = "Writing finished! Restart this window!";
-                string caption = "Writing finished";
+                string messageBoxText = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+                string caption = failed ? "Writing error" : "Writing finished";
                 MessageBoxButtons button = MessageBoxButtons.OK;
                 DialogResult result1;
                 result1 = MessageBox.Show(messageBoxText, caption, button);

@@ -141,13 +141,13 @@ namespace Caldelio
                         long slovo = mStatus.GetInt64(ValueSelection.Value, out RuntimeValueAttributes attributes, ValueTransformation.Default);
                         slovo = Convert.ToInt64(registr[1]);
                         mStatus.SetInt64Value(ValueSelection.ValueToWrite, slovo, attributes, ValueTransformation.Default);
-                        mDriver.WriteItem(mStatusItem);
+                        if (!mDriver.WriteItem(mStatusItem)) failed = true;
                         toolStripProgressBar1.Value = i;
                     }
                     catch
                     {
-                        // Any bad line, whether a parse error or a failed write, stops the whole
-                        // load and is reported. Registers already written keep their new values.
+                        // Any bad line stops the whole load and is reported, and so is a failed
+                        // write. Registers already written keep their new values.
                         failed = true;
                         i = 137;
                     }                    

@@ -431,31 +431,34 @@ namespace Caldelio
                 Stream stream = openFileDialog1.OpenFile();
                 StreamReader reader = new StreamReader(stream);
                 char[] charSeparators = new char[] { ';' };
-                // Reads at most 256 lines. End of file makes ReadLine return null, Split throws,
-                // and the catch ends the loop. A malformed line also stops the import at that
-                // point.
+                // Reads at most 256 lines, up to the end of the file. A malformed line stops the
+                // import at that point.
+                bool failed = false;
                 for (int i = 0; i < 256; i++)
                 {
                     try
                     {
-                        string[] result2 = reader.ReadLine().Split(charSeparators);
+                        string line = reader.ReadLine();
+                        if (line == null) break;
+                        string[] result2 = line.Split(charSeparators);
                         CreateAndRegisterVariables(Convert.ToInt32(result2[0]));
                         mDriver.UpdateItem(mStatusItem);
                         long value = mStatus.GetInt64(ValueSelection.EngineeringValue, out RuntimeValueAttributes attr);
                         value = Convert.ToInt64(result2[1]);
                         mStatus.SetInt64Value(ValueSelection.RawValue, value, attr);
-                        mDriver.WriteItem(mStatusItem);
+                        if (!mDriver.WriteItem(mStatusItem)) failed = true;
                         toolStripProgressBar1.Value = i;
                     }
                     catch
                     {
                         // Setting i to 256 exits the loop after the increment.
+                        failed = true;
                         i = 256;
                     }
                 }
                 reader.Close();
-                string text = "Writing finished! Restart this window!";
-                string caption = "Writing finished";
+                string text = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+                string caption = failed ? "Writing error" : "Writing finished";
                 System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.OK;
                 System.Windows.Forms.DialogResult result3 = System.Windows.Forms.MessageBox.Show(text, caption, buttons);
                 toolStripProgressBar1.Value = 0;

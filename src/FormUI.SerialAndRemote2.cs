@@ -615,8 +615,7 @@ namespace Caldelio
 				if (e.KeyCode == Keys.Return)
 				{
 					// Same range and scaling as the Remote2 limits, written to remote2. The
-					// previous text comes from valueremote1, which the Remote1 place boxes also
-					// use.
+					// previous text comes from valueremote1, saved when the box is entered.
 					if (Convert.ToDouble(this.TbRemote2Value.Text) <= 199.99 ^ Convert.ToDouble(this.TbRemote2Value.Text) <= -200.0)
 					{
 						Monitor.Enter(this);

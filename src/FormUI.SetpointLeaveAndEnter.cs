@@ -1146,6 +1146,20 @@ namespace Caldelio
         }
 
         /// <summary>
+        /// The remote boxes that have no Enter handler of their own save their text here, in the
+        /// field their KeyDown and Leave handlers restore from.
+        /// </summary>
+        private void remote1Box_Enter(object sender, EventArgs e)
+        {
+            valueremote1 = ((TextBox)sender).Text;
+        }
+
+        private void remote2Box_Enter(object sender, EventArgs e)
+        {
+            valueremote2 = ((TextBox)sender).Text;
+        }
+
+        /// <summary>
         /// Commits the decplaces4 mode when focus leaves. It uses the same packing as the Return
         /// handler.
         /// </summary>

@@ -32,9 +32,8 @@ namespace Caldelio
                         // product to the nearest integer rather than truncating it.
                         Int64 value = Convert.ToInt64(Convert.ToDouble(textBox36.Text) * 100.0);
                         SetValue(value, maxdhwtemp);
-                        // valueremote1 is shared by every field on this form. A rejected entry in
-                        // any box is restored to the text last accepted by whichever box wrote
-                        // most recently.
+                        // valueremote1 is shared by the fields on this form. Each box saves its
+                        // text there on Enter, so a rejected entry gets back this box's text.
                         valueremote1 = textBox36.Text;
 						}
 						finally

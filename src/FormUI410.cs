@@ -540,13 +540,16 @@ namespace Caldelio
 				char[] split = new char[1];
 				split[0] = ';';
 				// Each line needs the register index before the first ';' and the value after it.
-				// Any failure, including a null line at end of file, stops the loop by pushing i
-				// to 12, and the remaining lines are not written.
+				// Any failure stops the loop by pushing i to 12, and the remaining lines are not
+				// written. The end of the file also ends the loop.
+				bool failed = false;
 				for (int i = 0; i < 12; i++)
 				{
 					try
 					{
-						string[] texts = sr2.ReadLine().Split(split);
+						string line = sr2.ReadLine();
+						if (line == null) break;
+						string[] texts = line.Split(split);
 						y = Convert.ToInt32(texts[0]);
 						CreateAndRegisterVariables();
 						mDriver.UpdateItem(mStatusItem);
@@ -554,15 +557,15 @@ namespace Caldelio
 						value = mStatus.GetInt64(ValueSelection.Primary, out o, ValueTransformation.Raw);
 						value = Convert.ToInt64(texts[1]);
 						mStatus.SetInt64Value(ValueSelection.Secondary, value, o, ValueTransformation.Raw);
-						mDriver.WriteItem(mStatusItem);
+						if (!mDriver.WriteItem(mStatusItem)) failed = true;
 						toolStripProgressBar1.Value = i;
 					}
-					catch { i = 12; }
+					catch { failed = true; i = 12; }
 				}
 				sr2.Close();
 
-				string message2 = "Writing finished! Restart this window!";
-				string caption2 = "Writing finished";
+				string message2 = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+				string caption2 = failed ? "Writing error" : "Writing finished";
 				MessageBoxButtons buttons2 = MessageBoxButtons.OK;
 				DialogResult result2;
 				result2 = MessageBox.Show(message2, caption2, buttons2);

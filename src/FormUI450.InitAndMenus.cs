@@ -421,13 +421,16 @@ namespace Caldelio
                 System.IO.StreamReader fileReader = new System.IO.StreamReader(fileStream);
                 char[] delimiterChars = { ';' };
                 string[] affectedLineParts;
+                bool failed = false;
                 for (int i = 0; i < 27; i++)
                 {
                     try
                     {
-                        // A null line at end of file, a missing field or a non-numeric field
-                        // throws, and the catch ends the loop.
-                        affectedLineParts = fileReader.ReadLine().Split(delimiterChars);
+                        // A missing field or a non-numeric field throws, and the catch ends the
+                        // loop.
+                        string line = fileReader.ReadLine();
+                        if (line == null) break;
+                        affectedLineParts = line.Split(delimiterChars);
                         CreateAndRegisterVariables(Convert.ToInt32(affectedLineParts[0]));
                         mDriver.UpdateItem(mStatusItem);
                         RuntimeValueAttributes RuntimeValueAttributes;
@@ -438,19 +441,20 @@ namespace Caldelio
                         // semicolon.
                         long int64Value = Convert.ToInt64(affectedLineParts[1]);          // Transforming into Int64
                         mStatus.SetInt64Value(ValueSelection.WritePrimaryValue, int64Value, RuntimeValueAttributes, ValueTransformation.TwoBytesSwap); // Writing versus variable
-                        mDriver.WriteItem(mStatusItem);                          // Uploads register into device
+                        if (!mDriver.WriteItem(mStatusItem)) failed = true;  // Uploads register into device
                         toolStripProgressBar1.Value = i;
                     }
                     catch
                     {
                         // Setting the index to 27 stops the loop at the first bad line. Registers
                         // already written stay written.
+                        failed = true;
                         i = 27;
                     }
                 }
                 fileReader.Close();
-                string message = "Writing finished! Restart this window!";
-                string caption = "Writing finished";
+                string message = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+                string caption = failed ? "Writing error" : "Writing finished";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 DialogResult result = MessageBox.Show(message, caption, buttons);
                 toolStripProgressBar1.Value = 0;

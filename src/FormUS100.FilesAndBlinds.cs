@@ -125,14 +125,16 @@ namespace Caldelio
 				Stream stream = openFileDialog1.OpenFile();
 				StreamReader file = new StreamReader(stream);
 				char[] Separator = { ';' };
+				bool failed = false;
 				for (Int32 iter = 0; iter<137; iter++)
 				{
 					string[] Hodnoty;
 					try
 					{
-						// A missing line makes ReadLine return null, and Split then throws. The
-						// catch below treats that as the end of the list.
-						Hodnoty = file.ReadLine().Split(Separator);
+						// A missing line makes ReadLine return null, which ends the list.
+						string line = file.ReadLine();
+						if (line == null) break;
+						Hodnoty = line.Split(Separator);
 						// The register index comes from the file, not from the loop counter, so
 						// lines may be listed in any order. Every line needs at least two
 						// ';'-separated fields.
@@ -145,21 +147,22 @@ namespace Caldelio
 						Value = mStatus.GetInt64(ValueSelection.RegisterValue, out Attributes, ValueTransformation.Scaled);
 						Value = Convert.ToInt64(Hodnoty[1]);
 						mStatus.SetInt64Value(ValueSelection.PreparedValue, Value, Attributes, ValueTransformation.Scaled);
-						mDriver.WriteItem(mStatusItem);
+						if (!mDriver.WriteItem(mStatusItem)) failed = true;
 						toolStripProgressBar1.Value = iter;
 					}
 					catch
 					{
-						// Any parse or bus error ends the loop. Registers already written keep
+						// Any parse error ends the loop. Registers already written keep
 						// their new values, and the remaining ones are left unchanged.
+						failed = true;
 						iter = 137;
 					}
 				}
 				file.Close();
 				// The form's controls are not refreshed from the written registers, hence the
 				// request to reopen the window.
-				string messageBoxText = "Writing finished! Restart this window!";
-				string caption = "Writing finished";
+				string messageBoxText = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+				string caption = failed ? "Writing error" : "Writing finished";
 				MessageBoxButtons Buttons = MessageBoxButtons.OK;
 				DialogResult Result1;
 				Result1 = System.Windows.Forms.MessageBox.Show(messageBoxText, caption, Buttons);

@@ -936,14 +936,17 @@ namespace Galsavel
                 StreamReader st = new StreamReader(file);
                 char[] divider = { ';' };
                 string[] strs;
+                bool failed = false;
                 for (int i = 0; i < 10; i++)
                 {
                     try
                     {
                         
-                        // A null line at end of file, a bad number or a driver failure all land in
-                        // the catch, which stops the loop. Registers already written stay written.
-                        strs = st.ReadLine().Split(divider);
+                        // A bad number lands in the catch, which stops the loop. Registers already
+                        // written stay written. The error and a failed write are reported.
+                        string line = st.ReadLine();
+                        if (line == null) break;
+                        strs = line.Split(divider);
                         // The register index comes from the file's first field, not from i. Lines
                         // may therefore come in any order, and the same index may appear more than
                         // once.
@@ -957,18 +960,19 @@ namespace Galsavel
                         // attributes holds current values for the SetInt64Value call.
                         cursor = Convert.ToInt64(strs[1]);
                         mStatus.SetInt64Value(ValueSelection.New, cursor, attributes, ValueTransformation.NoTransformation);
-                        mDriver.WriteItem(mStatusItem);
+                        if (!mDriver.WriteItem(mStatusItem)) failed = true;
                         toolStripProgressBar1.Value = i;
                     }
                     catch
                     {
+                        failed = true;
                         i=10;
                     }
                 }
                 st.Close();
                 // The new values show only after the window is reopened.
-                string message = "Writing finished! Restart this window!";
-                string caption = "Writing finished";
+                string message = failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!";
+                string caption = failed ? "Writing error" : "Writing finished";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 DialogResult result22;
                 result22 = MessageBox.Show(message, caption, buttons);

@@ -889,13 +889,16 @@ namespace Galsavel
                 char[] separator = { ';' };
                 String[] docasne;
 
-                // Reads at most the 24 lines that the export writes. Any unreadable line, including
-                // the end of the file where ReadLine returns null, stops the loop by setting i to 24.
+                // Reads at most the 24 lines that the export writes, up to the end of the file. Any
+                // unreadable line stops the loop by setting i to 24.
+                bool failed = false;
                 for (int i = 0; i < 24; i++)
                 {
                     try
                     {
-                        docasne = sr.ReadLine().Split(separator);
+                        string line = sr.ReadLine();
+                        if (line == null) break;
+                        docasne = line.Split(separator);
                         y = Convert.ToInt32(docasne[0]);
                         CreateAndRegisterVariables();
                         mDriver.UpdateItem(mStatusItem);
@@ -905,11 +908,12 @@ namespace Galsavel
                         // file replaces the value read.
                         value = Convert.ToInt64(docasne[1]);
                         mStatus.SetInt64Value(ESG.RcWare.SCADA.Runtime.Shared.Data.ValueSelection.NewValue, value, attributes, ESG.RcWare.SCADA.Runtime.Shared.Data.ValueTransformation.UsePassThroughCalculations);
-                        mDriver.WriteItem(mStatusItem);
+                        if (!mDriver.WriteItem(mStatusItem)) failed = true;
                         toolStripProgressBar1.Value = i;
                     }
                     catch
                     {
+                        failed = true;
                         i = 24;
                     }
                 }
@@ -920,8 +924,8 @@ namespace Galsavel
                 DialogResult result2;
                 // Values were written straight to the module, so the window has to be reopened to
                 // show them.
-                message = ("Writing finished! Restart this window!");
-                title = ("Writing finished");
+                message = (failed ? "Writing error! Restart this window!" : "Writing finished! Restart this window!");
+                title = (failed ? "Writing error" : "Writing finished");
                 buttons = MessageBoxButtons.OK;
                 result2 = MessageBox.Show(message, title, buttons);
                 toolStripProgressBar1.Value = 0;

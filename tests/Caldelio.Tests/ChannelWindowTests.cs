@@ -61,6 +61,8 @@ namespace Caldelio.Tests
             {
                 grid.Rows.Clear();
                 foreach (int[] b in blocks) grid.Rows.Add(b[0], b[1], b[2]);
+                // A block added and left empty is not saved.
+                Ui.Call(window, "BtAddChannel_Click", window, EventArgs.Empty);
                 string file = Path.Combine(Path.GetTempPath(), "blocks-" + Guid.NewGuid().ToString("N") + ".dbl");
                 Ui.FileDialogOf(file, () => Ui.Call(window, "saveBlockListToolStripMenuItem_Click", window, EventArgs.Empty));
                 return file;
@@ -112,6 +114,10 @@ namespace Caldelio.Tests
                 FormTransferChannel window = new FormTransferChannel(1);
                 window.Show();
                 Ui.Call(window, "BtConnect_Click", window, EventArgs.Empty);
+                Assert.Equal("4", Ui.Get<TextBox>(window, "TbDiscardAfter").Text);
+                // Text that is no number, left behind, gives back the count in use.
+                Ui.Get<TextBox>(window, "TbDiscardAfter").Text = "x";
+                Ui.Call(window, "maskedTextBox1_Leave", window, EventArgs.Empty);
                 Assert.Equal("4", Ui.Get<TextBox>(window, "TbDiscardAfter").Text);
                 Ui.Get<DataGridView>(window, "DgFormBlocks").Rows.Add(5, 1, 12, 0, 0);
                 Ui.Call(window, "ReadingTimer_Tick", window, EventArgs.Empty);

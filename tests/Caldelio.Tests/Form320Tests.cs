@@ -32,6 +32,26 @@ namespace Caldelio.Tests
         }
 
         [Fact]
+        public void ARegisterListIsWrittenToTheModuleAndABadLineIsReported()
+        {
+            using (Sim sim = new Sim("5:50"))
+            {
+                FormTransferChannel channel = sim.Channel(1);
+                Form320 f = Sim.Open(() => new Form320(channel));
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "f320-" + System.Guid.NewGuid().ToString("N") + ".drl");
+                System.IO.File.WriteAllText(file, "7;\t45;\t//\n");
+                System.Action open = () => Ui.FileDialogOf(file, () => Ui.Call(f, "openSettingFileToolStripMenuItem_Click", f, System.EventArgs.Empty));
+                Assert.Equal("Writing finished", Ui.MessageBoxOf(open));
+                Assert.Equal(45, Sim.Register(7));
+                System.IO.File.WriteAllText(file, "7;\t46;\t//\n8;\tx;\t//\n");
+                Assert.Equal("Writing error", Ui.MessageBoxOf(open));
+                Assert.Equal(46, Sim.Register(7));
+                f.Close();
+                channel.Close();
+            }
+        }
+
+        [Fact]
         public void OfflineActionTimeTakesOnlyTheLowTwelveBits()
         {
             using (Sim sim = new Sim("5:50"))

@@ -166,6 +166,11 @@ namespace Caldelio.Tests
                 Assert.Equal("Writing finished", Ui.MessageBoxOf(() => Ui.FileDialogOf(file, () => Ui.Call(f, "openSettingFileToolStripMenuItem_Click", f, EventArgs.Empty))));
                 Assert.Equal(1234, Sim.Register(30));
                 new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None).Close();
+                // A line that is no register stops the writing, and the window says so.
+                System.IO.File.WriteAllText(file, "30;\t77;\t//\nx;\t5;\t//\n31;\t9;\t//\n");
+                Assert.Equal("Writing error", Ui.MessageBoxOf(() => Ui.FileDialogOf(file, () => Ui.Call(f, "openSettingFileToolStripMenuItem_Click", f, EventArgs.Empty))));
+                Assert.Equal(77, Sim.Register(30));
+                Assert.NotEqual(9, Sim.Register(31));
                 f.Close();
                 channel.Close();
             }

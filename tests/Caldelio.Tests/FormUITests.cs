@@ -120,6 +120,26 @@ namespace Caldelio.Tests
         }
 
         [Fact]
+        public void ARejectedRemoteValueGetsBackItsOwnText()
+        {
+            using (Sim sim = new Sim("5:512"))
+            {
+                FormTransferChannel ch = sim.Channel(1);
+                FormUI form = Open(ch);
+                TextBox other = Ui.Get<TextBox>(form, "textBox36");
+                other.Text = "45.00";
+                Ui.Call(form, "textBox36_KeyDown", other, new KeyEventArgs(Keys.Return));
+                TextBox box = Ui.Get<TextBox>(form, "TbRemote3Value");
+                box.Text = "21.50";
+                Ui.Call(box, "OnEnter", System.EventArgs.Empty);
+                box.Text = "300";
+                Assert.Equal("Only number (-199,99 -> +199,99)", Ui.MessageBoxOf(() => Ui.Call(form, "TbRemote3Value_KeyDown", box, new KeyEventArgs(Keys.Return))));
+                Assert.Equal("21.50", box.Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void DecimalPlacesAboveTwoAreRefused()
         {
             using (Sim sim = new Sim("5:512"))
