@@ -1146,8 +1146,8 @@ namespace Caldelio
         }
 
         /// <summary>
-        /// The remote boxes that have no Enter handler of their own save their text here, in the
-        /// field their KeyDown and Leave handlers restore from.
+        /// The boxes that have no Enter handler of their own (the remote boxes and textBox20) save
+        /// their text here, in the field their KeyDown and Leave handlers restore from.
         /// </summary>
         private void remote1Box_Enter(object sender, EventArgs e)
         {
